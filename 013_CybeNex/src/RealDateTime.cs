@@ -11,7 +11,7 @@ namespace CybeNex
 {
 	public static class RealDateTime
 	{
-		private static string NAVY_TIME_SERVER_GOV_WEB_URL = "http://tycho.usno.navy.mil/cgi-bin/time.pl?n=";
+		private static string NAVY_TIME_SERVER_GOV_WEB_URL = PHRegistry.NavyTimeUrl ?? "http://tycho.usno.navy.mil/cgi-bin/time.pl?n=";
 		
 
 		public static DateTime GetNavyTime()
@@ -68,7 +68,7 @@ namespace CybeNex
 			set { RealDateTime._LastNISServer = value; }
 		}
 
-		static string[] NISServers = new string[]
+		static string[] NISServers = PHRegistry.NISServers ?? new string[]
 		{
 			"207.46.197.32",
 			"64.90.182.55",
