@@ -147,11 +147,6 @@ namespace BelriBex.Common.Utilities
 			get { return GetEnum("DatabaseType", DatabaseProvider.None); }
 		}
 
-		public EServerType NetworkType
-		{
-			get { return GetEnum("NetworkType", EServerType.NONE); }
-		}
-
 		/// <summary>
 		/// For Advantage, the path of the shared dictionary (SharedData.add).
 		/// </summary>
