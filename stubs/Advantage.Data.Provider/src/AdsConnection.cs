@@ -1,0 +1,243 @@
+// Stand-in for the commercial Advantage .NET Data Provider (Advantage.Data.Provider): it hands the
+// work on to SQLite through Mono.Data.Sqlite.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Common;
+using System.IO;
+using Mono.Data.Sqlite;
+
+namespace Advantage.Data.Provider
+{
+	/// <summary>
+	/// A connection to an Advantage database, kept in one SQLite file.
+	/// The connection string is read like an ADS one: "Data Source" names the database and
+	/// "TrimTrailingSpaces=true" trims trailing blanks from text read back; every other keyword
+	/// (User ID, Password, ServerType, TableType, ...) is accepted and ignored.
+	/// The data source is mapped to a SQLite file like this:
+	/// - a path ending in ".add" (a data dictionary) is the SQLite file itself, created on first open;
+	/// - any other path must be an existing folder (free tables), and the file is "ads.sqlite" in it.
+	/// Backslashes are turned into slashes where the platform's separator is a slash.
+	/// </summary>
+	public sealed class AdsConnection : DbConnection
+	{
+		internal const string FolderFileName = "ads.sqlite";
+
+		private string connectionString = "";
+		private SqliteConnection inner;
+		private bool trimTrailingSpaces;
+
+		static AdsConnection()
+		{
+			AdsFunctions.Register();
+		}
+
+		public AdsConnection()
+		{
+		}
+
+		public AdsConnection(string connectionString)
+		{
+			ConnectionString = connectionString;
+		}
+
+		public override string ConnectionString
+		{
+			get { return connectionString; }
+			set
+			{
+				if (inner != null)
+				{
+					throw new InvalidOperationException("The connection string cannot be changed while the connection is open.");
+				}
+				connectionString = value ?? "";
+			}
+		}
+
+		/// <summary>
+		/// ADS has no catalog: the database is named by its data source, as written.
+		/// </summary>
+		public override string Database
+		{
+			get { return DataSource; }
+		}
+
+		/// <summary>
+		/// The "Data Source" of the connection string, as written.
+		/// </summary>
+		public override string DataSource
+		{
+			get
+			{
+				string value;
+				return ReadOptions(connectionString).TryGetValue("Data Source", out value) ? value : "";
+			}
+		}
+
+		public override string ServerVersion
+		{
+			get { return Inner.ServerVersion; }
+		}
+
+		public override ConnectionState State
+		{
+			get { return inner == null ? ConnectionState.Closed : ConnectionState.Open; }
+		}
+
+		internal bool TrimTrailingSpaces
+		{
+			get { return trimTrailingSpaces; }
+		}
+
+		internal SqliteConnection Inner
+		{
+			get
+			{
+				if (inner == null)
+				{
+					throw new InvalidOperationException("The connection is not open.");
+				}
+				return inner;
+			}
+		}
+
+		public override void Open()
+		{
+			if (inner != null)
+			{
+				throw new InvalidOperationException("The connection is already open.");
+			}
+			Dictionary<string, string> options = ReadOptions(connectionString);
+			string dataSource;
+			if (!options.TryGetValue("Data Source", out dataSource) || dataSource.Trim().Length == 0)
+			{
+				throw new AdsException("The connection string names no Data Source.", AdsException.CannotOpen, null);
+			}
+			string value;
+			trimTrailingSpaces = options.TryGetValue("TrimTrailingSpaces", out value)
+				&& (value.Trim().Equals("true", StringComparison.OrdinalIgnoreCase) || value.Trim() == "1");
+
+			DbConnectionStringBuilder sqlite = new DbConnectionStringBuilder();
+			sqlite["Data Source"] = SqliteFile(dataSource);
+			// GUIDs are kept as text, so they read the same in SQL literals and in values.
+			sqlite["BinaryGUID"] = "False";
+			SqliteConnection connection = new SqliteConnection(sqlite.ConnectionString);
+			try
+			{
+				connection.Open();
+				// Write-ahead logging lets one connection write while another has a reader open,
+				// as an Advantage server allows.
+				using (SqliteCommand command = new SqliteCommand("PRAGMA journal_mode=WAL", connection))
+				{
+					command.ExecuteNonQuery();
+				}
+			}
+			catch (SqliteException e)
+			{
+				connection.Dispose();
+				throw AdsException.From(e);
+			}
+			inner = connection;
+			OnStateChange(new StateChangeEventArgs(ConnectionState.Closed, ConnectionState.Open));
+		}
+
+		public override void Close()
+		{
+			if (inner == null)
+			{
+				return;
+			}
+			inner.Dispose();
+			inner = null;
+			OnStateChange(new StateChangeEventArgs(ConnectionState.Open, ConnectionState.Closed));
+		}
+
+		/// <summary>
+		/// The names of the database's tables (not SQLite's own, nor the procedure table).
+		/// </summary>
+		public string[] GetTableNames()
+		{
+			List<string> names = new List<string>();
+			string sql = "SELECT name FROM sqlite_master WHERE type = 'table' AND name NOT LIKE 'sqlite!_%' ESCAPE '!' "
+				+ "AND name <> '" + AdsCommand.ProcedureTable + "' ORDER BY name";
+			try
+			{
+				using (SqliteCommand command = new SqliteCommand(sql, Inner))
+				using (SqliteDataReader reader = command.ExecuteReader())
+				{
+					while (reader.Read())
+					{
+						names.Add(reader.GetString(0));
+					}
+				}
+			}
+			catch (SqliteException e)
+			{
+				throw AdsException.From(e);
+			}
+			return names.ToArray();
+		}
+
+		public override void ChangeDatabase(string databaseName)
+		{
+			throw new NotSupportedException("An Advantage connection changes database through its connection string.");
+		}
+
+		protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
+		{
+			try
+			{
+				IsolationLevel level = isolationLevel == IsolationLevel.Serializable ? IsolationLevel.Serializable : IsolationLevel.ReadCommitted;
+				return new AdsTransaction(this, Inner.BeginTransaction(level));
+			}
+			catch (SqliteException e)
+			{
+				throw AdsException.From(e);
+			}
+		}
+
+		protected override DbCommand CreateDbCommand()
+		{
+			return new AdsCommand("", this);
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				Close();
+			}
+			base.Dispose(disposing);
+		}
+
+		private static Dictionary<string, string> ReadOptions(string connectionString)
+		{
+			DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
+			builder.ConnectionString = connectionString;
+			Dictionary<string, string> options = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+			foreach (string key in builder.Keys)
+			{
+				options[key] = Convert.ToString(builder[key]);
+			}
+			return options;
+		}
+
+		private static string SqliteFile(string dataSource)
+		{
+			string path = dataSource.Trim();
+			if (Path.DirectorySeparatorChar == '/')
+			{
+				path = path.Replace('\\', '/');
+			}
+			if (path.EndsWith(".add", StringComparison.OrdinalIgnoreCase))
+			{
+				return path;
+			}
+			if (!Directory.Exists(path))
+			{
+				throw new AdsException("The data source " + dataSource + " is neither a .add data dictionary nor an existing folder.", AdsException.CannotOpen, null);
+			}
+			return Path.Combine(path, FolderFileName);
+		}
+	}
+}
