@@ -446,7 +446,7 @@ namespace HL7.DataLayer.AdvantageDL
 
         #region public List<ProviderInfo> GetAllProviders()
 
-        public List<ProviderInfo> GetAllProviders()
+        public List<BelriBex.Common.ProviderInfo> GetAllProviders()
         {
             AdsCommand cmd = new AdsCommand(Resource.GetAllProviders, this.adsPracticeConnection);
             AdsDataReader dr = null;
@@ -457,7 +457,7 @@ namespace HL7.DataLayer.AdvantageDL
 
                 dr = cmd.ExecuteReader();
 
-                List<ProviderInfo> result = new List<ProviderInfo>();
+                List<BelriBex.Common.ProviderInfo> result = new List<BelriBex.Common.ProviderInfo>();
 
                 // The mapping tables are loaded once before the loop and refreshed only when a new
                 // mapping is added. Per-row lookups then reuse the local table.
@@ -470,7 +470,7 @@ namespace HL7.DataLayer.AdvantageDL
 
                 while (dr.Read())
                 {
-                    ProviderInfo provinfo = default(ProviderInfo);
+                    BelriBex.Common.ProviderInfo provinfo = default(BelriBex.Common.ProviderInfo);
 
                     provinfo.ResourceCode = SQLUtilityFunctions.GetNullableStringAdv(dr, (int)ProviderColumns.Code);
 
@@ -2061,7 +2061,7 @@ namespace HL7.DataLayer.AdvantageDL
             // The ConCount limit lets a non-synchronization message be picked up again until it
             // has been transferred once per connection. Synchronization rows are moved out of this
             // range by setting their xferCount to ConnectionsInPractice when they are updated.
-            temp.Append(" AND (HL7Messages.[xferCount] = 0) OR (HL7Trigger.[ErrorMsg] <> " + " 'Synchronization' AND HL7Messages.[xferCount] < " + ConCount + ")" + strOrderByClause); //TFS 9235
+            temp.Append(" AND ((HL7Messages.[xferCount] = 0) OR (HL7Trigger.[ErrorMsg] <> " + " 'Synchronization' AND HL7Messages.[xferCount] < " + ConCount + "))" + strOrderByClause); //TFS 9235
 
 
             string SQL = temp.ToString();
@@ -3685,7 +3685,7 @@ namespace HL7.DataLayer.AdvantageDL
             builder.Append(" AND (HL7Messages.AptRepeatDate IS NULL)");
             builder.Append(" AND (HL7Messages.Connection = '" + SqlText(strConnection) + "')");
             builder.Append(" AND (HL7Messages.Status = 1)");
-            builder.Append(" WHERE [CharID] IS NULL OR [CharID] = '' AND HL7Trigger.[Status] = 1 AND [TableType] <> 2");
+            builder.Append(" WHERE ([CharID] IS NULL OR [CharID] = '') AND HL7Trigger.[Status] = 1 AND [TableType] <> 2");
             builder.Append(" GROUP BY [IntID]");
             builder.Append(" HAVING COUNT(*) > 1");
 

@@ -1233,7 +1233,7 @@ namespace HL7.DataLayer.AdvantageDL
 		/// pi.ResourceCode receives the mapped ID while the name and address fields come from the
 		/// original code.
 		/// </summary>
-		public bool GetProviderInfo(string ProviderID, ref ProviderInfo pi)
+		public bool GetProviderInfo(string ProviderID, ref BelriBex.Common.ProviderInfo pi)
 		{
 			Patient pds = new Patient();
 			Patient.ProviderTblRow r1 = pds.ProviderTbl.NewProviderTblRow();

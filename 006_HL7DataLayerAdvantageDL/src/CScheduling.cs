@@ -526,7 +526,7 @@ namespace HL7.DataLayer.AdvantageDL
             arow.Resource_Middle_Name = "";
 
             // Lookup provider info if available
-            ProviderInfo pi = new ProviderInfo();
+            BelriBex.Common.ProviderInfo pi = new BelriBex.Common.ProviderInfo();
             this.GetProviderInfo(Provider, ref pi);
             // A null ResourceCode is taken to mean the provider lookup found nothing. The resource
             // fields keep the blanks set above and a warning is logged.
@@ -548,7 +548,7 @@ namespace HL7.DataLayer.AdvantageDL
         /// </summary>
         /// <param name="ProviderID">The provider ID to decode.</param>
         /// <param name="pi">A ProviderInfo struct to hold provider info from Quadero.</param>
-        void GetProviderInfo(string ProviderID, ref ProviderInfo pi)
+        void GetProviderInfo(string ProviderID, ref BelriBex.Common.ProviderInfo pi)
         {
             CPatientDemographics pd = CPatientDemographics.GetPDem();
             // The demographics object is a shared instance, so its Parent is reassigned on every
@@ -644,7 +644,7 @@ namespace HL7.DataLayer.AdvantageDL
 
                     // Delete those appointments that are blank.  
                     // Blank appts are indicated by NULLing chart_number.
-                    if (!objReader.IsDBNull(2))
+                    if (!objReader.IsDBNull((int)AppointmentColumns.Chart_Number))
                     {
                         AppointmentIDs.Add(ApptId);
                     }
@@ -781,10 +781,8 @@ namespace HL7.DataLayer.AdvantageDL
                     // compared later, so seconds in the stored time are dropped.
                     ApptTime = new DateTime(2000, 1, 1, apptTime.Hours, apptTime.Minutes, 0);
                     StartDate = objReader.GetDateTime(1);
-                    // GetDateTime throws on a NULL end date, which the outer catch turns into
-                    // HL7DBException. GetRepeatingAppointment, by contrast, substitutes 2099-01-01
-                    // for a NULL end date.
-                    EndDate = objReader.GetDateTime(2);
+                    // A NULL end date is an open-ended series: it runs on to the window end.
+                    EndDate = objReader.IsDBNull(2) ? DateTime.MaxValue : objReader.GetDateTime(2);
                 }
                 else
                 {

@@ -8,7 +8,6 @@ using BelriBex.Common;
 using BelriBex.Common.DataSets;
 using BelriBex.Common.Logging;
 using BelriBex.Common.Utilities;
-using BelriBex.Common.Query;
 
 namespace HL7.DataLayer.SqlServerDL
 {
@@ -945,7 +944,7 @@ namespace HL7.DataLayer.SqlServerDL
                                 pi.City = SQLUtilityFunctions.GetNullableStringSql(r, (int)ProviderColumns.City);
                                 pi.State = SQLUtilityFunctions.GetNullableStringSql(r, (int)ProviderColumns.State);
                                 pi.ZipCode = SQLUtilityFunctions.GetNullableStringSql(r, (int)ProviderColumns.Zip);
-                                pi.HomePhone = SQLUtilityFunctions.GetNullableStringSql(r, (int)ProviderColumns.CybeNex);
+                                pi.HomePhone = SQLUtilityFunctions.GetNullableStringSql(r, (int)ProviderColumns.Main_Phone);
                                 pi.WorkPhone = SQLUtilityFunctions.GetNullableStringSql(r, (int)ProviderColumns.Phone);
                                 pi.FaxNumber = SQLUtilityFunctions.GetNullableStringSql(r, (int)ProviderColumns.Fax_Number);
                                 pi.CellPhone = SQLUtilityFunctions.GetNullableStringSql(r, (int)ProviderColumns.Phone_Cell);
@@ -978,7 +977,7 @@ namespace HL7.DataLayer.SqlServerDL
                                     pi.City = SQLUtilityFunctions.GetNullableStringSql(r, (int)AddressColumns.City);
                                     pi.State = SQLUtilityFunctions.GetNullableStringSql(r, (int)AddressColumns.State);
                                     pi.ZipCode = SQLUtilityFunctions.GetNullableStringSql(r, (int)AddressColumns.Zip);
-                                    pi.HomePhone = SQLUtilityFunctions.GetNullableStringSql(r, (int)AddressColumns.CybeNex);
+                                    pi.HomePhone = SQLUtilityFunctions.GetNullableStringSql(r, (int)AddressColumns.Main_Phone);
                                     pi.WorkPhone = SQLUtilityFunctions.GetNullableStringSql(r, (int)AddressColumns.Phone);
                                     pi.FaxNumber = SQLUtilityFunctions.GetNullableStringSql(r, (int)AddressColumns.Fax_Number);
                                     pi.CellPhone = SQLUtilityFunctions.GetNullableStringSql(r, (int)AddressColumns.Phone_Cell);

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Data.SqlClient;
 using System.Runtime.CompilerServices;
-using HL7.Common;
 using BelriBex.Common;
 using BelriBex.Common.DataSets;
 using BelriBex.Common.HL7;
@@ -1248,7 +1247,7 @@ namespace HL7.DataLayer.SqlServerDL
                         sqlParameter3.ParameterName = "ConnectionID";
                         sqlParameter3.Size = 0;
                         //We don't want to reprocess this appointment (if modified)
-                        sqlParameter3.Value = (int)ConnectionType.WelnenixMD;
+                        sqlParameter3.Value = (int)eTargetSystem.WelnenixMD;
                         sqlCommand.Parameters.Add(sqlParameter3);
 
                         sqlCommand.Connection.Open();

@@ -728,9 +728,9 @@ namespace HL7.DataLayer.SqlServerDL
             strSQLBuilder.Append(" AND (HL7Messages.AptRepeatDate IS NULL)");
             strSQLBuilder.Append(" AND (HL7Messages.Connection = @Connection)");
             strSQLBuilder.Append(" AND (HL7Messages.Status = 1)");
-            // AND binds tighter than OR, so the status and TableType filters apply only to the
-            // empty-string branch. Rows with a NULL CharID match regardless of status or type.
-            strSQLBuilder.Append (" WHERE [CharID] IS NULL OR [CharID] = '' AND HL7Trigger.[Status] = 1 AND [TableType] != 2");
+            // Finds IntIDs (triggers with no CharID) that have more than one processed,
+            // non-repeating message on this connection.
+            strSQLBuilder.Append (" WHERE ([CharID] IS NULL OR [CharID] = '') AND HL7Trigger.[Status] = 1 AND [TableType] != 2");
             strSQLBuilder.Append (" GROUP BY [IntID]");
             strSQLBuilder.Append (" HAVING COUNT(*) > 1");
 

@@ -1,10 +1,6 @@
 using System;
 using System.Data.SqlClient;
-using HL7.Utilities;
 using BelriBex.Common;
-using BelriBex.Common.Interfaces;
-using BelriBex.Common.DataMapper;
-using BelriBex.Common.Loggers;
 
 namespace HL7.DataLayer.SqlServerDL
 {
@@ -90,7 +86,12 @@ namespace HL7.DataLayer.SqlServerDL
         Work_Email,
         First_Name,
         Last_Name,
-        Middle_Name
+        Middle_Name,
+        Entity_Type,
+        Zip,
+        Fax_Number,
+        Phone_Cell,
+        Email
     }
 
     /// <summary>
@@ -117,7 +118,8 @@ namespace HL7.DataLayer.SqlServerDL
         Chart,
         Code,
         Start_Date,
-        Expiration_Date
+        Expiration_Date,
+        End_Date
     }
 
     public enum GuarantorColumns
@@ -144,12 +146,13 @@ namespace HL7.DataLayer.SqlServerDL
         City,
         State,
         Zip_Code,
-        Phone
+        Phone,
+        Zip
     }
 
     /// <summary>
-    /// Zip_Plus_4 is last at 56, so new members are best added at the end to keep the existing
-    /// numbers stable.
+    /// Members take their numbers in order (Zip_Plus_4 is 56), so new members are added at the
+    /// end to keep the existing numbers stable.
     /// </summary>
     public enum PatientColumns
     {
@@ -213,7 +216,36 @@ namespace HL7.DataLayer.SqlServerDL
         Tertiary_Group_Name,
         Marital_Status,
         Inactive,
-        Zip_Plus_4
+        Zip_Plus_4,
+        Zip_Code_Suffix,
+        Cell_Phone,
+        Email,
+        Primary_Relation,
+        Secondary_Relation,
+        Tertiary_Relation,
+        Attending_Provider,
+        Referring_Provider,
+        Primary_Insurance,
+        Secondary_Insurance,
+        Tertiary_Insurance,
+        Primary_Auth_Code,
+        Secondary_Auth_Code,
+        Tertiary_Auth_Code,
+        Primary_Plan,
+        Secondary_Plan,
+        Tertiary_Plan,
+        Billing_Codes,
+        Alternate_Guar,
+        Other_Guar,
+        Primary_Is_ID,
+        Secondary_Is_ID,
+        Tertiary_Is_ID,
+        Primary_Holder_ID,
+        Secondary_Holder_ID,
+        Tertiary_Holder_ID,
+        Primary_Guarantor_ID,
+        Secondary_Guarantor_ID,
+        Tertiary_Guarantor_ID
     }
 
     /// <summary>
@@ -269,6 +301,12 @@ namespace HL7.DataLayer.SqlServerDL
         Mobile_Phone,
         Fax,
         Work_Email,
+        Zip,
+        Fax_Number,
+        Phone_Cell,
+        Email,
+        // SSN and NPI stay last: GetProviderInfo cuts them out of its SELECT list, so a
+        // member after them would read the wrong position.
         SSN,
         NPI
     }

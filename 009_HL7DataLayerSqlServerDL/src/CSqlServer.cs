@@ -9,7 +9,6 @@ using System.Drawing;
 using BelriBex.Common;
 using BelriBex.Common.Logging;
 using BelriBex.Common.Utilities;
-using BelriBex.Common.Utilities.Utils;
 
 
 

@@ -6,7 +6,6 @@ using System.Collections.Specialized;
 using BelriBex.Common;
 using BelriBex.Common.Utilities;
 using BelriBex.Common.Logging;
-using Hl7.Parser;
 using System.Collections.Generic;
 using BelriBex.Common.DataSets.SharedDb;
 using System.Linq;

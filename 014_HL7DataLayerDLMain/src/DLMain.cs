@@ -6,11 +6,7 @@ using HL7.DataLayer;
 using HL7.DataLayer.SqlServerDL;
 using HL7.DataLayer.AdvantageDL;
 using BelriBex.Common;
-using BelriBex.Common.HL7;
-using BelriBex.Events;
 using BelriBex.Common.DataSets;
-using BelriBex.Common.DataSets.AdvantageDb;
-using BelriBex.Common.DataSets.SqlServerDb;
 using BelriBex.Common.DataSets.SharedDb;
 using BelriBex.Common.Utilities;
 using System.Collections.Generic;
@@ -192,7 +188,7 @@ namespace HL7.DataLayer.DLMain
 			return DbInstance.GetAllFacilities();
 		}
 
-		public List<ProviderInfo> GetAllProviders()
+		public List<BelriBex.Common.ProviderInfo> GetAllProviders()
 		{
 			DbInstance.ConnectionType = ConnectionType;
 			DbInstance.ConnectionsInPractice = ConnectionsInPractice;

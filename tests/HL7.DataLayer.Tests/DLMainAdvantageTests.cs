@@ -1,0 +1,225 @@
+using System;
+using System.Collections;
+using System.Collections.Specialized;
+using BelriBex.Common;
+using BelriBex.Common.DataSets;
+using HL7.DataLayer.DLMain;
+using Xunit;
+
+namespace HL7DataLayer.Tests
+{
+	[CollectionDefinition("DLMain")]
+	public class DLMainCollection : ICollectionFixture<PracticeDatabase>
+	{
+	}
+
+	/// <summary>
+	/// The HL7 data jobs through DLMain.SetDB(ADVANTAGE), as the Messenger calls them. DLMain holds
+	/// one backend for the process, so the tests share one pair of databases.
+	/// </summary>
+	[Collection("DLMain")]
+	public class DLMainAdvantageTests
+	{
+		readonly PracticeDatabase db;
+
+		public DLMainAdvantageTests(PracticeDatabase db)
+		{
+			this.db = db;
+			// The Messenger works for one target system at a time; changes come from the practice
+			// program.
+			DLMain.GetDB().ConnectionType = eTargetSystem.WelnenixMD;
+			DLMain.GetDB().CurrentTriggerProcessDate = DateTime.Now.AddMinutes(1);
+		}
+
+		static CConnectionInfo Connection(string name, string practiceId)
+		{
+			CConnectionInfo ci = new CConnectionInfo();
+			ci.ConnectionName = name;
+			ci.PracticeName = "Main Street Clinic";
+			ci.PracticeID = practiceId;
+			ci.Server = "server1";
+			ci.Database = "practice";
+			ci.TargetSystemType = eTargetSystem.WelnenixMD;
+			ci.TransportType = eTransportType.File;
+			ci.FilePath = "/tmp/out";
+			ci.MessageTypesToSend.Add("ADT");
+			ci.MessageTypesToSend.Add("SIU");
+			ci.Status = eConnectionStatus.Enabled;
+			return ci;
+		}
+
+		[Fact]
+		public void ConnectionIsStoredAndReadBack()
+		{
+			IHL7Data hl7 = DLMain.GetDB();
+			hl7.CreateConnection(Connection("LabLink", "1234567"));
+
+			ArrayList connections = new ArrayList();
+			hl7.GetConnections("practice", "SERVER1", connections);
+			CConnectionInfo read = (CConnectionInfo)Assert.Single(connections);
+			Assert.Equal("LabLink", read.ConnectionName);
+			Assert.Equal(eTransportType.File, read.TransportType);
+			Assert.True(read.MessageTypesToSend.Contains("SIU"));
+			Assert.True(hl7.PracticeIDExists("1234567"));
+			Assert.False(hl7.PracticeIDExists("7654321"));
+		}
+
+		[Fact]
+		public void TriggersWaitUntilMarkedProcessed()
+		{
+			IHL7Data hl7 = DLMain.GetDB();
+			CTrigger patient = new CTrigger();
+			patient.HL7MsgType = eHL7MessageType.ADT;
+			patient.EventType = eHL7EventType.ADD;
+			patient.TableType = eTriggerTableType.PATIENT;
+			patient.CharID = "SMITHJ01";
+			patient.IntID = -1;
+			patient.Status = eTriggerStatus.WAITING;
+			patient.CreatedBy = eTargetSystem.Quadero;
+			hl7.CreateTrigger(patient);
+
+			CTrigger appointment = new CTrigger();
+			appointment.HL7MsgType = eHL7MessageType.SIU;
+			appointment.EventType = eHL7EventType.ADD_APPOINTMENT;
+			appointment.TableType = eTriggerTableType.APPOINTMENT;
+			appointment.IntID = 501;
+			appointment.Status = eTriggerStatus.WAITING;
+			appointment.CreatedBy = eTargetSystem.Quadero;
+			hl7.CreateTrigger(appointment);
+
+			ArrayList waiting = new ArrayList();
+			hl7.GetTriggers(eTriggerStatus.WAITING, waiting, false);
+			Assert.Contains(waiting.ToArray(), t => ((CTrigger)t).CharID == "SMITHJ01" && ((CTrigger)t).EventType == eHL7EventType.New);
+			CTrigger appt = (CTrigger)Assert.Single(waiting.ToArray(), t => ((CTrigger)t).IntID == 501);
+			Assert.Equal(eHL7MessageType.SIU, appt.HL7MsgType);
+
+			hl7.SetTriggerStatus(appt.ID, eTriggerStatus.Processed);
+			waiting.Clear();
+			hl7.GetTriggers(eTriggerStatus.WAITING, waiting, false);
+			Assert.DoesNotContain(waiting.ToArray(), t => ((CTrigger)t).IntID == 501);
+			ArrayList processed = new ArrayList();
+			hl7.GetTriggers(eTriggerStatus.Transmitted, processed, false);
+			Assert.Contains(processed.ToArray(), t => ((CTrigger)t).IntID == 501);
+		}
+
+		[Fact]
+		public void PatientAndAppointmentDataForMessagesAreRead()
+		{
+			db.RunOnPractice("INSERT INTO MWPAT ([Chart Number], [Last Name], [First Name], [Street 1], City, State, [Zip Code], Sex, [Date of Birth], Inactive) VALUES ('DOEJA000', 'Doe', 'Jane', '1 Elm St', 'Springfield', 'IL', '62701', 'Female', '1980-05-17', 'False')");
+			db.RunOnPractice("INSERT INTO OHAPP (ID, Date, [Start Time], Length, Provider, [Chart Number], [Reason Code], Note, Status) VALUES (777, :p0, '09:30:00', 30, 'DR1', 'DOEJA000', '', 'Checkup', '0')", DateTime.Today.AddDays(2).ToString("yyyy-MM-dd"));
+
+			Patient patient = new Patient();
+			((IPatientDemographics)DLMain.GetDB()).GetPatient("DOEJA000", -1, patient);
+			Patient.PatientTblRow row = (Patient.PatientTblRow)patient.PatientTbl.Rows[0];
+			Assert.Equal("Doe", row.Last_Name);
+			Assert.Equal("Jane", row.First_Name);
+			Assert.Equal(new DateTime(1980, 5, 17), row.Birth_Date);
+
+			Appointment appointment = new Appointment();
+			Assert.True(((IScheduling)DLMain.GetDB()).GetSingleAppointment(777, appointment));
+			Appointment.AppointmentRow appt = appointment._Appointment.FindByAppointmentID(777);
+			Assert.Equal("DOEJA000", appt.Chart_Number);
+			Assert.Equal(30, appt.Duration);
+			Assert.Equal("Checkup", appt.Comment);
+		}
+
+		static CMessage Message(string connection, string triggerId)
+		{
+			CMessage message = new CMessage();
+			message.TriggerID = triggerId;
+			message.Connection = connection;
+			message.Direction = eMessageDirection.Out;
+			message.Status = eMessageStatus.Working;
+			message.MessageData = "MSH|^~\\&|PM|CLINIC|LAB|LAB|20261214||ADT^A04|1|P|2.3\rPID|1|DOEJA000";
+			return message;
+		}
+
+		[Fact]
+		public void MessagesWaitForTheirConnectionUntilTransferred()
+		{
+			IHL7Data hl7 = DLMain.GetDB();
+			CTrigger trigger = new CTrigger();
+			trigger.ID = "MSGTRIGGER0000000000000000000001";
+			trigger.HL7MsgType = eHL7MessageType.ADT;
+			trigger.TableType = eTriggerTableType.PATIENT;
+			trigger.CharID = "DOEJA000";
+			trigger.CreatedBy = eTargetSystem.Quadero;
+			hl7.CreateTrigger(trigger);
+			Assert.True(hl7.CreateMessage(Message("Outbox", trigger.ID)) > 0);
+			hl7.CreateMessage(Message("Elsewhere", trigger.ID));
+
+			ArrayList ready = new ArrayList();
+			hl7.GetMessages(eMessageStatus.Working, eMessageDirection.Out, false, ready, 1, "Outbox");
+			CMessage read = (CMessage)Assert.Single(ready);
+			Assert.Equal("Outbox", read.Connection);
+			Assert.Contains("PID|1|DOEJA000", read.MessageData);
+
+			read.Status = eMessageStatus.Transmitted;
+			read.xferDate = DateTime.Now;
+			read.xferCount = 1;
+			hl7.UpdateMessage(read, false);
+			ready.Clear();
+			hl7.GetMessages(eMessageStatus.Working, eMessageDirection.Out, false, ready, 1, "Outbox");
+			Assert.Empty(ready);
+			Assert.False(hl7.HasFailedMessages("Outbox"));
+		}
+
+		[Fact]
+		public void BlankAppointmentsAreLeftOutOfTheWindow()
+		{
+			string tomorrow = DateTime.Today.AddDays(1).ToString("yyyy-MM-dd");
+			db.RunOnPractice("INSERT INTO OHAPP (ID, Date, [Start Time], Length, [Chart Number]) VALUES (801, :p0, '11:00:00', 15, 'DOEJA000')", tomorrow);
+			db.RunOnPractice("INSERT INTO OHAPP (ID, Date, [Start Time], Length, [Chart Number]) VALUES (802, :p0, '11:15:00', 15, NULL)", tomorrow);
+
+			ArrayList ids = new ArrayList();
+			DLMain.GetDB().GetSingleAppointmentList(DateTime.Now, 7, ids);
+			Assert.Contains(801, ids.ToArray());
+			Assert.DoesNotContain(802, ids.ToArray());
+		}
+
+		[Fact]
+		public void OpenEndedRepeatingAppointmentRunsToTheWindowEnd()
+		{
+			db.RunOnPractice("INSERT INTO OHRPT (ID, [Start Date], [End Date], Time, Length, [Chart Number], Unit, Skips, Day) VALUES (42, :p0, NULL, '10:00:00', 15, 'DOEJA000', 'Daily', 1, '')", DateTime.Today.ToString("yyyy-MM-dd"));
+
+			StringCollection instances = new StringCollection();
+			DLMain.GetDB().GetRepeatingAppointmentInstances(42, DateTime.Today, DateTime.Today.AddDays(3).AddSeconds(-1), instances);
+			Assert.Equal(3, instances.Count);
+		}
+
+		[Fact]
+		public void CleanupKeepsOnlyTheNewestTransferredTriggerOfAnAppointment()
+		{
+			IHL7Data hl7 = DLMain.GetDB();
+			CConnectionInfo cleanup = Connection("Cleanup", "2345678");
+			cleanup.Server = db.Practice.Server;
+			cleanup.Database = db.Practice.Server;
+			hl7.CreateConnection(cleanup);
+			for (int i = 1; i <= 2; i++)
+			{
+				CTrigger trigger = new CTrigger();
+				trigger.ID = "CLEANUP000000000000000000000000" + i;
+				trigger.HL7MsgType = eHL7MessageType.SIU;
+				trigger.TableType = eTriggerTableType.APPOINTMENT;
+				trigger.IntID = 900;
+				trigger.Status = eTriggerStatus.Processed;
+				trigger.CreatedBy = eTargetSystem.Quadero;
+				hl7.CreateTrigger(trigger);
+				CMessage message = Message("Cleanup", trigger.ID);
+				message.Status = eMessageStatus.TransSuccessful;
+				message.xferCount = 1;
+				hl7.CreateMessage(message);
+			}
+			Assert.Equal(2, Count("HL7Trigger WHERE IntID = 900"));
+
+			Assert.False(hl7.CleanHL7Tables());
+			Assert.Equal(1, Count("HL7Trigger WHERE IntID = 900"));
+			Assert.Equal(1, Count("HL7Messages WHERE Connection = 'Cleanup'"));
+		}
+
+		int Count(string from)
+		{
+			return db.Scalar("SELECT COUNT(*) FROM " + from);
+		}
+	}
+}
