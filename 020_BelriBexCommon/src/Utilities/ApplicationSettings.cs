@@ -137,6 +137,14 @@ namespace BelriBex.Common.Utilities
 			get { return GetBool("ShowWarnings", false); }
 		}
 
+		/// <summary>
+		/// Whether the forms load the skin (Skinnerr); off unless the config file turns it on.
+		/// </summary>
+		public bool UseSkinning
+		{
+			get { return GetBool("UseSkinning", false); }
+		}
+
 		public bool UseCache
 		{
 			get { return GetBool("UseCache", false); }
