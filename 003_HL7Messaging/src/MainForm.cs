@@ -91,10 +91,10 @@ namespace HL7Messaging {
 		/// </summary>
 		[STAThread]
 		static void Main() {
-			// No form is created, so nothing else in this class runs from this entry point.
-			MessageBox.Show("Communications Manager is no longer available");
-			Application.ExitThread();
-			Application.Exit();
+			Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(Application_ThreadException);
+			AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
+			AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(CurrentDomain_AssemblyResolve);
+			Application.Run(new MainForm());
 		}
 	 
 		private static System.Reflection.Assembly CurrentDomain_AssemblyResolve(object sender, System.ResolveEventArgs args) {
@@ -490,7 +490,7 @@ namespace HL7Messaging {
 						eRegistrationCount eCount = RegPervasive.CheckRegistrationLimit();
 						// Only PERVASIVE databases check the license limit. Reaching it ends the
 						// session, and the return leaves the timer off.
-						if (eCount == eRegistrationCount.RC_AtLicenseLimit) {
+						if (eCount == eRegistrationCount.AtLimit) {
 							HL7MessageBox.Show("Your license key does not support the number of connections that you have enabled.  Exiting.");
 							m_SessionEnding = true;
 							return;
@@ -1038,7 +1038,7 @@ namespace HL7Messaging {
 											if (ConnCntr == ConnInPrac) {
 												if (Con.MessageTypesToSend.IndexOf(sMessageType) == -1) {
 													if (!((sMessageType == "SIU" && HasSIU == false && SendSIU == false) || (sMessageType == "ADT" && HasADT == false && SendADT == false))) {
-														if (HasSIU == true && HasSIU != false) {
+														if (HasSIU == true && SendSIU != false) {
 															DB.SetTriggerStatus(t.ID, eTriggerStatus.READYTOPROCESS);
 														} else if (HasADT == true && SendADT != false) {
 															DB.SetTriggerStatus(t.ID, eTriggerStatus.READYTOPROCESS);
@@ -1129,7 +1129,6 @@ namespace HL7Messaging {
 					DLMain.GetDB().CreateHL7Tables(practiceLoginInfo);
 					UpdateDisplayedMessage("Practice Table Creation Successful for connection: " + Con.ConnectionName);
 				}
-				bSuccess = true;
 			} catch (ApplicationException appx) {
 				UpdateDisplayedMessage("Error in SetPracticeLogin: " + appx.Message);
 				VisualDelay(3.0);
@@ -1230,6 +1229,7 @@ namespace HL7Messaging {
 				}
 				DLMain.GetDB().ConnectionsInPractice = ConnInPrac;
 				foreach (CConnectionInfo Con in Cons) {
+					ConnCntr++;
 					UpdateDisplayedMessage("Reviewing Connection: " + Con.ConnectionName);
 					VisualDelay(1.5);
 					if (Con.Status != eConnectionStatus.ENABLED) {

@@ -213,6 +213,8 @@ namespace HL7Messaging.Triggers
 
 		public void SetUpdateMessageCallBack(SetUpdateMessageEvent UpdateMessageEvent)
 		{
+			// The singleton lives as long as the program, so a callback is held once.
+			this.UpdateMessageEvent -= UpdateMessageEvent;
 			this.UpdateMessageEvent += UpdateMessageEvent;
 		}
 	}

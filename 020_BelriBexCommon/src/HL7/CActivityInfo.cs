@@ -3,14 +3,15 @@ using System;
 namespace BelriBex.Common
 {
 	/// <summary>
-	/// The Messenger's heartbeat row (HL7Activity). An empty AppVersion after GetActivity means no
-	/// row exists yet.
+	/// The Messenger's heartbeat row (HL7Activity). An empty AppVersion and Machine after GetActivity
+	/// mean no row exists yet.
 	/// </summary>
 	public class CActivityInfo
 	{
 		public CActivityInfo()
 		{
 			AppVersion = string.Empty;
+			Machine = string.Empty;
 		}
 
 		public DateTime LastUpdateTime { get; set; }

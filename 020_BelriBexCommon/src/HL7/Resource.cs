@@ -1,3 +1,5 @@
+using System.Drawing;
+
 namespace BelriBex.Common
 {
 	/// <summary>
@@ -35,5 +37,17 @@ namespace BelriBex.Common
 		public const string EligibilityEventLog = "EligibilityEventLog";
 		public const string EligibilityErrorLogView = "EligibilityErrorLogView";
 		public const string EligibiltyErrorLogArchive = "EligibilityErrorLogArchive";
+
+		// The Messenger's background pictures for Welnenix 2009 and Quadero 15: blank
+		// placeholders of the window's size.
+		public static Image WelnenixMessengerBackground
+		{
+			get { return new Bitmap(346, 80); }
+		}
+
+		public static Image Quadero15Messenger
+		{
+			get { return new Bitmap(346, 80); }
+		}
 	}
 }

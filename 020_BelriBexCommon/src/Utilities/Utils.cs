@@ -5,6 +5,7 @@ using System.IO;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
+using System.Xml;
 
 namespace BelriBex.Common.Utilities
 {
@@ -167,6 +168,107 @@ namespace BelriBex.Common.Utilities
 				return d.Substring(0, 3) + "-" + d.Substring(3);
 			}
 			return phone.Trim();
+		}
+
+		/// <summary>
+		/// Sets the value of an appSettings key in a config file, adding the key when the file
+		/// lacks it.
+		/// </summary>
+		public static void UpdateConfigFileString(string key, string value, string file)
+		{
+			XmlDocument doc = new XmlDocument();
+			doc.Load(file);
+			XmlElement appSettings = (XmlElement)doc.SelectSingleNode("/configuration/appSettings");
+			if (appSettings == null)
+			{
+				appSettings = doc.CreateElement("appSettings");
+				doc.DocumentElement.AppendChild(appSettings);
+			}
+			XmlElement entry = null;
+			foreach (XmlNode node in appSettings.SelectNodes("add"))
+			{
+				if (((XmlElement)node).GetAttribute("key") == key)
+				{
+					entry = (XmlElement)node;
+					break;
+				}
+			}
+			if (entry == null)
+			{
+				entry = doc.CreateElement("add");
+				entry.SetAttribute("key", key);
+				appSettings.AppendChild(entry);
+			}
+			entry.SetAttribute("value", value);
+			doc.Save(file);
+		}
+
+		/// <summary>
+		/// A date (as the data layers write it, ToShortDateString) and a time of day as "HHMM"
+		/// ("0930") in one DateTime. A time that is not "HHMM" gives midnight.
+		/// </summary>
+		public static DateTime CreateDtFromStrings(string date, string time)
+		{
+			DateTime dt = DateTime.Parse(date).Date;
+			int hour, minute;
+			if (time != null && time.Length >= 4 && int.TryParse(time.Substring(0, 2), out hour) && int.TryParse(time.Substring(2, 2), out minute))
+			{
+				dt = dt.AddHours(hour).AddMinutes(minute);
+			}
+			return dt;
+		}
+
+		/// <summary>
+		/// An HL7 date (DT): "20090307".
+		/// </summary>
+		public static string HL7DateStamp(DateTime dt)
+		{
+			return dt.ToString("yyyyMMdd", Invariant);
+		}
+
+		/// <summary>
+		/// An HL7 timestamp (TS) to the second: "20090307090504".
+		/// </summary>
+		public static string HL7TimeStamp(DateTime dt)
+		{
+			return dt.ToString("yyyyMMddHHmmss", Invariant);
+		}
+
+		/// <summary>
+		/// An HL7 timestamp of any precision (YYYY[MM[DD[HH[MM[SS[.S]]]]]][+/-ZZZZ]) as a DateTime;
+		/// the missing parts are the first month, day and hour, and the time zone is dropped.
+		/// </summary>
+		public static DateTime HL7TimeStampToDT(string timeStamp)
+		{
+			string ts = timeStamp.Trim();
+			int cut = ts.IndexOfAny(new char[] { '+', '-', '.' });
+			if (cut >= 0)
+			{
+				ts = ts.Substring(0, cut);
+			}
+			string[] formats = { "yyyy", "yyyyMM", "yyyyMMdd", "yyyyMMddHH", "yyyyMMddHHmm", "yyyyMMddHHmmss" };
+			return DateTime.ParseExact(ts, formats, Invariant, DateTimeStyles.None);
+		}
+
+		/// <summary>
+		/// A social security number for PID-19: its digits alone ("123-45-6789" gives
+		/// "123456789"); null gives empty.
+		/// </summary>
+		public static string HL7SocialSecurityNumber(string ssn)
+		{
+			if (ssn == null)
+			{
+				return string.Empty;
+			}
+			StringBuilder digits = new StringBuilder();
+			foreach (char c in ssn)
+			{
+				if (char.IsDigit(c))
+				{
+					digits.Append(c);
+				}
+			}
+			return digits.ToString();
 		}
 
 		/// <summary>

@@ -227,7 +227,7 @@ namespace Advantage.Data.Provider
 			string path = dataSource.Trim();
 			if (Path.DirectorySeparatorChar == '/')
 			{
-				path = path.Replace('\\', '/');
+				path = MatchCase(path.Replace('\\', '/'));
 			}
 			if (path.EndsWith(".add", StringComparison.OrdinalIgnoreCase))
 			{
@@ -238,6 +238,37 @@ namespace Advantage.Data.Provider
 				throw new AdsException("The data source " + dataSource + " is neither a .add data dictionary nor an existing folder.", AdsException.CannotOpen, null);
 			}
 			return Path.Combine(path, FolderFileName);
+		}
+
+		/// <summary>
+		/// Windows, where the server runs, ignores the case of file names, and callers store paths
+		/// upper-cased: each part of a path that does not exist as written is matched ignoring case.
+		/// A path with no such match is kept as written.
+		/// </summary>
+		private static string MatchCase(string path)
+		{
+			if (File.Exists(path) || Directory.Exists(path) || !path.StartsWith("/"))
+			{
+				return path;
+			}
+			string matched = "/";
+			foreach (string part in path.Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+			{
+				string next = Path.Combine(matched, part);
+				if (!File.Exists(next) && !Directory.Exists(next) && Directory.Exists(matched))
+				{
+					foreach (string entry in Directory.GetFileSystemEntries(matched))
+					{
+						if (string.Equals(Path.GetFileName(entry), part, StringComparison.OrdinalIgnoreCase))
+						{
+							next = entry;
+							break;
+						}
+					}
+				}
+				matched = next;
+			}
+			return matched;
 		}
 	}
 }
