@@ -1,6 +1,6 @@
 using System;
 using System.Globalization;
-using BelriBex.Shared.Utilities;
+using BelriBex.Common.Utilities;
 using BelriBex.Shared.Configuration;
 
 

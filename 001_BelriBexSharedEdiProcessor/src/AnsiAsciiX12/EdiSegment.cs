@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using BelriBex.Shared.Logging;
+using BelriBex.Common.Logging;
 
 
 namespace BelriBex.Shared.EdiProcessor.AnsiAsciiX12

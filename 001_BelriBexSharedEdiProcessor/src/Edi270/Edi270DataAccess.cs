@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using BelriBex.Common;
 using BelriBex.Shared.DataAccess;
 using System.Data;
 using BelriBex.Shared.Configuration;
@@ -399,6 +400,11 @@ namespace BelriBex.Shared.EdiProcessor.Edi270
             else if (_databaseProvider == DatabaseProvider.Oracle)
             {
                 _commandText = "spSelectPayerPracticeIDNumber_ForEDI";
+            }
+            else
+            {
+                // Other providers keep no group NPI with the payer.
+                return GroupNPI;
             }
 
             try

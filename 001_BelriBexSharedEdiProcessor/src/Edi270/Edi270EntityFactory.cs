@@ -3,10 +3,9 @@ using System.Collections.Generic;
 using BelriBex.Shared.Configuration;
 using BelriBex.Shared.DataAccess;
 using BelriBex.Shared.EdiProcessor;
-using BelriBex.Shared.Utilities;
-using BelriBex.Shared.Logging;
+using BelriBex.Common.Utilities;
+using BelriBex.Common.Logging;
 using BelriBex.Shared.Web;
-using BelriBex.Shared.Cryptography;
 using System.Net;
 using System.IO;
 

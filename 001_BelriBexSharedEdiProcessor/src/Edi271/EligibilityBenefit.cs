@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using BelriBex.Shared.Utilities;
+using BelriBex.Common.Utilities;
 
 
 namespace BelriBex.Shared.EdiProcessor.Edi271

@@ -47,7 +47,7 @@ namespace BelriBex.Shared.EdiProcessor.Edi271
 
         public List<FunctionalAcknowledgementElementNote> ElementNotes
         {
-            get { return _elementNotes; }
+            get { return _elementNotes ?? (_elementNotes = new List<FunctionalAcknowledgementElementNote>()); }
             set { _elementNotes = value; }
         }
 
@@ -75,7 +75,7 @@ namespace BelriBex.Shared.EdiProcessor.Edi271
         }
         public List<FunctionalAcknowledgementTransactionNotes> Notes
         {
-            get { return _notes; }
+            get { return _notes ?? (_notes = new List<FunctionalAcknowledgementTransactionNotes>()); }
             set { _notes = value; }
         }
     }

@@ -1,4 +1,4 @@
-using BelriBex.Shared.Utilities;
+using BelriBex.Common.Utilities;
 
 
 namespace BelriBex.Shared.EdiProcessor.Edi271

@@ -285,6 +285,15 @@ namespace BelriBex.Common.Utilities
 			get { return GetBool("EnableQuaderoStandard", false); }
 		}
 
+		/// <summary>
+		/// The address of the BelriBex (METRO) web service that WebTasks calls; empty until set.
+		/// </summary>
+		public string MetroWebServiceUrl
+		{
+			get { return GetString("MetroWebServiceUrl", string.Empty); }
+			set { SetValue("MetroWebServiceUrl", value); }
+		}
+
 		#endregion
 
 		/// <summary>

@@ -121,16 +121,14 @@ namespace Advantage.Data.Provider
 			sqlite["Data Source"] = SqliteFile(dataSource);
 			// GUIDs are kept as text, so they read the same in SQL literals and in values.
 			sqlite["BinaryGUID"] = "False";
+			// Write-ahead logging lets one connection write while another has a reader open, as an
+			// Advantage server allows. Given in the connection string, since the provider sets the
+			// journal mode on every open.
+			sqlite["Journal Mode"] = "Wal";
 			SqliteConnection connection = new SqliteConnection(sqlite.ConnectionString);
 			try
 			{
 				connection.Open();
-				// Write-ahead logging lets one connection write while another has a reader open,
-				// as an Advantage server allows.
-				using (SqliteCommand command = new SqliteCommand("PRAGMA journal_mode=WAL", connection))
-				{
-					command.ExecuteNonQuery();
-				}
 			}
 			catch (SqliteException e)
 			{

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using BelriBex.Shared.Utilities;
+using BelriBex.Common.Utilities;
 
 
 namespace BelriBex.Shared.EdiProcessor.Edi271.DataTransformation
