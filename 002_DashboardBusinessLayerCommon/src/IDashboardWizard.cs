@@ -1,5 +1,5 @@
 using System;
-using Dashboard.BusinessLayer.Common.DataSets.DashboardTables;
+using static Dashboard.BusinessLayer.Common.DataSets.DashboardTables;
 namespace Dashboard.BusinessLayer.Common
 {
     /// <summary>

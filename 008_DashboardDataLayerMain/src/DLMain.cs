@@ -4,7 +4,9 @@ using Dashboard.DataLayer.Advantage;
 using Dashboard.DataLayer.SqlServer;
 
 using BelriBex.Common;
-using BelriBex.Common.DataSets.DashboardTables;
+using static Dashboard.BusinessLayer.Common.DataSets.DashboardTables;
+using Dashboard.BusinessLayer.Common;
+using Dashboard.BusinessLayer.Common.Enums;
 
 namespace Dashboard.DataLayer.Main
 {
@@ -462,20 +464,20 @@ namespace Dashboard.DataLayer.Main
 			return (DbInstance as IPractice).GetNumberOfLoggedInUsers(mappingId, info);
         }
 
-        public double GetTotalForPractice(Guid mappingId, Guid profileId, Guid selectedTotalId, Guid totalCategoryId, BelriBex.Common.EDateFilter filter, BelriBex.Common.ECalendar calendarFilter, DateTime fiscalStart)
+        public double GetTotalForPractice(Guid mappingId, Guid profileId, Guid selectedTotalId, Guid totalCategoryId, EDateFilter filter, ECalendar calendarFilter, DateTime fiscalStart)
         {
             // The seven arguments are forwarded in order. Three of them are Guids, so a mix-up
             // between them still compiles.
             return (DbInstance as IPractice).GetTotalForPractice(mappingId, profileId, selectedTotalId, totalCategoryId, filter, calendarFilter, fiscalStart);
         }
 
-        public TotalDisplayDataTable GetAllTotalsForPractice(BelriBex.Common.QueryParameters parameters)
+        public TotalDisplayDataTable GetAllTotalsForPractice(QueryParameters parameters)
         {
             // All query options travel in one QueryParameters object.
             return (DbInstance as IPractice).GetAllTotalsForPractice(parameters);
         }
 
-        public TotalTrendResultDataTable GetTotalTrendResultsForPractice(BelriBex.Common.QueryParameters parameters)
+        public TotalTrendResultDataTable GetTotalTrendResultsForPractice(QueryParameters parameters)
         {
             // Same QueryParameters shape as GetAllTotalsForPractice.
             return (DbInstance as IPractice).GetTotalTrendResultsForPractice(parameters);
@@ -487,7 +489,7 @@ namespace Dashboard.DataLayer.Main
             return (DbInstance as IPractice).GetProviders(mappingId);
         }
 
-        public WarningsDataTable GetWarnings(Guid profileId, Guid mappingId, BelriBex.Common.EDateFilter filter, BelriBex.Common.ECalendar calendarFilter, DateTime fiscalStart)
+        public WarningsDataTable GetWarnings(Guid profileId, Guid mappingId, EDateFilter filter, ECalendar calendarFilter, DateTime fiscalStart)
         {
             // Takes the same date filter, calendar and fiscal start arguments as
             // GetTotalForPractice.

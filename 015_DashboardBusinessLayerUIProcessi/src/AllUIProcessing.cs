@@ -1,4 +1,5 @@
 using BelriBex.Common;
+using Dashboard.BusinessLayer.Common;
 
 namespace Dashboard.BusinessLayer.UIProcessing
 {

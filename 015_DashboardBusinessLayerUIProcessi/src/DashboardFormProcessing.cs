@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
-using BelriBex.Common.DataSets.DashboardTablesTableAdapters;
 using BelriBex.Common;
-using BelriBex.Common.DataSets.DashboardTables;
+using static Dashboard.BusinessLayer.Common.DataSets.DashboardTables;
+using Dashboard.BusinessLayer.Common;
+using Dashboard.BusinessLayer.Common.Enums;
+using ApplicationSettings = BelriBex.Common.Utilities.ApplicationSettings;
 using BelriBex.Common.Logging;
 using BelriBex.Common.Utilities;
 using System.Windows.Forms;

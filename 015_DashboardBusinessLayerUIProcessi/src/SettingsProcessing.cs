@@ -1,6 +1,6 @@
 using System;
 using Dashboard.BusinessLayer.UIProcessing.Properties;
-using BelriBex.Common.DataSets.DashboardTables;
+using static Dashboard.BusinessLayer.Common.DataSets.DashboardTables;
 using BelriBex.Common;
 using BelriBex.Common.Utilities;
 using System.Windows.Forms;

@@ -1,7 +1,9 @@
 using System;
 using BelriBex.Common;
 using Dashboard.BusinessLayer.UIProcessing.Properties;
-using BelriBex.Common.DataSets.DashboardTables;
+using static Dashboard.BusinessLayer.Common.DataSets.DashboardTables;
+using Dashboard.BusinessLayer.Common;
+using ApplicationSettings = BelriBex.Common.Utilities.ApplicationSettings;
 using BelriBex.Common.Utilities;
 using System.Windows.Forms;
 using Dashboard.DataLayer.Main;

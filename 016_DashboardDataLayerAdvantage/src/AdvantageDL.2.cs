@@ -8,13 +8,15 @@ using Dashboard.DataLayer.Advantage.Properties;
 using Advantage.Data.Provider;
 using BelriBex.Common.Utilities;
 using BelriBex.Common.DataSets;
-using BelriBex.Common.DataSets.DashboardTables;
+using static Dashboard.BusinessLayer.Common.DataSets.DashboardTables;
 using BelriBex.Common;
 using System.Globalization;
 using System.Data.SqlTypes;
 using System.Threading;
 using BelriBex.Common.Logging;
-using BelriBex.Common.Utilities.Interfaces.Excel;
+using Dashboard.BusinessLayer.Common;
+using Dashboard.BusinessLayer.Common.Enums;
+using ApplicationSettings = BelriBex.Common.Utilities.ApplicationSettings;
 
 namespace Dashboard.DataLayer.Advantage
 {

@@ -6,9 +6,12 @@ using Advantage.Data.Provider;
 using Dashboard.DataLayer.Advantage.Properties;
 using BelriBex.Common;
 using BelriBex.Common.DataSets;
-using BelriBex.Common.DataSets.DashboardTables;
+using static Dashboard.BusinessLayer.Common.DataSets.DashboardTables;
 using BelriBex.Common.Logging;
 using BelriBex.Common.Utilities;
+using Dashboard.BusinessLayer.Common;
+using Dashboard.BusinessLayer.Common.Enums;
+using ApplicationSettings = BelriBex.Common.Utilities.ApplicationSettings;
 
 namespace Dashboard.DataLayer.Advantage
 {

@@ -34,8 +34,8 @@ namespace BelriBex.Common
 		PERVASIVE = Pervasive,
 		Btrieve = Pervasive,
 
-		MYSQL = 4,
-		OleDb = 5,
+		MYSQL = Advantage,
+		OleDb = Advantage,
 		Oracle = 6,
 		Dalrovex = 7,
 		eClinicalWorks = 8

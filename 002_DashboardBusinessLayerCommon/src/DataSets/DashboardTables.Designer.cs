@@ -12,7 +12,6 @@ namespace Dashboard.BusinessLayer.Common.DataSets {
         ///</summary>
         public partial class WarningsDataTable : global::System.Data.DataTable, global::System.Collections.IEnumerable {
             
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public event WarningsRowChangeEventHandler WarningsRowDeleted {
                 add {
                     this.cl += value;

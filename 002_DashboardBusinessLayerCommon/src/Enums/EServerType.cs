@@ -7,6 +7,7 @@ namespace Dashboard.BusinessLayer.Common.Enums
         /// </summary>
         NONE,
         REMOTE,
-        LOCAL
+        LOCAL,
+        Billing
     }
 }

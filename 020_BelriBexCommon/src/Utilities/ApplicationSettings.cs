@@ -11,7 +11,7 @@ namespace BelriBex.Common.Utilities
 	/// value gives the property's default. A value set in code is used at once and is written to the
 	/// config file by the next SaveAppSettings.
 	/// </summary>
-	public class ApplicationSettings
+	public partial class ApplicationSettings
 	{
 		private static readonly object _lock = new object();
 		private static ApplicationSettings _instance;

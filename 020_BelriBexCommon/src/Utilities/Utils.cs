@@ -13,7 +13,7 @@ namespace BelriBex.Common.Utilities
 	/// Helpers the HL7 parts share: date literals for the two SQL dialects, SELECT lists from
 	/// column enums, value lists, IDs and checksums, and HL7 field formats.
 	/// </summary>
-	public static class Utils
+	public static partial class Utils
 	{
 		public delegate void SetUpdateMessageEvent(string updatemessage);
 
