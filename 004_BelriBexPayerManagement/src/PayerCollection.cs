@@ -1,6 +1,4 @@
 using BelriBex.Common;
-using BelriBex.Common.Details;
-using BelriBex.Common.Enums;
 using System;
 using System.Data;
 using System.Runtime.InteropServices;

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using BelriBex.Shared.DataAccess;
+using BelriBex.Common;
 
 
 namespace BelriBex.System

@@ -13,6 +13,7 @@ namespace BelriBex.System
     using BelriBex.Common.Logging;
     using BelriBex.Common.Utilities;
     using BelriBex.Shared.DataAccess;
+    using BelriBex.Common;
     using BelriBex.Shared.Forms;
     using BelriBex.Shared.Web;
 

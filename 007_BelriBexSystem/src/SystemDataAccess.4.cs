@@ -2,7 +2,6 @@ using System;
 using System.Data;
 
 using BelriBex.Common.Utilities;
-using BelriBex.Common.Settings;
 using BelriBex.Common.Logging;
 using BelriBex.Shared.DataAccess;
 using BelriBex.Common;

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using BelriBex.Shared.DataAccess;
+using BelriBex.Common;
 
 namespace BelriBex.System
 {

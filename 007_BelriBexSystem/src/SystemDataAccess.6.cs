@@ -8,16 +8,10 @@ using System.Windows;
 
 using Advantage.Data.Provider;
 
-using BelriBex.Constants;
 using BelriBex.Common.Logging;
 using BelriBex.Shared.DataAccess; 
-using BelriBex.Common.RTFFile;
-using BelriBex.Shared.Date;
 using BelriBex.Shared.Forms;
-using BelriBex.Shared.Reports;
-using BelriBex.Shared.Xml;
 using BelriBex.Common.Utilities;
-using BelriBex.Security;
 
 #endregion
 namespace BelriBex.System

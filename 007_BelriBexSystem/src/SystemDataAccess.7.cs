@@ -5,10 +5,10 @@ using wss = BelriBex.Shared.DataAccess;
 using cpc = BelriBex.Common;
 using System.Runtime.InteropServices;
 using BelriBex.Shared.DataAccess;
+using BelriBex.Common;
 
 namespace BelriBex.System
 {
-	[ComVisible(false)]
 	public partial class SystemDataAccess : wss.BelriBexDataAccess
 	{
 		/// <summary>

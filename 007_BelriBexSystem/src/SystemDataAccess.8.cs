@@ -1,9 +1,9 @@
 using System;
 using System.Data;
-using BelriBex.Common.Event;
 using BelriBex.Common.Utilities;
 using BelriBex.Common.Logging;
 using BelriBex.Shared.DataAccess;
+using BelriBex.Common;
 using Advantage.Data.Provider;
 
 namespace BelriBex.System

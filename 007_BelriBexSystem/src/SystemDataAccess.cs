@@ -7,8 +7,7 @@ using System.Runtime.InteropServices;
 using BelriBex.Common;
 using BelriBex.Shared.DataAccess;
 using BelriBex.Shared.Forms;
-using BelriBex.System.Data;
-using BelriBex.Common.Migration;
+using BelriBex.PayerManagement.DataSets;
 using BelriBex.Common.Logging;
 using BelriBex.Common.Utilities;
 

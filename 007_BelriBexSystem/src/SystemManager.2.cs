@@ -3,7 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using BelriBex.Common;
 using BelriBex.Shared.DataAccess;
-using BelriBex.System.Data;
+using BelriBex.PayerManagement.DataSets;
 
 namespace BelriBex.System
 {

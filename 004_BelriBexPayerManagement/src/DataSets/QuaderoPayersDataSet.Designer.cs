@@ -13,8 +13,8 @@ namespace BelriBex.PayerManagement.DataSets {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.ao != null)) {
-                    this.ao(this, new EDIPayerVersionRowChangeEvent(((EDIPayerVersionRow)(e.Row)), e.Action));
+                if ((this.EDIPayerVersionRowDeleting != null)) {
+                    this.EDIPayerVersionRowDeleting(this, new EDIPayerVersionRowChangeEvent(((EDIPayerVersionRow)(e.Row)), e.Action));
                 }
             }
 
@@ -805,76 +805,6 @@ namespace BelriBex.PayerManagement.DataSets {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void SetDescNull() {
                 this[this.tableEDIPayerDetails.DescColumn] = global::System.Convert.DBNull;
-            }
-        }
-
-        /// <summary>
-        ///Represents strongly named DataRow class.
-        ///</summary>
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public partial class EDIPayerFlagsRow : global::System.Data.DataRow {
-
-            private EDIPayerFlagsDataTable tableEDIPayerFlags;
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            internal EDIPayerFlagsRow(global::System.Data.DataRowBuilder rb) : 
-                    base(rb) {
-                this.tableEDIPayerFlags = ((EDIPayerFlagsDataTable)(this.Table));
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int PayerFlagID {
-                get {
-                    try {
-                        return ((int)(this[this.tableEDIPayerFlags.PayerFlagIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'PayerFlagID\' in table \'EDIPayerFlags\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableEDIPayerFlags.PayerFlagIDColumn] = value;
-                }
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int PayerDetailID {
-                get {
-                    try {
-                        return ((int)(this[this.tableEDIPayerFlags.PayerDetailIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'PayerDetailID\' in table \'EDIPayerFlags\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableEDIPayerFlags.PayerDetailIDColumn] = value;
-                }
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int FlagID {
-                get {
-                    try {
-                        return ((int)(this[this.tableEDIPayerFlags.FlagIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'FlagID\' in table \'EDIPayerFlags\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableEDIPayerFlags.FlagIDColumn] = value;
-                }
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public bool IsPayerFlagIDNull() {
-                return this.IsNull(this.tableEDIPayerFlags.PayerFlagIDColumn);
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetPayerFlagIDNull() {
-                this[this.tableEDIPayerFlags.PayerFlagIDColumn] = global::System.Convert.DBNull;
             }
         }
     }

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
 using BelriBex.Common;
-using BelriBex.Shared.Logging;
-using BelriBex.Shared.Utilities;
+using BelriBex.Common.Logging;
+using BelriBex.Common.Utilities;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;

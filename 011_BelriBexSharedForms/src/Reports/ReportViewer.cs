@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using BelriBex.Common;
-using BelriBex.Common.Communications;
 
 
 

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace BelriBex.System.Data.QuaderoPayersDataSetTableAdapters {
+namespace BelriBex.PayerManagement.DataSets.QuaderoPayersDataSetTableAdapters {
     /// <summary>
     ///Represents the connection and commands used to retrieve and save data.
     ///</summary>

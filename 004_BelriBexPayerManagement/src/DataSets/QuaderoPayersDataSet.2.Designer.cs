@@ -1,94 +1,9 @@
-namespace BelriBex.System.Data {
+namespace BelriBex.PayerManagement.DataSets {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
+    [global::System.Runtime.InteropServices.ComVisible(false)]
     public partial class QuaderoPayersDataSet : global::System.Data.DataSet, IPayersDataSet {
-        /// <summary>
-        ///Represents strongly named DataRow class.
-        ///</summary>
-        public partial class EDIPayerDetailsRow : global::System.Data.DataRow {
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public int PayerTypeID {
-                get {
-                    try {
-                        return ((int)(this[this.tableEDIPayerDetails.PayerTypeIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'PayerTypeID\' in table \'EDIPayerDetails\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableEDIPayerDetails.PayerTypeIDColumn] = value;
-                }
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public string Desc {
-                get {
-                    try {
-                        return ((string)(this[this.tableEDIPayerDetails.DescColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'Desc\' in table \'EDIPayerDetails\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableEDIPayerDetails.DescColumn] = value;
-                }
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public bool IsPayerDetailIDNull() {
-                return this.IsNull(this.tableEDIPayerDetails.PayerDetailIDColumn);
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetPayerDetailIDNull() {
-                this[this.tableEDIPayerDetails.PayerDetailIDColumn] = global::System.Convert.DBNull;
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public bool IsPayerReceiverIDNull() {
-                return this.IsNull(this.tableEDIPayerDetails.PayerReceiverIDColumn);
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetPayerReceiverIDNull() {
-                this[this.tableEDIPayerDetails.PayerReceiverIDColumn] = global::System.Convert.DBNull;
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public bool IsServiceIDNull() {
-                return this.IsNull(this.tableEDIPayerDetails.ServiceIDColumn);
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetServiceIDNull() {
-                this[this.tableEDIPayerDetails.ServiceIDColumn] = global::System.Convert.DBNull;
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public bool IsPayerTypeIDNull() {
-                return this.IsNull(this.tableEDIPayerDetails.PayerTypeIDColumn);
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetPayerTypeIDNull() {
-                this[this.tableEDIPayerDetails.PayerTypeIDColumn] = global::System.Convert.DBNull;
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public bool IsDescNull() {
-                return this.IsNull(this.tableEDIPayerDetails.DescColumn);
-            }
-
-            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            public void SetDescNull() {
-                this[this.tableEDIPayerDetails.DescColumn] = global::System.Convert.DBNull;
-            }
-        }
-        
         /// <summary>
         ///Represents strongly named DataRow class.
         ///</summary>

@@ -1,7 +1,7 @@
 using System.Data;
 using BelriBex.Shared.DataAccess;
 
-namespace BelriBex.System.Data
+namespace BelriBex.PayerManagement.DataSets
 {
     /// <summary>
     /// Hidden from COM, unlike ISystemManager, so only managed code uses it.

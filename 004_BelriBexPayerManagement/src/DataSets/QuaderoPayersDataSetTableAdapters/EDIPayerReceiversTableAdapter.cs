@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Data;
 
-namespace BelriBex.System.Data.QuaderoPayersDataSetTableAdapters {
+namespace BelriBex.PayerManagement.DataSets.QuaderoPayersDataSetTableAdapters {
     /// <summary>
     /// Table adapter for the EDIPayerReceivers table. It holds one data adapter, one connection and
     /// one SELECT command, all created on first use. The Delete, Insert and Update overloads with
