@@ -304,13 +304,13 @@ public class DbStmt : IDisposable {
 
     public void SetParsFrom(DbStmt src) {
         int ix;
-        // Matches each parameter name to a field of src's current row, ignoring case. Parameters
-        // without a matching field keep their value, and src must be positioned on a row.
+        // Matches each parameter name, less a leading @, to a field of src's current row, ignoring case.
+        // Parameters without a matching field keep their value, and src must be positioned on a row.
         foreach (DbParameter par in Cmd.Parameters) {
-            ix = src.GetFldIx(par.ParameterName);
+            ix = src.GetFldIx(par.ParameterName.TrimStart('@'));
             if (ix >= 0) {
                 if (LogMethod != null) LogMethod("DbStmt.SetParsFrom: '" + par.ParameterName + "' = '" + (src.Reader.GetValue(ix) ?? "(null)").ToString() + "'\n");
-                if (src.IsNull(par.ParameterName)) {
+                if (src.Reader.IsDBNull(ix)) {
                     par.IsNullable = true;
                     par.Value = DBNull.Value;
                 }

@@ -56,5 +56,30 @@ namespace ZalveRen.Tests
                 }
             }
         }
+
+        [Fact]
+        public void SetParsFromCopiesTheCurrentRowIntoAtNamedParameters()
+        {
+            using (DbCon con = new DbCon("Mono.Data.Sqlite", "Data Source=" + file))
+            {
+                con.ExecStmt("CREATE TABLE codes (code TEXT, descr TEXT)").Dispose();
+                con.ExecStmt("CREATE TABLE copies (code TEXT, descr TEXT)").Dispose();
+                con.ExecStmt("INSERT INTO codes VALUES ('A01', NULL)").Dispose();
+                using (DbStmt src = con.OpenStmt("SELECT * FROM codes"))
+                using (DbStmt ins = con.NewStmt())
+                {
+                    Assert.True(src.Read());
+                    ins.AddPars("@code", "none", "@descr", "none");
+                    ins.SetParsFrom(src);
+                    Assert.Equal(1, ins.Exec("INSERT INTO copies VALUES (@code, @descr)"));
+                }
+                using (DbStmt q = con.OpenStmt("SELECT * FROM copies"))
+                {
+                    Assert.True(q.Read());
+                    Assert.Equal("A01", q.S("code"));
+                    Assert.True(q.IsNull("descr"));
+                }
+            }
+        }
     }
 }
