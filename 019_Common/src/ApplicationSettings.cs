@@ -296,38 +296,34 @@ namespace Common
             }
         }
 
-        /// <summary>
-        /// Setting this property, or the four below, does not raise the changed flag. A change made
-        /// only here is lost unless some tracked property also changed.
-        /// </summary>
         public string DictionaryWebService
         {
             get { return _dictionaryWebService; }
-            set { _dictionaryWebService = value; }
+            set { if (value != _dictionaryWebService) { _dictionaryWebService = value; _appSettingsChanged = true; } }
         }
 
         public int WebServiceTimeOut
         {
             get { return _webServiceTimeout; }
-            set { _webServiceTimeout = value; }
+            set { if (value != _webServiceTimeout) { _webServiceTimeout = value; _appSettingsChanged = true; } }
         }
 
         public string WelnenixVersion
         {
             get { return welnenixVersion; }
-            set { welnenixVersion = value; }
+            set { if (value != welnenixVersion) { welnenixVersion = value; _appSettingsChanged = true; } }
         }
 
         public string QuaderoVersion
         {
             get { return quaderoVersion; }
-            set { quaderoVersion = value; }
+            set { if (value != quaderoVersion) { quaderoVersion = value; _appSettingsChanged = true; } }
         }
 
         public DateTime FailDaily
         {
             get { return failDaily; }
-            set { failDaily = value; }
+            set { if (value != failDaily) { failDaily = value; _appSettingsChanged = true; } }
         }
         #endregion
 
@@ -423,8 +419,7 @@ namespace Common
 
         /// <summary>
         /// Returns whether a write was attempted. Without changes it returns false and leaves the
-        /// file untouched. It does not clear the flag after a write, so later calls write the file
-        /// again.
+        /// file untouched. A write clears the flag, so later calls write only new changes.
         /// </summary>
         public bool SaveAppSettings()
         {
@@ -460,14 +455,16 @@ namespace Common
                     if (null != sw)
                         sw.Close();
                 }
+                _appSettingsChanged = false;
+                return true;
             }
-            return _appSettingsChanged;
+            return false;
         }
 
         /// <summary>
         /// Copies each persisted value from the deserialized object into this one, so the Instance
-        /// reference stays the same. If the file is missing, the field defaults remain and the
-        /// method returns false.
+        /// reference stays the same. If the file is missing, the field defaults remain (but for the
+        /// product version) and the method returns false.
         /// </summary>
         private bool LoadAppSettings(string allUsersAppDataPath)
         {
@@ -514,18 +511,17 @@ namespace Common
                     // This reads the field directly, which works because the code is inside the
                     // same class.
                     failDaily = newSettings.failDaily;
+                }
 
-                    // The product version always comes from the app config, not from the file.
-                    // Unlike SetPath, this is an exact comparison, so a product name that only
-                    // contains "Welnenix" keeps its stored version.
-                    if (_coreProduct.ToUpper() == EProducts.WELNENIX.ToUpper())
-                    {
-                        welnenixVersion = Utils.GetConfigString(EConstants.WELNENIX_PRODUCT_VERSION); 
-                    }
-                    else if (_coreProduct.ToUpper() == EProducts.QUADERO.ToUpper() || _coreProduct.ToUpper() == EProducts.QUADERO_ADVANCED.ToUpper())
-                    {
-                        quaderoVersion = Utils.GetConfigString(EConstants.QUADERO_PRODUCT_VERSION); 
-                    }
+                // The product version always comes from the app config, not from the file, on a
+                // first run too. As in SetPath, the product name is matched as a substring.
+                if (_coreProduct.ToUpper().Contains(EProducts.WELNENIX.ToUpper()))
+                {
+                    welnenixVersion = Utils.GetConfigString(EConstants.WELNENIX_PRODUCT_VERSION); 
+                }
+                else if (_coreProduct.ToUpper().Contains(EProducts.QUADERO.ToUpper()) || _coreProduct.ToUpper().Contains(EProducts.QUADERO_ADVANCED.ToUpper()))
+                {
+                    quaderoVersion = Utils.GetConfigString(EConstants.QUADERO_PRODUCT_VERSION); 
                 }
             }
             catch (Exception e)

@@ -39,6 +39,28 @@ namespace Common.Tests
             Assert.Equal("15", reloaded.QuaderoVersion);
         }
 
+        [Fact]
+        public void FirstRunTakesTheProductVersionOfItsFolder()
+        {
+            ApplicationSettings.SetPath(root, "Welnenix PM");
+            Assert.Equal(root + "\\Welnenix\\2011\\OnlineUpdateService\\", ApplicationSettings.Settings().AllUserAppDataPath);
+            Assert.Equal("2011", ApplicationSettings.Settings().WelnenixVersion);
+        }
+
+        [Fact]
+        public void SaveWritesEachChangeOnce()
+        {
+            ApplicationSettings.SetPath(root, "Quadero");
+            ApplicationSettings settings = ApplicationSettings.Settings();
+            Assert.True(settings.SaveAppSettings());
+            Assert.False(settings.SaveAppSettings());
+
+            settings.WebServiceTimeOut = 30;
+            Assert.True(settings.SaveAppSettings());
+            ApplicationSettings.SetPath(root, "Quadero");
+            Assert.Equal(30, ApplicationSettings.Settings().WebServiceTimeOut);
+        }
+
         const string ECheckWhenDefault = Common.Enums.ECheckWhen.WEEKS;
 
         [Fact]
