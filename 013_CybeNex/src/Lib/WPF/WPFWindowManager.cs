@@ -134,10 +134,12 @@ namespace CybeNex.Lib.WPF
 
         public override bool HideWindow(Enum windowKey)
 		{
-			// Hide leaves the window registered, so it can be shown again. Because RunAction can
-			// pass null, this lambda throws when no window exists for the key.
+			// Hide leaves the window registered, so it can be shown again. RunAction passes null when
+			// no window exists for the key: there is nothing to hide.
 			Other.DelegateCollection.Bool_Param1_Window_Func anon = (wpfWin) =>
 			                                                        	{
+																			if (wpfWin == null)
+																				return false;
 																			wpfWin.Hide();
 			                                                        		return true;
 			                                                        	};
@@ -148,8 +150,10 @@ namespace CybeNex.Lib.WPF
 		{
 			Other.DelegateCollection.Bool_Param1_Window_Func anon1 = (wpfWin) =>
 			                                                         	{
-																			// Closing means removing the window from the
-																			// manager; no Close call on the window is made here.
+																			// Closing closes the window and removes it from
+																			// the manager.
+																			if (wpfWin != null)
+																				wpfWin.Close();
 																			DeleteObject(windowKey);
 			                                                         		return true;
 			                                                         	};
