@@ -471,7 +471,7 @@ namespace HL7.Administration.Forms
 				newConnection.TargetSystemType	= eTargetSystem.eQuaderoSTDHL7;
 				newConnection.TransportType		= eTransportType.eFile;
 			}
-			else if (ConnectionTypeCb.SelectedItem.ToString()==eTargetSystem.eRelayHealth.ToString())
+			else if (ConnectionTypeCb.SelectedItem.ToString()=="RelayHealth")
 			{
 				// Set configuration information for Relay Health
 				newConnection.TargetSystemType	= eTargetSystem.eRelayHealth;
@@ -829,7 +829,7 @@ namespace HL7.Administration.Forms
 
 
 			}
-		    else if (ConnectionTypeCb.SelectedItem.ToString() == eTargetSystem.ePracticeChoice.ToString())
+		    else if (ConnectionTypeCb.SelectedItem.ToString() == "PracticeChoice")
 		    {
                 this.PracticeIDLbl.Text = "Organization ID";
                 this.PracticeIDLbl.Visible = true;
