@@ -7,7 +7,7 @@ namespace HL7.Administration.Forms
 	{
 		/// <summary>
 		/// HL7Cons.TransportType by the names of the protocol list; the numbers are those of
-		/// BelriBex.Common.eTransportType, with SFTP at 1 as the older HL7.Common enum has it.
+		/// BelriBex.Common.eTransportType.
 		/// </summary>
 		public enum eTransportType
 		{

@@ -167,13 +167,13 @@ namespace HL7.Administration.Forms
                         ProtocolCb.SelectedIndex = 0;
                         break;
                     case (int) ConnectionConfigKeys.eTransportType.FILE:
-                        ProtocolCb.SelectedIndex = 1;
+                        ProtocolCb.SelectedIndex = 3;
                         break;
                     case (int) ConnectionConfigKeys.eTransportType.HTTPS:
                         ProtocolCb.SelectedIndex = 2;
                         break;
                     case (int) ConnectionConfigKeys.eTransportType.SFTP:
-                        ProtocolCb.SelectedIndex = 3;
+                        ProtocolCb.SelectedIndex = 1;
                         break;
                     case (int) ConnectionConfigKeys.eTransportType.FTP:
                         ProtocolCb.SelectedIndex = 4;
@@ -403,9 +403,8 @@ namespace HL7.Administration.Forms
             // IntervalType is an index into Minutes, Hours, Days. A value of 2 (Days) is what
             // SetDaysOfWeekVisibility checks.
             SendEveryCb.SelectedIndex = parentForm.ConnectionRow.IntervalType;
-            // The appointment window always shows 1 whatever the row holds, which replaces the 10
-            // from ResetValues.
-            ApptWindowNb.Value = 1;
+            // The appointment window shows the row's, which replaces the 10 from ResetValues.
+            ApptWindowNb.Value = parentForm.ConnectionRow.AppointmentWindow;
 
 			// An unsynchronized connection has resync checked and locked. It unlocks only if
 			// parentForm.userReSync is set, and Initialize cleared that flag at its start.
@@ -681,8 +680,8 @@ namespace HL7.Administration.Forms
         }
 		
 		/// <summary>
-		/// These defaults are partly overwritten later in Initialize, where the interval comes from
-		/// the row and the appointment window is set to 1.
+		/// These defaults are partly overwritten later in Initialize, where the interval and the
+		/// appointment window come from the row.
 		/// </summary>
 		private void ResetValues()
 		{

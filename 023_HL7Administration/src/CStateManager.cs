@@ -191,6 +191,7 @@ namespace HL7.Administration
 			row.PPServiceDirectory = ci.PPServiceDirectory;
 			row.Interval = ci.SendInterval;
 			row.IntervalType = (int)ci.SendIntervalType;
+			row.AppointmentWindow = ci.AppointmentWindow;
 			row.IsSynchronized = ci.IsSynchronized;
 			row.LibrarySyncDt = ci.LibrarySyncDt;
 			if (ci.EnableMapping.HasValue)

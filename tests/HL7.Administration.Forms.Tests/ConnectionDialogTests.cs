@@ -61,5 +61,25 @@ namespace HL7.Administration.Forms.Tests
 			Assert.Equal(eTargetSystem.eRelayHealth, (eTargetSystem)row.TargetType);
 			Assert.Equal(eTransportType.File, (eTransportType)row.TransportType);
 		}
+
+		/// <summary>
+		/// The editor stores the index of its unit list (Minutes, Hours, Days) as the interval type
+		/// and a day as its check box names it; the Messenger schedules from both.
+		/// </summary>
+		[Fact]
+		public void EditorsIntervalUnitAndDayAreTheOnesTheMessengerSchedules()
+		{
+			CConnectionInfo minutes = new CConnectionInfo();
+			minutes.SendIntervalType = (eSendInterval)0;
+			minutes.SendInterval = 5;
+			minutes.LastTransmission = DateTime.Now.AddMinutes(-10);
+			Assert.True(minutes.IsConnectionReadyToTransmit());
+
+			CConnectionInfo daily = new CConnectionInfo();
+			daily.SendIntervalType = (eSendInterval)2;
+			daily.SendIntervalDays.Add(DateTime.Now.DayOfWeek.ToString());
+			daily.LastTransmission = DateTime.Today.AddDays(-1);
+			Assert.True(daily.IsConnectionReadyToTransmit());
+		}
 	}
 }

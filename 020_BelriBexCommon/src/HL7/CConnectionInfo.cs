@@ -83,7 +83,7 @@ namespace BelriBex.Common
 		public int SendInterval { get; set; }
 
 		/// <summary>
-		/// The days (SUN ... SAT) a once-a-day connection sends on; empty for every day.
+		/// The days (Sunday ... Saturday) a once-a-day connection sends on; empty for every day.
 		/// </summary>
 		public ArrayList SendIntervalDays { get; set; }
 
@@ -132,7 +132,7 @@ namespace BelriBex.Common
 				case eSendInterval.EveryXMinutes:
 					return now >= LastTransmission.AddMinutes(SendInterval);
 				case eSendInterval.OncePerDay:
-					string today = now.DayOfWeek.ToString().Substring(0, 3).ToUpperInvariant();
+					string today = now.DayOfWeek.ToString();
 					if (SendIntervalDays.Count > 0 && !SendIntervalDays.Contains(today))
 					{
 						return false;

@@ -260,14 +260,17 @@ namespace BelriBex.Common
 	}
 
 	/// <summary>
-	/// HL7Cons.TransportType, how a connection's messages travel: 0 TCP, 2 HTTPS, 3 file, 4 FTP,
-	/// 5 the Communication Manager (WCF) upload, 6 the shared database.
+	/// HL7Cons.TransportType, how a connection's messages travel: 0 TCP, 1 SFTP (offered by the
+	/// connection editor; the Messenger has no transmitter for it), 2 HTTPS, 3 file, 4 FTP, 5 the
+	/// Communication Manager (WCF) upload, 6 the shared database.
 	/// </summary>
 	public enum eTransportType
 	{
 		TCP = 0,
 		eTcpClient = TCP,
 		TwoWayTCP = TCP,
+
+		SFTP = 1,
 
 		HTTPS = 2,
 
@@ -303,13 +306,13 @@ namespace BelriBex.Common
 	}
 
 	/// <summary>
-	/// HL7Cons.IntervalType, when a connection sends: 0 every Interval hours, 1 every Interval
-	/// minutes, 2 once a day at IntervalTime, 3 whenever there is data.
+	/// HL7Cons.IntervalType, when a connection sends: 0 every Interval minutes, 1 every Interval
+	/// hours, 2 once a day at IntervalTime, 3 whenever there is data.
 	/// </summary>
 	public enum eSendInterval
 	{
-		EveryXHours = 0,
-		EveryXMinutes = 1,
+		EveryXMinutes = 0,
+		EveryXHours = 1,
 		OncePerDay = 2,
 		eOnData = 3
 	}

@@ -110,6 +110,7 @@ namespace BelriBex.Common
 			internal DataColumn columnPPServiceDirectory;
 			internal DataColumn columnInterval;
 			internal DataColumn columnIntervalType;
+			internal DataColumn columnAppointmentWindow;
 			internal DataColumn columnIsSynchronized;
 			internal DataColumn columnLibrarySyncDt;
 			internal DataColumn columnEnableMapping;
@@ -181,6 +182,7 @@ namespace BelriBex.Common
 				this.columnPPServiceDirectory = base.Columns["PPServiceDirectory"];
 				this.columnInterval = base.Columns["Interval"];
 				this.columnIntervalType = base.Columns["IntervalType"];
+				this.columnAppointmentWindow = base.Columns["AppointmentWindow"];
 				this.columnIsSynchronized = base.Columns["IsSynchronized"];
 				this.columnLibrarySyncDt = base.Columns["LibrarySyncDt"];
 				this.columnEnableMapping = base.Columns["EnableMapping"];
@@ -198,6 +200,7 @@ namespace BelriBex.Common
 				this.columnPPServiceDirectory = base.Columns.Add("PPServiceDirectory", typeof(string));
 				this.columnInterval = base.Columns.Add("Interval", typeof(int));
 				this.columnIntervalType = base.Columns.Add("IntervalType", typeof(int));
+				this.columnAppointmentWindow = base.Columns.Add("AppointmentWindow", typeof(int));
 				this.columnIsSynchronized = base.Columns.Add("IsSynchronized", typeof(bool));
 				this.columnLibrarySyncDt = base.Columns.Add("LibrarySyncDt", typeof(DateTime));
 				this.columnEnableMapping = base.Columns.Add("EnableMapping", typeof(bool));
@@ -275,6 +278,12 @@ namespace BelriBex.Common
 			{
 				get { return (int)TypedRow.Get(this, this.tableHL7Cons.columnIntervalType); }
 				set { this[this.tableHL7Cons.columnIntervalType] = value; }
+			}
+
+			public int AppointmentWindow
+			{
+				get { return (int)TypedRow.Get(this, this.tableHL7Cons.columnAppointmentWindow); }
+				set { this[this.tableHL7Cons.columnAppointmentWindow] = value; }
 			}
 
 			public bool IsSynchronized
