@@ -103,10 +103,17 @@ namespace HL7.Administration.Forms
 		}
 
 		/// <summary>
-		/// The protocol's own settings dialog is not part of this code base; the link does nothing.
+		/// Opens the connection's transport settings (ProtocolSettingsFrm); Ok there saves them.
 		/// </summary>
 		public void ConfigureLnk_LinkClicked(object sender, RoutedEventArgs e)
 		{
+			using (ProtocolSettingsFrm settings = new ProtocolSettingsFrm(m_Connection))
+			{
+				if (settings.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
+				{
+					SaveConnection();
+				}
+			}
 		}
 
 		/// <summary>

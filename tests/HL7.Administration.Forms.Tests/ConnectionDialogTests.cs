@@ -81,5 +81,24 @@ namespace HL7.Administration.Forms.Tests
 			daily.LastTransmission = DateTime.Today.AddDays(-1);
 			Assert.True(daily.IsConnectionReadyToTransmit());
 		}
+
+		[Fact]
+		public void ConfigureDialogOkCopiesTheTransportSettingsIntoTheConnection()
+		{
+			CConnectionInfo connection = new CConnectionInfo();
+			connection.TransportType = eTransportType.TCP;
+			connection.TargetOutputPort = 7200;
+			using (ProtocolSettingsFrm form = new ProtocolSettingsFrm(connection))
+			{
+				form.Show();
+				Find<NumericUpDown>(form, "InputPortNb").Value = 9120;
+				Find<TextBox>(form, "FilePathInEb").Text = "/tmp/in";
+				Find<Button>(form, "OkBtn").PerformClick();
+				Assert.Equal(DialogResult.OK, form.DialogResult);
+			}
+			Assert.Equal(7200, connection.TargetOutputPort);
+			Assert.Equal(9120, connection.TargetInputPort);
+			Assert.Equal("/tmp/in", connection.FilePathIn);
+		}
 	}
 }
