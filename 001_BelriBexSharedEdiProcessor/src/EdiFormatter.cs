@@ -147,9 +147,10 @@ namespace BelriBex.Shared.EdiProcessor
                     {
                         throw new System.ArgumentException("Unable to format output. No InputFormat was specified for a Date Value");
                     }
-                    // Expects two 8-character dates with nothing between them: "2024010120241231"
+                    // Two 8-character dates, as RD8 gives them with a dash between: "20240101-20241231"
                     // gives "01/01/2024 to 12/31/2024". A value of 8 to 15 characters yields only
                     // the start date, with the end printed as "01/01/0001".
+                    value = value.Replace("-", string.Empty);
                     if (value.Length >= 16)
                     {
                         inputDate = value.Substring(0, 8);
@@ -181,8 +182,7 @@ namespace BelriBex.Shared.EdiProcessor
                     }
                     formattedValue = string.Format("{0:MM/dd/yyyy} to {1:MM/dd/yyyy}", dtStartDate, dtEndDate);
                     break;
-                // Input is 24-hour HHmm, but "hh" prints 12-hour with no AM/PM. For example,
-                // "1430" gives "02:30", and failure gives "12:00".
+                // Input and output are 24-hour: "1430" gives "14:30", and failure gives "00:00".
                 case EdiOutputFormat.Time_HHMM:
                     inputFormatString = GetInputFormatString(inputFormat);
                     inputTime = string.Empty;
@@ -202,7 +202,7 @@ namespace BelriBex.Shared.EdiProcessor
                     {
                         dtInputTime = new DateTime();
                     }
-                    formattedValue = string.Format("{0:hh:mm}", dtInputTime);
+                    formattedValue = string.Format("{0:HH:mm}", dtInputTime);
                     break;
                 case EdiOutputFormat.Currency:
                     inputFormatString = GetInputFormatString(inputFormat);
@@ -281,9 +281,9 @@ namespace BelriBex.Shared.EdiProcessor
                     inputFormatString = GetInputFormatString(inputFormat);
                     formattedZip = string.Empty;
                     zip = string.Empty;
-                    // Input must be plain digits: "787011234" gives "78701-1234". Text shorter
-                    // than 9 characters, such as a 5-digit ZIP, is returned trimmed. An already
-                    // hyphenated "78701-1234" becomes "78701--123".
+                    // "787011234" and an already hyphenated "78701-1234" give "78701-1234". Text
+                    // shorter than 9 digits, such as a 5-digit ZIP, is returned trimmed.
+                    value = value.Replace("-", string.Empty);
                     if (value.Length >= 9)
                     {
                         zip = value.Substring(0, 9);

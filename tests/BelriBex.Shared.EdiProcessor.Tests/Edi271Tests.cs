@@ -62,6 +62,15 @@ namespace BelriBex.Shared.EdiProcessor.Tests
 			return response;
 		}
 
+		static EligibilityBenefitsOutputFormatter Formatter(Subscriber subscriber)
+		{
+			EligibilityBenefitsParser parser = new EligibilityBenefitsParser();
+			parser.Benefits = subscriber.EligibilityBenefits;
+			EligibilityBenefitsOutputFormatter formatter = new EligibilityBenefitsOutputFormatter();
+			formatter.GroupedBenefits = parser.Parse();
+			return formatter;
+		}
+
 		[Fact]
 		public void A271IsParsedAndWrittenAsEligibilityText()
 		{
@@ -71,15 +80,12 @@ namespace BelriBex.Shared.EdiProcessor.Tests
 			Assert.Null(response.InterchangeAcknowledgement);
 			Assert.Null(response.FunctionalAcknowledgement);
 			Assert.Equal(5, response.Subscriber.EligibilityBenefitCount);
+			Assert.Equal("IL", response.Subscriber.EntityIDCode);
 
 			string subscriber = new LocationEntityOutputFormatter().OutputEntityAsText(response.Subscriber, "Subscriber");
 			Assert.Equal("\nSubscriber\n¯¯¯¯¯¯¯¯¯¯\nJANE SMITH\n12 MAIN ST\nAUSTIN, TX 78701-1234\n", subscriber);
 
-			EligibilityBenefitsParser parser = new EligibilityBenefitsParser();
-			parser.Benefits = response.Subscriber.EligibilityBenefits;
-			EligibilityBenefitsOutputFormatter formatter = new EligibilityBenefitsOutputFormatter();
-			formatter.GroupedBenefits = parser.Parse();
-
+			EligibilityBenefitsOutputFormatter formatter = Formatter(response.Subscriber);
 			Assert.Equal("\nEligibility Status" + new string(' ', 42) + "Plan Coverage Description\n"
 				+ new string('¯', 18) + new string(' ', 42) + new string('¯', 25) + "\n"
 				+ "Active Coverage (as of 12/31/2099)" + new string(' ', 26) + "GOLD PPO\n",
@@ -87,7 +93,36 @@ namespace BelriBex.Shared.EdiProcessor.Tests
 			Assert.Contains("Professional (Physician) Visit - Office" + new string(' ', 21) + "$25.00\n", formatter.OutputGroupAsText(EligibilityBenefitGroup.MedicalCoPayments));
 			Assert.Contains("Professional (Physician) Visit - Office (In Network)" + new string(' ', 8) + "80%\n", formatter.OutputGroupAsText(EligibilityBenefitGroup.MedicalCoInsurance));
 			Assert.Contains("Individual" + new string(' ', 50) + "$3,000.00 per Calendar Year\n", formatter.OutputGroupAsText(EligibilityBenefitGroup.MedicalOutOfPocketMaximums));
-			Assert.Contains("Chiropractic" + new string(' ', 48) + "20Visits per Calendar Year\n", formatter.OutputGroupAsText(EligibilityBenefitGroup.MedicalBenefitLimitations));
+			Assert.Contains("Chiropractic" + new string(' ', 48) + "20 Visits per Calendar Year\n", formatter.OutputGroupAsText(EligibilityBenefitGroup.MedicalBenefitLimitations));
+		}
+
+		[Fact]
+		public void AnEligibilityEndGivenAsADateRangeIsRead()
+		{
+			Edi271AsciiToParsedResponse response = Parse(Response271.Replace("DTP*357*D8*20991231", "DTP*357*RD8*20240101-20241231"));
+			EligibilityBenefitsOutputFormatter formatter = Formatter(response.Subscriber);
+
+			Assert.Contains("\nInactive" + new string(' ', 52) + "GOLD PPO\n", formatter.OutputGroupAsText(EligibilityBenefitGroup.EligibilityStatus));
+			Assert.Equal("1", formatter.GroupedBenefits.GetBenefitGroup(EligibilityBenefitGroup.EligibilityStatus)[0].InformationCode);
+			Assert.Equal("01/01/2024 to 12/31/2024", EdiFormatter.FormatValue("20240101-20241231", EdiInputFormat.Date_CCYYMMDD, EdiOutputFormat.DateRange_MMDDCCYY));
+		}
+
+		[Fact]
+		public void BenefitsGivenByMessageArePrintedWithTheirMessage()
+		{
+			Edi271AsciiToParsedResponse response = Parse(Response271.Replace("SE*20*0001~", "EB*F*IND*30***23***VS*12~MSG*CHIROPRACTIC AND PHYSICAL THERAPY COMBINED~"
+				+ "EB*B*IND****27*15~MSG*URGENT CARE~SE*24*0001~"));
+			EligibilityBenefitsOutputFormatter formatter = Formatter(response.Subscriber);
+
+			Assert.Contains("\nCHIROPRACTIC AND PHYSICAL THERAPY COMBINED" + new string(' ', 18) + "12 Visits per Calendar Year\n", formatter.OutputGroupAsText(EligibilityBenefitGroup.MedicalBenefitLimitations));
+			Assert.Contains("\nURGENT CARE" + new string(' ', 49) + "$15.00\n", formatter.OutputGroupAsText(EligibilityBenefitGroup.MedicalCoPayments));
+		}
+
+		[Fact]
+		public void TimesAndZipCodesAreFormatted()
+		{
+			Assert.Equal("14:30", EdiFormatter.FormatValue("1430", EdiInputFormat.Time_HHMM, EdiOutputFormat.Time_HHMM));
+			Assert.Equal("78701-1234", EdiFormatter.FormatValue("78701-1234", EdiOutputFormat.ZipCode));
 		}
 
 		[Fact]
@@ -103,25 +138,27 @@ namespace BelriBex.Shared.EdiProcessor.Tests
 		[Fact]
 		public void ARejectedInterchangeGivesTheTA1Note()
 		{
-			Edi271AsciiToParsedResponse response = Parse(Envelope + "TA1*000000042*240301*1200*R*006~IEA*0*000000042~");
+			Edi271AsciiToParsedResponse response = Parse(Response271);
+			response.AsciiMessage = Envelope + "TA1*000000042*240301*1200*R*006~IEA*0*000000042~";
 			Assert.Null(response.Subscriber);
+			Assert.Equal(-1, response.EligibilityStatus);
 			Assert.Equal("000000042", response.InterchangeAcknowledgement.ControlNumber);
 			Assert.Equal("Invalid Interchange Sender ID", new ErrorOutputFormatter().FormatAcknowledgementError(response.InterchangeAcknowledgement));
 		}
 
 		[Fact]
-		public void ARejected997GivesItsSegmentElementAndGroupErrors()
+		public void ARejected997GivesEachSegmentsNotesAndItsTransactionAndGroupErrors()
 		{
-			Edi271AsciiToParsedResponse response = Parse(Envelope + "GS*FA*60054*SUBMITTER01*20240301*1200*7*X*005010X231A1~ST*997*0007~"
-				+ "AK1*HS*42~AK2*270*0001~AK3*DMG*9**8~AK4*2**8*19801315~AK5*R*5~AK9*R*1*1*0*5~SE*8*0007~GE*1*7~IEA*1*000000042~");
+			Edi271AsciiToParsedResponse response = Parse(Envelope + "GS*FA*60054*SUBMITTER01*20240301*1200*7*X*005010X231A1~ST*997*0007~AK1*HS*42~"
+				+ "AK2*270*0001~AK3*DMG*9**8~AK4*2**8*19801315~AK3*NM1*8**8~AK4*9**6*W12345#789~AK5*R*5~AK2*270*0002~AK5*A~AK9*R*2*2*1*5~SE*13*0007~GE*1*7~IEA*1*000000042~");
 			FunctionalAcknowledgement acknowledgement = response.FunctionalAcknowledgement;
 			Assert.Equal("42", acknowledgement.GroupHeader.ControlNumber);
-			Assert.Equal("19801315", acknowledgement.Transactions[0].Notes[0].ElementNotes[0].BadDataElement);
 
-			string text = new ErrorOutputFormatter().FormatAcknowledgementError(acknowledgement);
-			Assert.StartsWith("Segment Notes\n¯¯¯¯¯¯¯¯¯¯¯¯¯\nSegment Syntax Error: Segment Has Data Element Errors\nLoop ID: \nSegment ID: DMG\nSegment Position: 9\n", text);
-			Assert.Contains("\n     Error Code: Invalid Date\n     Reference Number: \n     Segment Position: 2\n     Bad Data Element: 19801315", text);
-			Assert.EndsWith("One or More Segments in Error\nNumber of Included Transaction Sets Does Not Match Actual Count\n", text);
+			string segment = "Segment Notes\n¯¯¯¯¯¯¯¯¯¯¯¯¯\nSegment Syntax Error: Segment Has Data Element Errors\nLoop ID: \nSegment ID: ";
+			string element = "\n     Element Notes\n     ¯¯¯¯¯¯¯¯¯¯¯¯¯\n     Error Code: ";
+			Assert.Equal(segment + "DMG\nSegment Position: 9\n" + element + "Invalid Date\n     Reference Number: \n     Segment Position: 2\n     Bad Data Element: 19801315\n"
+				+ segment + "NM1\nSegment Position: 8\n" + element + "Invalid character in data element\n     Reference Number: \n     Segment Position: 9\n     Bad Data Element: W12345#789\n"
+				+ "One or More Segments in Error\nNumber of Included Transaction Sets Does Not Match Actual Count\n", new ErrorOutputFormatter().FormatAcknowledgementError(acknowledgement));
 		}
 	}
 }

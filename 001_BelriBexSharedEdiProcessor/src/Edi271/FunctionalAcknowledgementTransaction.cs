@@ -31,8 +31,7 @@ namespace BelriBex.Shared.EdiProcessor.Edi271
     }
 
     /// <summary>
-    /// There is no constructor, so ElementNotes is null in a default instance. Assign a list before
-    /// adding notes. Copies of this struct share the same list.
+    /// Copies of this struct share the same list.
     /// </summary>
     public struct FunctionalAcknowledgementTransactionNotes
     {
@@ -54,7 +53,7 @@ namespace BelriBex.Shared.EdiProcessor.Edi271
     }
 
     /// <summary>
-    /// Notes is null until assigned. Because this is a struct stored in a List,
+    /// Because this is a struct stored in a List,
     /// Transactions[i].Header = x does not compile; read the item, change it, and write it back.
     /// </summary>
     public struct FunctionalAcknowledgementTransaction

@@ -84,11 +84,10 @@ namespace BelriBex.Shared.EdiProcessor.Edi271.DataTransformation
       }
       set
       {
-        // Setting a new message re-initializes the helper objects but does not parse them. The
-        // results from an earlier ParseMessage call stay in place until ParseMessage is called
-        // again.
+        // Setting a new message parses it, so no result of an earlier message stays in place.
         _asciiMessage = value;
         InitializeAnsiAsciiX12();
+        ParseMessage();
       }
     }
 
@@ -167,6 +166,7 @@ namespace BelriBex.Shared.EdiProcessor.Edi271.DataTransformation
       // Order matters. GetEligiblityStatus reads _dependent and _subscriber, so both must be
       // assigned before it runs. A level that is absent from the message is left null, and so is
       // an acknowledgement that is absent.
+      _errorParsingResponse = false;
       _informationSource = GetInformationSource();
       _informationReceiver = GetInformationReceiver();
       _dependent = GetDependent();
@@ -810,8 +810,7 @@ namespace BelriBex.Shared.EdiProcessor.Edi271.DataTransformation
               // with the entity parsed from the preceding segments.
               else
               {
-                // EntityIDCode is not copied on this path. It is set only in the branch at the end
-                // of the level that handles a level with no EB.
+                subscriber.EntityIDCode = eligibilityBenefitEntity.EntityIDCode;
                 subscriber.Address = eligibilityBenefitEntity.Address;
                 subscriber.City = eligibilityBenefitEntity.City;
                 subscriber.ContactNumberOne = eligibilityBenefitEntity.ContactNumberOne;
@@ -1166,9 +1165,9 @@ namespace BelriBex.Shared.EdiProcessor.Edi271.DataTransformation
               ediFunctionalAcknowledgementTransaction.Header = ediFunctionalAcknowledgementTransactionHeader;
               break;
             case "AK3":
-              // Each AK3 starts a fresh note set. Any AK4 segments that follow it belong to this
-              // segment until the next AK3.
-              ediFunctionalAcknowledgementTransactionNotes = new FunctionalAcknowledgementTransactionNotes();
+              // Each AK3 starts a fresh note set of the transaction. Any AK4 segments that follow
+              // it belong to this segment until the next AK3.
+              ediFunctionalAcknowledgementTransactionNotes = new FunctionalAcknowledgementTransactionNotes { ElementNotes = new List<FunctionalAcknowledgementElementNote>() };
               FunctionalAcknowledgementSegmentNote ediFunctionalAcknowledgementSegmentNote = new FunctionalAcknowledgementSegmentNote();
               // Populate the FA transaction note.
               foreach (EdiElement ediElement in ediSegment.Elements)
@@ -1190,6 +1189,7 @@ namespace BelriBex.Shared.EdiProcessor.Edi271.DataTransformation
                 }
               }
               ediFunctionalAcknowledgementTransactionNotes.SegmentNote = ediFunctionalAcknowledgementSegmentNote;
+              ediFunctionalAcknowledgementTransaction.Notes.Add(ediFunctionalAcknowledgementTransactionNotes);
               break;
             case "AK4":
               FunctionalAcknowledgementElementNote ediFunctionalAcknowledgementElementNote = new FunctionalAcknowledgementElementNote();
@@ -1216,9 +1216,6 @@ namespace BelriBex.Shared.EdiProcessor.Edi271.DataTransformation
               ediFunctionalAcknowledgementTransactionNotes.ElementNotes.Add(ediFunctionalAcknowledgementElementNote);
               break;
             case "AK5":
-              // The note set is added to the transaction only at AK5. If the transaction had no
-              // AK3, the empty note set created earlier is added instead.
-              ediFunctionalAcknowledgementTransaction.Notes.Add(ediFunctionalAcknowledgementTransactionNotes);
               FunctionalAcknowledgementTransactionTrailer ediFunctionalAcknowledgementTransactionTrailer = new FunctionalAcknowledgementTransactionTrailer();
               // Populate the FA transaction trailer.
               foreach (EdiElement ediElement in ediSegment.Elements)

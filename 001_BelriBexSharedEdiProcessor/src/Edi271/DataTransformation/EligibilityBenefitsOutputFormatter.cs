@@ -93,23 +93,22 @@ namespace BelriBex.Shared.EdiProcessor.Edi271.DataTransformation
                 
                 foreach (ParsedEligibilityBenefit benefit in benefits)
                 {
-					// An entry with qualifier "357" whose date has passed is rewritten to
-					// information code "6" before the status is described. This changes the shared
-					// benefit object, not a copy. ParseExact throws unless DatePeriod is exactly
-					// yyyyMMdd.
+					// An entry with qualifier "357" whose date (the first of an RD8 range) has passed
+					// is described as information code "6"; the benefit itself keeps its code.
+					string informationCode = benefit.InformationCode;
 					if (benefit.DateQualifier == "357")
 					{
-						DateTime expirationDate = DateTime.ParseExact(benefit.DatePeriod, "yyyyMMdd", new System.Globalization.CultureInfo("en-US"));
+						DateTime expirationDate = DateTime.ParseExact(benefit.DatePeriod.Substring(0, 8), "yyyyMMdd", new System.Globalization.CultureInfo("en-US"));
 						
 						if (DateTime.Now > expirationDate)
 						{
-							benefit.InformationCode = "6";
+							informationCode = "6";
 						}
 					}
 					
-                    // The status text comes from code table 7, keyed by InformationCode. It has to
-                    // come after the expiry rewrite above.
-                    column1_value = GetCodeDescription(7, benefit.InformationCode);
+                    // The status text comes from code table 7, keyed by the information code. It
+                    // has to come after the expiry rewrite above.
+                    column1_value = GetCodeDescription(7, informationCode);
 					
 					// The date suffix is added only when DatePeriod is non-empty and
 					// DatePeriodAsSingleDate parses as a date. Otherwise the row shows the status
@@ -147,7 +146,7 @@ namespace BelriBex.Shared.EdiProcessor.Edi271.DataTransformation
         
         /// <summary>
         /// Limitations table. The first column is either the service-type description or the
-        /// coverage description, chosen by the criterion the parser set. Benefits with any other
+        /// message, chosen by the criterion the parser set. Benefits with any other
         /// criterion are skipped silently.
         /// </summary>
         private string FormatMedicalBenefitLimitations(List<ParsedEligibilityBenefit> benefits)
@@ -193,12 +192,11 @@ namespace BelriBex.Shared.EdiProcessor.Edi271.DataTransformation
                         UpdateColumnSeparatorCollection(column_separators, colsep, string.Empty);
                         formattedBenefits.Append(colsep);
                         
-                        // Quantity, qualifier text and " per " period are appended directly, so
-                        // with no separator a quantity of 10 and qualifier text "Visits" read
-                        // "10Visits". Any missing part is left out.
+                        // Quantity, qualifier text and " per " period: a quantity of 10 and
+                        // qualifier text "Visits" read "10 Visits". Any missing part is left out.
                         if (!benefit.Quantity.Equals(string.Empty))
                         {
-                            formattedBenefits.Append(benefit.Quantity);
+                            formattedBenefits.Append(benefit.Quantity + " ");
                         }
                         
                         if (!benefit.QuantityQualifier.Equals(string.Empty))
@@ -214,9 +212,9 @@ namespace BelriBex.Shared.EdiProcessor.Edi271.DataTransformation
                         
                         formattedBenefits.Append("\n");
                     }
-                    else if (benefit.FormattingCriteria == EligibilityBenefitCriteria.UsingCoverageDescription)
+                    else if (benefit.FormattingCriteria == EligibilityBenefitCriteria.UsingMessage)
                     {
-                        column1_value = benefit.CoverageDescription;
+                        column1_value = benefit.Message;
                         formattedBenefits.Append(column1_value);
                         
                         if (column1_value.Length > column1_space)
@@ -230,7 +228,7 @@ namespace BelriBex.Shared.EdiProcessor.Edi271.DataTransformation
                         
                         if (!benefit.Quantity.Equals(string.Empty))
                         {
-                            formattedBenefits.Append(benefit.Quantity);
+                            formattedBenefits.Append(benefit.Quantity + " ");
                         }
                         
                         if (!benefit.QuantityQualifier.Equals(string.Empty))

@@ -180,13 +180,12 @@ namespace BelriBex.Shared.EdiProcessor.Edi271.DataTransformation
                 // An empty or "IND" coverage level is required for either row style.
                 bool test2 = benefit.CoverageLevel.Equals(string.Empty) || benefit.CoverageLevel.Equals("IND");
                 bool test3 = benefit.ServiceType.Equals(string.Empty) || benefit.ServiceType.Equals("30");
-                bool test3A = !benefit.ServiceType.Equals("30");
+                bool test3A = !test3;
                 bool test4 = !benefit.Message.Equals(string.Empty);
 
                 // A specific (non-"30") service type is listed by its service type. Service type
                 // "30" or an empty one is kept only when there is a message, and is then listed by
-                // message. Everything else is dropped. An empty service type with a message
-                // matches the first branch, not the message branch.
+                // message. Everything else is dropped.
                 if (test2 && test3A)
                 {
                     benefit.ParsedBenefitCriteria = EligibilityBenefitCriteria.UsingServiceType;
@@ -234,7 +233,7 @@ namespace BelriBex.Shared.EdiProcessor.Edi271.DataTransformation
             {
                 bool test2 = benefit.CoverageLevel.Equals(string.Empty) || benefit.CoverageLevel.Equals("IND");
                 bool test3 = benefit.ServiceType.Equals(string.Empty) || benefit.ServiceType.Equals("30");
-                bool test3A = !benefit.ServiceType.Equals("30");
+                bool test3A = !test3;
                 bool test4 = !benefit.Message.Equals(string.Empty);
 
                 if (test2 && test3A)
@@ -327,13 +326,11 @@ namespace BelriBex.Shared.EdiProcessor.Edi271.DataTransformation
                 bool test2 = benefit.CoverageLevel.Equals(string.Empty) || benefit.CoverageLevel.Equals("IND");
 				// message by service type
                 bool test3 = benefit.ServiceType.Equals(string.Empty) || benefit.ServiceType.Equals("30");
-                bool test3A = !benefit.ServiceType.Equals("30");
+                bool test3A = !test3;
 				// if message provided
                 bool test4 = !benefit.Message.Equals(string.Empty);
 
-                // Same selection rules as copayments, for code "F". The formatter accepts only the
-                // service-type or coverage-description criterion, so rows selected by message are
-                // grouped here but never printed.
+                // Same selection rules as copayments, for code "F".
                 if (test2 && test3A)
                 {
                     benefit.ParsedBenefitCriteria = EligibilityBenefitCriteria.UsingServiceType;

@@ -59,7 +59,7 @@ namespace BelriBex.Shared.EdiProcessor.Edi271.DataTransformation
                         retVal.AppendFormat("\n{0}Error Code: {1}", indent, GetCodeDescription(13, elementNote.ErrorCode));
                         retVal.AppendFormat("\n{0}Reference Number: {1}", indent, elementNote.ReferenceNumber);
                         retVal.AppendFormat("\n{0}Segment Position: {1}", indent, elementNote.SegmentPosition);
-                        retVal.AppendFormat("\n{0}Bad Data Element: {1}", indent, elementNote.BadDataElement);
+                        retVal.AppendFormat("\n{0}Bad Data Element: {1}\n", indent, elementNote.BadDataElement);
                     }
                 }
 
