@@ -4,14 +4,16 @@ using Advantage.Data.Provider;
 using BelriBex.Common;
 using BelriBex.Shared.DataAccess;
 using BelriBex.Shared.EdiProcessor.Edi270;
+using BelriBex.System;
 using Xunit;
 
 namespace BelriBex.Shared.EdiProcessor.Tests
 {
 	/// <summary>
 	/// A 270 built from a patient's case as the host asks for it (Edi270Message.BuildMessage), on
-	/// the Advantage stand-in. The stored procedures belong to the shared and practice databases;
-	/// here they return the rows of one patient, their payer and the payer's 270 templates.
+	/// the Advantage stand-in. The shared database is made by BelriBex.System's QUADERO 18 scripts
+	/// and holds a payer with its 270 templates; the practice database's procedures belong to the
+	/// host and here return the rows of one patient.
 	/// </summary>
 	public class Edi270Tests : IDisposable
 	{
@@ -50,13 +52,6 @@ namespace BelriBex.Shared.EdiProcessor.Tests
 
 		static readonly string[] Procedures =
 		{
-			"spSelectBelriBexConfiguration_All", "SELECT 'Eligibility' AS ConfigurationType, 'SubmitterID' AS ConfigurationKey, 'SUBMITTER01' AS ConfigurationValue",
-			"spSelectBelriBexConfiguration_GetNextInterchangeCtlNumber", "SELECT 42 AS NextInterchangeCtlNumber",
-			"spSelectEDIReceiver", "SELECT 'practice1' AS LoginUsername, NULL AS LoginPassword, 'RECEIVER01' AS ReceiverCode, NULL AS CertificateFile, 'http://127.0.0.1:8080/realtime' AS ServerUrl WHERE :ReceiverID = 3",
-			"spSelectPayerEdiMessageTemplateFieldMappings", "SELECT TemplateField, DataSource, DataField FROM Mappings WHERE :PayerID = 'ACME01' AND :MessageType = 'EDI270'",
-			"spSelectPayerEdiMessageTemplate", "SELECT XmlTemplate FROM Templates WHERE PayerID = :PayerID AND MessageType = :MessageType AND TemplateType = :TemplateType",
-			"spSelectEDIPayer", "SELECT 'ACME HEALTH' AS Name WHERE :PayerID = 'ACME01' AND :ReceiverID = 3 AND :ServiceType = '30'",
-			"spSelectEDIPayerFlagsForEligibility", "SELECT 'PF_ENROLLMENT_ID_REQUIRED' AS PayerFlag WHERE :PayerID = 'ACME01'",
 			"spSelectPractice_ForEDI", "SELECT 'FAMILY CLINIC' AS PracticeName, '741234567' AS TaxID, NULL AS ServerDirectUserName, NULL AS ServerDirectPassword, NULL AS EDIReceiverUserName, NULL AS EDIReceiverPassword, 'RECEIVER01' AS EDIReceiverCode, 'B100' AS EDIBillingID",
 			"spSelectPatientAppointment_ForEDI", "SELECT 7 AS AppointmentID, '2024-03-05' AS AppointmentDate, 30 AS AppointmentLength, '2024-03-05 09:30:00' AS AppointmentTime, 11 AS CaseID, 'P100' AS PatientID WHERE :AppointmentID = 7",
 			"spSelectPatient_ForEDI", "SELECT 'P100' AS PatientID, 'JANE' AS FirstName, 'Q' AS MiddleInitial, 'SMITH' AS LastName, '1980-01-15' AS DateOfBirth, NULL AS EmployeeID, NULL AS TaxID, 'F' AS Gender WHERE :PatientID = 'P100'",
@@ -80,21 +75,47 @@ namespace BelriBex.Shared.EdiProcessor.Tests
 		public Edi270Tests()
 		{
 			Directory.CreateDirectory(folder);
-			database.SharedDBConnectionString = "Data Source=" + Path.Combine(folder, "BelriBex.add") + ";ServerType=LOCAL";
-			database.PracticeDBConnectionString = database.SharedDBConnectionString;
+			database.SharedDBConnectionString = "Data Source=" + Path.Combine(folder, "Shared.add") + ";ServerType=LOCAL";
+			database.PracticeDBConnectionString = "Data Source=" + Path.Combine(folder, "Practice.add") + ";ServerType=LOCAL";
 			database.DatabaseProvider = DatabaseProvider.Quadero;
+			File.WriteAllText(Path.Combine(folder, "Shared.add"), "");
+			File.WriteAllText(Path.Combine(folder, "Practice.add"), "");
+
+			BelriBexInitializer initializer = BelriBexInitializer.GetInitializer();
+			initializer.ApplicationID = "QUADERO";
+			initializer.ApplicationVersion = "V18";
+			initializer.SharedDBConnectionString = database.SharedDBConnectionString;
+			initializer.PracticeDBConnectionString = database.PracticeDBConnectionString;
+			SystemDbVerifier verifier = new SystemDbVerifier(SystemComponentType.BelriBexFramework);
+			verifier.LoadDbSchema();
+			verifier.UpdateDbSchema();
+			verifier.CloseVerifier();
+
 			using (AdsConnection connection = new AdsConnection(database.SharedDBConnectionString))
 			{
 				connection.Open();
-				Run(connection, "CREATE TABLE __ads_procedures (name TEXT PRIMARY KEY, body TEXT)", null);
+				Run(connection, "INSERT INTO BelriBexConfigurationTypes VALUES (1, 'Eligibility', NULL)");
+				Run(connection, "INSERT INTO BelriBexConfigurations VALUES (100, 1, 'SubmitterID', 'SUBMITTER01')");
+				Run(connection, "INSERT INTO EDIReceivers VALUES (3, 'RelayHealth', 'http://127.0.0.1:8080/realtime', NULL, 'practice1', NULL, 'RECEIVER01', 1)");
+				Run(connection, "INSERT INTO Subsidiaries VALUES (11, 'ACME HEALTH', 10)");
+				Run(connection, "INSERT INTO SubsidiaryEDIConfigurations VALUES (1, 11, 'ACME01', 3, 0, 2, 1)");
+				Run(connection, "INSERT INTO EDIFlags VALUES (1, 'PF_ENROLLMENT_ID_REQUIRED')");
+				Run(connection, "INSERT INTO SubsidiaryEDIConfigurationFlags VALUES (1, 1, 1)");
+				Run(connection, "INSERT INTO EDIMessageTypes VALUES (1, 'EDI270', NULL)");
+				Run(connection, "INSERT INTO EDIMessageTemplateTypes VALUES (1, 'DATA', NULL), (2, 'OUTPUT', NULL)");
+				Run(connection, "INSERT INTO EDIMessageTemplates VALUES (1, 1, 1, ?, NULL), (2, 1, 2, ?, NULL)", DataTemplate, "<output elementSeparator=\"*\" segmentTerminator=\"~\" />");
+				Run(connection, "INSERT INTO EDIMessagePayerTemplates VALUES (1, 'ACME01', 1), (2, 'ACME01', 2)");
+				Run(connection, "INSERT INTO EDIMessageDataMappings VALUES (1, 1, 'EDI270', NULL)");
+				Run(connection, "INSERT INTO EDIMessagePayerDataMappings VALUES (1, 'ACME01', 1)");
+				for (int i = 0; i < Mappings.Length; i++)
+					Run(connection, "INSERT INTO EDIMessageFieldMappings VALUES (?, 1, ?, 'Edi270MessageData', ?)", i, Mappings[i].Split(':')[0], Mappings[i].Split(':')[1]);
+			}
+			using (AdsConnection connection = new AdsConnection(database.PracticeDBConnectionString))
+			{
+				connection.Open();
+				Run(connection, "CREATE TABLE __ads_procedures (name TEXT PRIMARY KEY, body TEXT)");
 				for (int i = 0; i < Procedures.Length; i += 2)
-					Run(connection, "INSERT INTO __ads_procedures VALUES (:name, :body)", Procedures[i], Procedures[i + 1]);
-				Run(connection, "CREATE TABLE Mappings (TemplateField TEXT, DataSource TEXT, DataField TEXT)", null);
-				foreach (string mapping in Mappings)
-					Run(connection, "INSERT INTO Mappings VALUES (:name, 'Edi270MessageData', :body)", mapping.Split(':'));
-				Run(connection, "CREATE TABLE Templates (PayerID TEXT, MessageType TEXT, TemplateType TEXT, XmlTemplate TEXT)", null);
-				Run(connection, "INSERT INTO Templates VALUES ('ACME01', 'EDI270', 'DATA', :name)", DataTemplate);
-				Run(connection, "INSERT INTO Templates VALUES ('ACME01', 'EDI270', 'OUTPUT', :name)", "<output elementSeparator=\"*\" segmentTerminator=\"~\" />");
+					Run(connection, "INSERT INTO __ads_procedures VALUES (?, ?)", Procedures[i], Procedures[i + 1]);
 			}
 		}
 
@@ -103,11 +124,11 @@ namespace BelriBex.Shared.EdiProcessor.Tests
 			Directory.Delete(folder, true);
 		}
 
-		static void Run(AdsConnection connection, string sql, params string[] values)
+		static void Run(AdsConnection connection, string sql, params object[] values)
 		{
 			AdsCommand command = new AdsCommand(sql, connection);
-			for (int i = 0; values != null && i < values.Length; i++)
-				command.Parameters.Add(new AdsParameter(i == 0 ? "name" : "body", values[i]));
+			foreach (object value in values)
+				command.Parameters.Add(new AdsParameter("", value));
 			command.ExecuteNonQuery();
 		}
 
@@ -129,11 +150,11 @@ namespace BelriBex.Shared.EdiProcessor.Tests
 
 			string x12 = message.ToString();
 			Assert.StartsWith("ISA*00*          *00*          *ZZ*SUBMITTER01    *ZZ*RECEIVER01     *", x12);
-			Assert.Contains("*^*00501*000000042*0*P*:~GS*HS*SUBMITTER01*RECEIVER01*", x12);
-			Assert.Contains("~ST*270*0001*005010X279A1~BHT*0022*13*000000042*", x12);
+			Assert.Contains("*^*00501*000000001*0*P*:~GS*HS*SUBMITTER01*RECEIVER01*", x12);
+			Assert.Contains("~ST*270*0001*005010X279A1~BHT*0022*13*000000001*", x12);
 			Assert.EndsWith("~HL*1**20*1~NM1*PR*2*ACME HEALTH*****PI*60054~HL*2*1*21*1~NM1*1P*1*WELBY*MARCUS****XX*1234567893~"
 				+ "HL*3*2*22*0~NM1*IL*1*SMITH*JANE*Q***MI*W123456789~DMG*D8*19800115*F~DTP*291*D8*20240305~EQ*30~"
-				+ "SE*12*0001~GE*1*000000042~IEA*1*000000042~", x12);
+				+ "SE*12*0001~GE*1*000000001~IEA*1*000000001~", x12);
 
 			Edi270MessageData data = (Edi270MessageData)message.ToObject();
 			Assert.Equal(x12, data.MessageContents);
@@ -141,6 +162,7 @@ namespace BelriBex.Shared.EdiProcessor.Tests
 			Assert.Equal(3, message.ReceiverID);
 			Assert.Equal("practice1", message.ReceiverLoginID);
 			Assert.Equal("127.0.0.1", message.ReceiverHostName);
+			Assert.EndsWith("~IEA*1*000000002~", Edi270Message.BuildMessage(Request(PatientPayerType.Primary), database).ToString());
 		}
 
 		[Fact]

@@ -363,8 +363,8 @@ namespace BelriBex.Shared.EdiProcessor.Edi270
         /// </summary>
         public NullableDataReader SelectPatientPayers(string patientID, int caseID)
         {
-            // This method does not call SetDatabaseToUse, so the command runs against whichever
-            // database the connection string currently points to.
+            SetDatabaseToUse(BelriBexDatabaseType.OFC);
+
             string _commandText = "spSelectPatientPayers_ForEDI";
             DataReaderCommand _command = new DataReaderCommand(_commandText, _connectionString, _databaseProvider);
             _command.CommandType = CommandType.StoredProcedure;
