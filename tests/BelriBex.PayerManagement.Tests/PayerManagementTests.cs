@@ -25,6 +25,7 @@ namespace BelriBex.PayerManagement.Tests
 		public PayerManagementTests()
 		{
 			Directory.CreateDirectory(folder);
+			File.Create(Path.Combine(folder, "Shared.add")).Dispose();
 			connectionString = "Data Source=" + Path.Combine(folder, "Shared.add") + ";ServerType=LOCAL;User ID=adssys";
 			BelriBexInitializer initializer = BelriBexInitializer.GetInitializer();
 			initializer.ApplicationID = "QUADERO";

@@ -20,6 +20,7 @@ namespace BelriBex.Shared.DataAccess.Tests
 		public DataAccessTests()
 		{
 			Directory.CreateDirectory(folder);
+			File.Create(Path.Combine(folder, "Shared.add")).Dispose();
 			connectionString = "Data Source=" + Path.Combine(folder, "Shared.add") + ";ServerType=LOCAL;User ID=adssys";
 		}
 

@@ -80,6 +80,7 @@ namespace BelriBex.Shared.EdiProcessor.Tests
 		public Edi270Tests()
 		{
 			Directory.CreateDirectory(folder);
+			File.Create(Path.Combine(folder, "BelriBex.add")).Dispose();
 			database.SharedDBConnectionString = "Data Source=" + Path.Combine(folder, "BelriBex.add") + ";ServerType=LOCAL";
 			database.PracticeDBConnectionString = database.SharedDBConnectionString;
 			database.DatabaseProvider = DatabaseProvider.Quadero;

@@ -28,6 +28,8 @@ namespace BelriBex.Shared.Forms.Tests
 		public ReportsDatabase()
 		{
 			Directory.CreateDirectory(Folder);
+			File.Create(Path.Combine(Folder, "Practice.add")).Dispose();
+			File.Create(Path.Combine(Folder, "SharedData.add")).Dispose();
 			Downloads = Directory.CreateDirectory(Path.Combine(Folder, "Reports")).FullName;
 			EraDownloads = Directory.CreateDirectory(Path.Combine(Folder, "ERA")).FullName;
 			Practice = "Data Source=" + Path.Combine(Folder, "Practice.add");

@@ -23,6 +23,8 @@ namespace BelriBex.System.Tests
 		public SystemTests()
 		{
 			Directory.CreateDirectory(folder);
+			File.Create(Path.Combine(folder, "Shared.add")).Dispose();
+			File.Create(Path.Combine(folder, "Practice.add")).Dispose();
 			connectionString = "Data Source=" + Path.Combine(folder, "Shared.add") + ";ServerType=LOCAL;User ID=adssys";
 			BelriBexInitializer initializer = BelriBexInitializer.GetInitializer();
 			initializer.ApplicationID = "QUADERO";

@@ -13,7 +13,7 @@ namespace Dashboard.Tests
 {
 	/// <summary>
 	/// A shared Dashboard database (SharedData.add, with the host's practice list MWDBLIST) and one
-	/// practice (its mwddf.add with the host's appointment, provider, user and patient tables) on
+	/// practice (its mwddf.add with the host's appointment, provider, user, patient and login tables) on
 	/// the Advantage stand-in in a temporary folder. The settings name the shared database, as the
 	/// Dashboard's config file would on this machine.
 	/// </summary>
@@ -21,6 +21,7 @@ namespace Dashboard.Tests
 	{
 		public const string PracticeName = "Main Street Clinic";
 		public readonly string Folder = Path.Combine(Path.GetTempPath(), "dash" + Guid.NewGuid().ToString("N"));
+		public readonly string Practice;
 
 		public DashboardDatabase()
 		{
@@ -31,6 +32,7 @@ namespace Dashboard.Tests
 			Logging.ProductVersion = "1.0";
 
 			string shared = Path.Combine(Folder, "SharedData.add");
+			File.Create(shared).Dispose();
 			Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
 			config.AppSettings.Settings.Remove("SharedServer");
 			config.AppSettings.Settings.Add("SharedServer", shared);
@@ -40,7 +42,8 @@ namespace Dashboard.Tests
 			Run(shared, "CREATE TABLE MWDBLIST ([DataSet Name] CHAR(60), [Data Path] CHAR(255), [GL_Practice_ID] CHAR(10))");
 			Run(shared, "INSERT INTO MWDBLIST VALUES (:p0, :p1, 'MS01')", PracticeName, practiceFolder);
 
-			string practice = Path.Combine(practiceFolder, "mwddf.add");
+			string practice = Practice = Path.Combine(practiceFolder, "mwddf.add");
+			File.Create(practice).Dispose();
 			Run(practice, "CREATE TABLE OHAPP (ID INTEGER, Date DATE, Provider CHAR(5), [Chart Number] CHAR(8), [User Code] CHAR(5))");
 			Run(practice, "INSERT INTO OHAPP VALUES (1, :p0, 'DR1', 'DOEJA000', 'ANN'), (2, :p0, 'DR2', 'ROEJO000', 'ANN'), (3, :p1, 'DR1', 'DOEJA000', 'BOB'), (4, :p2, 'DR1', 'DOEJA000', 'BOB')",
 				DateTime.Today, DateTime.Today.AddDays(-1), DateTime.Today.AddDays(-40));
@@ -50,6 +53,7 @@ namespace Dashboard.Tests
 			Run(practice, "INSERT INTO mwsec VALUES ('BOB', 'Bob Brown'), ('ANN', 'Ann Adams')");
 			Run(practice, "CREATE TABLE mwpat ([Chart Number] CHAR(8), [Last Name] CHAR(30), [First Name] CHAR(30), [Middle Name] CHAR(30), [Date of Birth] DATE)");
 			Run(practice, "INSERT INTO mwpat VALUES ('ROEJO000', 'Roe', 'John', '', NULL), ('DOEJA000', 'Doe', 'Jane', 'Q', '1980-05-17')");
+			Run(practice, "CREATE TABLE mwlio ([User] CHAR(5), Date DATE, Time CHAR(8))");
 		}
 
 		public void Dispose()

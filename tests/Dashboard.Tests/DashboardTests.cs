@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
+using Advantage.Data.Provider;
 using BelriBex.Common;
 using Dashboard.BusinessLayer.Common;
 using Dashboard.BusinessLayer.Common.Enums;
@@ -94,8 +96,11 @@ namespace Dashboard.Tests
 			db.Start();
 			WizardProcessing wizard = new WizardProcessing(Guid.Empty);
 			wizard.Init();
-			Assert.False(wizard.LoginToPractice("Gone", db.Folder + "/GONE", "clerk", "secret"));
-			Assert.False(wizard.AlreadyLoggedIn("Gone"));
+			// A practice folder without its mwddf.add dictionary.
+			Directory.CreateDirectory(db.Folder + "/EMPTY");
+			Assert.False(wizard.LoginToPractice("Empty", db.Folder + "/EMPTY", "clerk", "secret"));
+			Assert.False(wizard.AlreadyLoggedIn("Empty"));
+			Assert.False(File.Exists(db.Folder + "/EMPTY/mwddf.add"));
 
 			DashboardProfilesRow profile = wizard.Profile.NewDashboardProfilesRow();
 			profile.ID = Guid.NewGuid();
@@ -167,6 +172,35 @@ namespace Dashboard.Tests
 			Assert.Equal("DOEJA000", charts[0].ChartNumber);
 			Assert.Equal(new DateTime(1980, 5, 17), charts[0].DOB);
 			Assert.True(charts[1].IsNull("DOB"));
+		}
+
+		[Fact]
+		public void LoggedInUsersAreTheConnectionsWithThePracticeLoginTableOpen()
+		{
+			Guid profileId = db.CreateProfile("Users", "pw");
+			DashboardFormProcessing form = new DashboardFormProcessing();
+			Guid mappingId = form.GetPracticeWindowMappingForProfileId(profileId)[0].ID;
+			Assert.True(form.LoadPracticeConnection(mappingId));
+			using (AdsConnection ann = new AdsConnection("Data Source=" + db.Practice + ";User ID=ANN"))
+			using (AdsConnection bob = new AdsConnection("Data Source=" + db.Practice + ";User ID=BOB"))
+			{
+				ann.Open();
+				bob.Open();
+				// A reader on another table does not make a user of the login table.
+				new AdsCommand("SELECT * FROM mwsec", ann).ExecuteReader();
+				using (new AdsCommand("SELECT * FROM mwlio", ann).ExecuteReader())
+				{
+					using (new AdsCommand("SELECT [User] FROM \"mwlio\"", bob).ExecuteReader())
+					{
+						LoggedInUsersDataTable users = form.GetLoggedInUsersForPractice(mappingId, AllUIProcessing.LoginSettings);
+						Assert.Equal(new[] { "ANN", "BOB" }, new[] { users[0].DictionaryUser, users[1].DictionaryUser });
+						Assert.Equal(Environment.MachineName + " (127.0.0.1)", users[0].NameAndAddress);
+						Assert.Equal("mwlio.adt", users[0].TableName);
+					}
+					Assert.Equal(1, form.GetNumberOfLoggedInUsers(mappingId));
+				}
+				Assert.Equal(0, form.GetNumberOfLoggedInUsers(mappingId));
+			}
 		}
 
 		[Fact]

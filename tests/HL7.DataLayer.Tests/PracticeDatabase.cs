@@ -51,6 +51,7 @@ namespace HL7DataLayer.Tests
 		{
 			CLoginInfo login = new CLoginInfo();
 			login.Server = Path.Combine(Folder, file);
+			File.Create(login.Server).Dispose();
 			login.User = user;
 			login.Pass = "";
 			login.ServerType = "LOCAL";

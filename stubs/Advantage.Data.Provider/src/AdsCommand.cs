@@ -23,8 +23,11 @@ namespace Advantage.Data.Provider
 	/// and returns the result set of the last one. The inputs are bound by name from the command's
 	/// parameters; the arguments of EXECUTE PROCEDURE (values, expressions or markers) go to the
 	/// body's inputs in the order in which those first appear in the body. An input that is given
-	/// no value is NULL. Names are matched without regard to case. sp_PackTable, an ADS system
-	/// procedure, does nothing here unless the table defines it.
+	/// no value is NULL. Names are matched without regard to case. Of the ADS system procedures,
+	/// unless the table defines them: sp_PackTable does nothing; sp_mgGetTableUsers(table) reads a
+	/// row (UserName, DictionaryUser, Address, OSUserLoginName) for each connection of this process
+	/// to this database that has a reader open on the table (this machine, so its loopback address,
+	/// and the user running the process).
 	/// </summary>
 	public sealed class AdsCommand : DbCommand
 	{
@@ -276,6 +279,10 @@ namespace Advantage.Data.Provider
 					// SQLite reuses the space of deleted rows itself: there is nothing to pack.
 					return new List<Statement> { new Statement { Text = NoResult } };
 				}
+				if (name.Equals("sp_mgGetTableUsers", StringComparison.OrdinalIgnoreCase))
+				{
+					return new List<Statement> { TableUsers(arguments) };
+				}
 				throw new AdsException("The procedure " + name + " is not defined in " + ProcedureTable + ".", AdsException.SqlError, null);
 			}
 			List<List<SqlToken>> statements = AdsSql.SplitStatements(AdsSql.Tokenize(body));
@@ -332,6 +339,27 @@ namespace Advantage.Data.Provider
 				plan.Add(new Statement { Text = NoResult });
 			}
 			return plan;
+		}
+
+		private Statement TableUsers(List<List<SqlToken>> arguments)
+		{
+			List<SqlToken> select = AdsSql.Tokenize(arguments == null ? "SELECT ?" : "SELECT ");
+			if (arguments != null && arguments.Count > 0)
+			{
+				select.AddRange(arguments[0]);
+			}
+			int position = 0;
+			object table = Run(PlanText(select, ref position, null), command => command.ExecuteScalar());
+			Statement users = new Statement { Text = "SELECT NULL AS UserName, NULL AS DictionaryUser, NULL AS Address, NULL AS OSUserLoginName WHERE 0" };
+			foreach (string user in connection.TableUsers(Convert.ToString(table)))
+			{
+				int i = users.Values.Count;
+				users.Text += " UNION ALL SELECT :v" + i + ", :v" + (i + 1) + ", '127.0.0.1', :v" + (i + 2);
+				users.Values[":v" + i] = Environment.MachineName;
+				users.Values[":v" + (i + 1)] = user;
+				users.Values[":v" + (i + 2)] = Environment.UserName;
+			}
+			return users;
 		}
 
 		private string ReadProcedure(string name)

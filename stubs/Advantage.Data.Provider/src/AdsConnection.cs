@@ -13,19 +13,26 @@ namespace Advantage.Data.Provider
 	/// A connection to an Advantage database, kept in one SQLite file.
 	/// The connection string is read like an ADS one: "Data Source" names the database and
 	/// "TrimTrailingSpaces=true" trims trailing blanks from text read back; every other keyword
-	/// (User ID, Password, ServerType, TableType, ...) is accepted and ignored.
+	/// (User ID, Password, ServerType, TableType, ...) is accepted and ignored, but for the User ID
+	/// that sp_mgGetTableUsers reports.
 	/// The data source is mapped to a SQLite file like this:
-	/// - a path ending in ".add" (a data dictionary) is the SQLite file itself, created on first open;
+	/// - a path ending in ".add" (a data dictionary) is the SQLite file itself, which must exist;
 	/// - any other path must be an existing folder (free tables), and the file is "ads.sqlite" in it.
 	/// Backslashes are turned into slashes where the platform's separator is a slash.
+	/// The connections open in this process and their open readers are kept, for the users of a
+	/// table that sp_mgGetTableUsers lists.
 	/// </summary>
 	public sealed class AdsConnection : DbConnection
 	{
 		internal const string FolderFileName = "ads.sqlite";
 
+		private static readonly List<AdsConnection> OpenConnections = new List<AdsConnection>();
+
 		private string connectionString = "";
 		private SqliteConnection inner;
 		private bool trimTrailingSpaces;
+		private string file;
+		private readonly List<AdsDataReader> readers = new List<AdsDataReader>();
 
 		static AdsConnection()
 		{
@@ -118,7 +125,7 @@ namespace Advantage.Data.Provider
 				&& (value.Trim().Equals("true", StringComparison.OrdinalIgnoreCase) || value.Trim() == "1");
 
 			DbConnectionStringBuilder sqlite = new DbConnectionStringBuilder();
-			sqlite["Data Source"] = SqliteFile(dataSource);
+			sqlite["Data Source"] = file = Path.GetFullPath(SqliteFile(dataSource));
 			// GUIDs are kept as text, so they read the same in SQL literals and in values.
 			sqlite["BinaryGUID"] = "False";
 			// Write-ahead logging lets one connection write while another has a reader open, as an
@@ -136,6 +143,10 @@ namespace Advantage.Data.Provider
 				throw AdsException.From(e);
 			}
 			inner = connection;
+			lock (OpenConnections)
+			{
+				OpenConnections.Add(this);
+			}
 			OnStateChange(new StateChangeEventArgs(ConnectionState.Closed, ConnectionState.Open));
 		}
 
@@ -144,6 +155,11 @@ namespace Advantage.Data.Provider
 			if (inner == null)
 			{
 				return;
+			}
+			lock (OpenConnections)
+			{
+				OpenConnections.Remove(this);
+				readers.Clear();
 			}
 			inner.Dispose();
 			inner = null;
@@ -174,6 +190,47 @@ namespace Advantage.Data.Provider
 				throw AdsException.From(e);
 			}
 			return names.ToArray();
+		}
+
+		/// <summary>
+		/// Keeps the reader while it is open: its table is then open on this connection.
+		/// </summary>
+		internal void Reading(AdsDataReader reader, bool open)
+		{
+			lock (OpenConnections)
+			{
+				if (open)
+				{
+					readers.Add(reader);
+				}
+				else
+				{
+					readers.Remove(reader);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The "User ID" of each connection of this process to this database that has a reader
+		/// open on the table (its name, or its file name as in "mwlio.adt").
+		/// </summary>
+		internal List<string> TableUsers(string table)
+		{
+			string name = Path.GetFileNameWithoutExtension(table.Replace('\\', '/'));
+			List<string> users = new List<string>();
+			lock (OpenConnections)
+			{
+				foreach (AdsConnection user in OpenConnections)
+				{
+					if (user.file == file && user.readers.Exists(reader => AdsSql.Tokenize(reader.Text).Exists(token =>
+						(token.Kind == SqlTokenKind.Word || token.Kind == SqlTokenKind.Name) && AdsSql.Unquote(token.Text).Equals(name, StringComparison.OrdinalIgnoreCase))))
+					{
+						string userId;
+						users.Add(ReadOptions(user.connectionString).TryGetValue("User ID", out userId) ? userId : "");
+					}
+				}
+			}
+			return users;
 		}
 
 		public override void ChangeDatabase(string databaseName)
@@ -229,6 +286,10 @@ namespace Advantage.Data.Provider
 			}
 			if (path.EndsWith(".add", StringComparison.OrdinalIgnoreCase))
 			{
+				if (!File.Exists(path))
+				{
+					throw new AdsException("The data dictionary " + dataSource + " does not exist.", AdsException.CannotOpen, null);
+				}
 				return path;
 			}
 			if (!Directory.Exists(path))

@@ -36,6 +36,15 @@ namespace Advantage.Data.Provider
 			this.connection = connection;
 			this.closeConnection = closeConnection;
 			trimTrailingSpaces = connection.TrimTrailingSpaces;
+			connection.Reading(this, true);
+		}
+
+		/// <summary>
+		/// The SQL statement read, as handed to SQLite.
+		/// </summary>
+		internal string Text
+		{
+			get { return command.CommandText; }
 		}
 
 		public override int Depth
@@ -104,6 +113,7 @@ namespace Advantage.Data.Provider
 				return;
 			}
 			inner.Close();
+			connection.Reading(this, false);
 			command.Dispose();
 			if (closeConnection)
 			{
