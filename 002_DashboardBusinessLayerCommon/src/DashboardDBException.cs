@@ -30,8 +30,7 @@ namespace Dashboard.BusinessLayer.Common
         }
 
         /// <summary>
-        /// Public here while the base one is protected; as in the base, the text fields come back
-        /// empty.
+        /// Public here while the base one is protected; the base restores the text fields.
         /// </summary>
         public DashboardDBException(SerializationInfo info, StreamingContext context)
 			: base(info, context)

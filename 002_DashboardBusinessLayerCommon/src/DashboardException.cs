@@ -43,12 +43,12 @@ namespace Dashboard.BusinessLayer.Common
 	
 	
 		/// <summary>
-		/// Only base Exception state is restored here. GetObjectData never writes the two text
-		/// fields, so after deserialization both properties return "".
+		/// Restores the two texts that GetObjectData writes.
 		/// </summary>
 		protected DashboardException(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
-         
+			mInnerText = info.GetString("mInnerText");
+			mShortText = info.GetString("mShortText");
 		}
 
 		/// <summary>
@@ -180,8 +180,6 @@ namespace Dashboard.BusinessLayer.Common
 		/// </summary>
 		private void FormatInnerADV()
 		{
-            // ShortExceptionText is not set on this path, so it stays "" when the inner exception
-            // is an AdsException.
             StringBuilder stb = new StringBuilder();
             stb.Append("\r\nInner Exception:\r\n-------------------------\r\n");
 
@@ -197,15 +195,20 @@ namespace Dashboard.BusinessLayer.Common
 			
             //save formated text to variable
             mInnerText = stb.ToString();
+            //save Message to the member
+            mShortText = inner.Message;
 		}
 
 		/// <summary>
-		/// Keeps the serialization formatter permission demand on the override.
+		/// Keeps the serialization formatter permission demand on the override, and writes the two
+		/// texts.
 		/// </summary>
 		[SecurityPermissionAttribute(SecurityAction.Demand,SerializationFormatter=true)]
 		public override void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
 			base.GetObjectData (info, context);
+			info.AddValue("mInnerText", mInnerText);
+			info.AddValue("mShortText", mShortText);
 		}
 	}
 	#endregion

@@ -188,23 +188,22 @@ namespace Dashboard.BusinessLayer.Common {
                     // OpenOrCreate followed by a seek to the end appends to an existing file.
                     // Truncating or overwriting would lose earlier entries.
                     fs = new FileStream(StartupPath + "\\" + fileName + ".txt", FileMode.OpenOrCreate, FileAccess.ReadWrite);
-                    sw = new StreamWriter(fs);
-                    sw.BaseStream.Seek(0, SeekOrigin.End);
+                    // The writer, and with it the FileStream, is closed even when a write throws.
+                    using (sw = new StreamWriter(fs)) {
+                        sw.BaseStream.Seek(0, SeekOrigin.End);
 
-                    if (!simpleOutput) {
-                        sw.Write("\r\n.........NEW MASTER CONTROL PANEL MESSAGE.........\r\n");
-                        sw.Write("Date:           " + System.DateTime.Now.ToLongDateString() + "\r\n");
-                        sw.Write("Time:           " + System.DateTime.Now.ToLongTimeString() + "\r\n");
-                        sw.Write("ProductName:    " + EventSource.Trim() + "\r\n");
-                        sw.Write("ProductVersion: " + ProductVersion.Trim() + "\r\n");
-                        sw.Write("-------------------------------------------------\r\n");
+                        if (!simpleOutput) {
+                            sw.Write("\r\n.........NEW MASTER CONTROL PANEL MESSAGE.........\r\n");
+                            sw.Write("Date:           " + System.DateTime.Now.ToLongDateString() + "\r\n");
+                            sw.Write("Time:           " + System.DateTime.Now.ToLongTimeString() + "\r\n");
+                            sw.Write("ProductName:    " + EventSource.Trim() + "\r\n");
+                            sw.Write("ProductVersion: " + ProductVersion.Trim() + "\r\n");
+                            sw.Write("-------------------------------------------------\r\n");
+                        }
+                        sw.Write(input + "\r\n");
+
+                        sw.Flush();
                     }
-                    sw.Write(input + "\r\n");
-
-                    sw.Flush();
-                    // Closing the writer also closes the FileStream. If a write throws first, the
-                    // stream is left open until it is finalized.
-                    sw.Close();
                 }
 			} catch (IOException) {
                 throw;
@@ -260,7 +259,10 @@ namespace Dashboard.BusinessLayer.Common {
 		/// <param name="simpleOutput">Simple output setting will show less description</param>
         private static void WriteXMLErrorLogFile(string input, string fileName, bool simpleOutput) {
 			try {
-				// Unlike the text and message writers, this method never fills ProductVersion.
+				if (ProductVersion.Length <= 0) {
+					FileVersionInfo fileInfo = System.Diagnostics.FileVersionInfo.GetVersionInfo(ApplicationSettings.Settings().InstallPath + "\\DashboardUI.exe");
+					ProductVersion = fileInfo.FileVersion;
+				}
 				XmlWriting xmlWriter;
 				DirectoryInfo di;
 

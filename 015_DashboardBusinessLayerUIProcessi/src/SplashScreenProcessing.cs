@@ -59,8 +59,7 @@ namespace Dashboard.BusinessLayer.UIProcessing
           AllUIProcessing.DataLayer.SetSharedDataConnectionString(AllUIProcessing.LoginSettings);
         }
 
-        // Profile and password both go through FixNamesForSql before the data layer sees them.
-        return AllUIProcessing.DataLayer.LogOntoProfile(SQLUtilityFunctions.FixNamesForSql(profile), SQLUtilityFunctions.FixNamesForSql(password));
+        return AllUIProcessing.DataLayer.LogOntoProfile(profile, password);
       }
       catch (Exception ex)
       {

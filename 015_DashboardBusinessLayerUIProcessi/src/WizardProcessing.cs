@@ -342,9 +342,7 @@ namespace Dashboard.BusinessLayer.UIProcessing
                     BelriBexLogging.WriteMessageLogFile("PracticeUserName: " + practiceUserName);
                     BelriBexLogging.WriteMessageLogFile("PracticeServer: " + AllUIProcessing.LoginSettings.PracticeServer);
                 }
-                // The raw practiceDatabase value is passed here, not the PracticeServer path built
-                // above.
-                loggedIn = AllUIProcessing.DataLayer.LogOntoPractice(AllUIProcessing.LoginSettings, practiceDatabase, practiceUserName, practicePassword);
+                loggedIn = AllUIProcessing.DataLayer.LogOntoPractice(AllUIProcessing.LoginSettings, AllUIProcessing.LoginSettings.PracticeServer, practiceUserName, practicePassword);
 
             }
             else if (dbType == DatabaseProvider.SqlServer)
@@ -356,18 +354,16 @@ namespace Dashboard.BusinessLayer.UIProcessing
                 // "DATA SOURCE=" is absent, IndexOf returns -1 and the substring starts at index
                 // 11 of the string rather than failing.
                 practiceData = practiceData.Substring(practiceData.IndexOf("DATA SOURCE=") + "DATA SOURCE=".Length);
-                // The catalog name is everything after "INITIAL CATALOG=" up to the end of the
-                // string, so any settings that follow it stay in the value passed on. If the
-                // marker is absent, the start index is 15 instead of raising an error.
-                string pracDatabase = practiceData.Substring(practiceData.IndexOf("INITIAL CATALOG=") + "INITIAL CATALOG=".Length);
+                // The catalog name is everything after "INITIAL CATALOG=" up to the next ';'. If
+                // the marker is absent, the start index is 15 instead of raising an error.
+                string pracDatabase = practiceData.Substring(practiceData.IndexOf("INITIAL CATALOG=") + "INITIAL CATALOG=".Length).Split(';')[0];
 
                 loggedIn = AllUIProcessing.DataLayer.LogOntoPractice(AllUIProcessing.LoginSettings, pracDatabase, practiceUserName, practicePassword);
             }
             if (loggedIn)
             {
-                // A credential is added on every successful logon, even if the practice already
-                // has one. Lookups that stop at the first match by name will then use the oldest
-                // entry.
+                // A new logon replaces the practice's earlier credential.
+                credentials.RemoveAll(cred => cred.PracticeName == practice);
                 credentials.Add(new PracticeCredentials(practice, practiceUserName, practicePassword));
             }
             return loggedIn;
@@ -567,7 +563,7 @@ namespace Dashboard.BusinessLayer.UIProcessing
         public DashboardAvailableTrendsAndTotalsDataTable GetAvailableTrends(bool numeric)
         {
             // Called with only the numeric flag, this overload always removes the totals-only
-            // category on SQL Server.
+            // category.
             return GetAvailableTrends(numeric, true);
         }
 
@@ -591,7 +587,8 @@ namespace Dashboard.BusinessLayer.UIProcessing
 
             if (dbType == DatabaseProvider.OleDb)
             {
-                return AllUIProcessing.DataLayer.GetAvailableTrendsAndTotals(numeric);
+                DashboardAvailableTrendsAndTotalsDataTable available = AllUIProcessing.DataLayer.GetAvailableTrendsAndTotals(numeric);
+                return trendsOnly ? ExcludeTotalsOnly(available, "'Number of Active Patients'") : available;
             }
             else if (dbType == DatabaseProvider.SqlServer)
             {
@@ -600,9 +597,8 @@ namespace Dashboard.BusinessLayer.UIProcessing
                 DashboardAvailableTrendsAndTotalsDataTable unModifiedSource = AllUIProcessing.DataLayer.GetAvailableTrendsAndTotals(numeric);
                 if (trendsOnly)
                 {
-                    // Only the SQL Server path removes this category, so OLE DB callers get it
-                    // back even when trendsOnly is true. The list is passed with its own quotes
-                    // because it is inserted directly into an IN clause.
+                    // The list is passed with its own quotes because it is inserted directly into an
+                    // IN clause.
                     unModifiedSource = ExcludeTotalsOnly(unModifiedSource, "'Number of Active Patients'");
 
                 }
@@ -752,9 +748,6 @@ namespace Dashboard.BusinessLayer.UIProcessing
             {
                 BelriBexLogging.WriteMessageLogFile("saving new trend");
             }
-            // The name is stored already escaped, so the row and the list box show the doubled
-            // quotes.
-            trendName = FixNamesForSql(trendName);
             // Set only when the profile ID is still empty. This relies on the profile table having
             // an ID column of type Guid.
             if (profileID == new Guid() && profile != null && profile.Rows.Count > 0)
@@ -818,13 +811,14 @@ namespace Dashboard.BusinessLayer.UIProcessing
                 throw new ArgumentException(Dashboard.BusinessLayer.UIProcessing.Properties.Resources.EmptyProfile);
             }
             // An existing trend is removed together with its link rows, and the same row object is
-            // re-added with a new ID. This means the ID returned to callers changes on every edit.
+            // re-added under its own ID.
             DashboardSelectedTrendsRow selectedTrendRow = GetSavedTrendById(selectedTrendId);
             if (selectedTrendRow == null)
             {
-                // If the ID is unknown, a fresh row is created, so this method also serves as an
-                // insert.
+                // If the ID is unknown, a fresh row is created under a new ID, so this method also
+                // serves as an insert.
                 selectedTrendRow = SelectedTrends.NewDashboardSelectedTrendsRow();
+                selectedTrendId = new Guid(Utils.CreateGUID());
             }
             else
             {
@@ -837,14 +831,11 @@ namespace Dashboard.BusinessLayer.UIProcessing
             {
                 BelriBexLogging.WriteMessageLogFile("saving existing trend");
             }
-            trendName = FixNamesForSql(trendName);
             if (profileID == new Guid() && profile != null && profile.Rows.Count > 0)
             {
                 profileID = (Guid)profile[0]["ID"];
             }
-            // A new ID is generated even when an existing row is edited. Any caller still holding
-            // selectedTrendId will not find the row after this call.
-            selectedTrendRow.ID = new Guid(Utils.CreateGUID());
+            selectedTrendRow.ID = selectedTrendId;
             selectedTrendRow.TrendReportName = trendName;
             selectedTrendRow.Numeric = numeric;
             selectedTrendRow.Currency = currency;
@@ -999,7 +990,6 @@ namespace Dashboard.BusinessLayer.UIProcessing
             {
                 BelriBexLogging.WriteMessageLogFile("saving new total");
             }
-            totalName = FixNamesForSql(totalName);
             if (profileID == new Guid() && profile != null && profile.Rows.Count > 0)
             {
                 profileID = (Guid)profile[0]["ID"];
@@ -1041,12 +1031,13 @@ namespace Dashboard.BusinessLayer.UIProcessing
             {
                 throw new ArgumentException(Dashboard.BusinessLayer.UIProcessing.Properties.Resources.EmptyProfile);
             }
-            // As with trends, an existing total is deleted with its links and re-added under a new
-            // ID.
+            // As with trends, an existing total is deleted with its links and re-added under its
+            // own ID.
             DashboardSelectedTotalsRow selectedTotal = GetSavedTotalById(selectedTotalId);
             if (selectedTotal == null)
             {
                 selectedTotal = SelectedTotals.NewDashboardSelectedTotalsRow();
+                selectedTotalId = new Guid(Utils.CreateGUID());
             }
             else
             {
@@ -1056,14 +1047,11 @@ namespace Dashboard.BusinessLayer.UIProcessing
             {
                 BelriBexLogging.WriteMessageLogFile("saving existing total");
             }
-            totalName = FixNamesForSql(totalName);
             if (profileID == new Guid() && profile != null && profile.Rows.Count > 0)
             {
                 profileID = (Guid)profile[0]["ID"];
             }
-            // The ID changes on every save, so callers must read selectedTotal.ID afterwards
-            // rather than reuse selectedTotalId.
-            selectedTotal.ID = new Guid(Utils.CreateGUID());
+            selectedTotal.ID = selectedTotalId;
             selectedTotal.Name = totalName;
             selectedTotal.DateOptionsID = dateOption;
             selectedTotal.DateFrom = dateFrom;
@@ -1227,7 +1215,6 @@ namespace Dashboard.BusinessLayer.UIProcessing
             {
                 BelriBexLogging.WriteMessageLogFile("saving new warning");
             }
-            warningName = FixNamesForSql(warningName);
             if (profileID == new Guid() && profile != null && profile.Rows.Count > 0)
             {
                 profileID = (Guid)profile[0]["ID"];
@@ -1276,12 +1263,13 @@ namespace Dashboard.BusinessLayer.UIProcessing
             {
                 throw new ArgumentException(Dashboard.BusinessLayer.UIProcessing.Properties.Resources.EmptyProfile);
             }
-            // Warnings have no link table, so deleting and re-adding only replaces the single row.
-            // The row still gets a new ID.
+            // Warnings have no link table, so deleting and re-adding only replaces the single row,
+            // under its own ID.
             DashboardSelectedWarningsRow warningRow = GetSavedWarningById(warningId);
             if (warningRow == null)
             {
                 warningRow = SelectedWarnings.NewDashboardSelectedWarningsRow();
+                warningId = new Guid(Utils.CreateGUID());
             }
             else
             {
@@ -1291,14 +1279,11 @@ namespace Dashboard.BusinessLayer.UIProcessing
             {
                 BelriBexLogging.WriteMessageLogFile("saving existing warning");
             }
-            warningName = FixNamesForSql(warningName);
             if (profileID == new Guid() && profile != null && profile.Rows.Count > 0)
             {
                 profileID = (Guid)profile[0]["ID"];
             }
-            // A new ID is generated even for an existing warning, so the warningId given by the
-            // caller no longer matches after this call.
-            warningRow.ID = new Guid(Utils.CreateGUID());
+            warningRow.ID = warningId;
             warningRow.WarningName = warningName;
             warningRow.Comparison = comparison;
             warningRow.Value = value;
@@ -1474,9 +1459,6 @@ namespace Dashboard.BusinessLayer.UIProcessing
                                 practiceMappingRow.Warnings = warnings;
                                 practiceMappingRow.PracticeUserName = cred.PracticeUser;
                                 practiceMappingRow.PracticePassword = cred.PracticePassword;
-                                // DateCreated is overwritten on every update, not only when the
-                                // row is first made.
-                                practiceMappingRow.DateCreated = DateTime.Now;
                                 practiceMappingRow.DateModified = DateTime.Now;
                                 practiceMapping.AcceptChanges();
                             }

@@ -42,15 +42,15 @@ namespace Dashboard.DataLayer.Advantage
                 {
                     Guid aid = row.AvailableTrendsAndTotalsID;
                     DashboardAvailableTrendsAndTotalsRow availableRow = GetAvailableTrendForId(aid);
-                    string sp = string.Empty;
-                    if (availableRow != null) 
+                    // A warning with no available trend row is skipped.
+                    if (availableRow == null)
                     {
-                        sp = availableRow.SPToExecute;
+                        continue;
                     }
+                    string sp = availableRow.SPToExecute;
                     // The three "null" arguments are passed as literal strings, not null
                     // references; the other overloads or callers of GetTotalForPractice decide
-                    // what they mean. The sp value is empty when no available trend row exists for
-                    // this warning.
+                    // what they mean.
                     total = this.GetTotalForPractice(row.DateOptionsID, mappingId, row.DateFrom, row.DateTo, sp, filter, "null", "null", "null", calendarFilter, fiscalStart);
                     // Comparison strings must match these labels exactly after trimming; a row
                     // whose comparison text matches none of the five branches never produces a
@@ -75,9 +75,6 @@ namespace Dashboard.DataLayer.Advantage
                                 // every other option shows its own name as the range.
                                 if (option.Trim() == "Custom")
                                 {
-                                    // availableRow is dereferenced here without the null check
-                                    // made above, so a warning with no matching available trend
-                                    // row throws once its threshold fires.
                                     r.Warning = "The warning '" + row.WarningName.Trim() + "' for dates: '" + row.DateFrom + "' to '" + row.DateTo + "' is active. The " + availableRow.Name.Trim() + " is: '" + total + "' and your threshold is: '= (Equal) " + row.Value + "'.";
                                 }
                                 else

@@ -88,12 +88,12 @@ namespace Dashboard.DataLayer.Advantage
         }
 
         /// <summary>
-        /// Logs onto the practice database at info.PracticeServer (the wizard's practice folder and
-        /// its mwddf.add) as the given user; false when that fails.
+        /// Logs onto the practice database (the wizard's practice folder and its mwddf.add) as the
+        /// given user; false when that fails.
         /// </summary>
         public bool LogOntoPractice(LogOnInfo info, string practice, string practiceUserName, string practicePassword)
         {
-            return TestConnection(ConnectionString(info.PracticeServer, practiceUserName, practicePassword, info.ServerType));
+            return TestConnection(ConnectionString(practice, practiceUserName, practicePassword, info.ServerType));
         }
 
         /// <summary>

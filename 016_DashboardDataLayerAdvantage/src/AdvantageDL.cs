@@ -121,9 +121,7 @@ namespace Dashboard.DataLayer.Advantage
                 // unchanged.
                 if (option != string.Empty && option.Trim() != "Custom")
                 {
-                    // GetDates receives the adsPracticeConnection field, not the queryConnection
-                    // parameter.
-                    GetDates(spToExecute, option, ref from, ref to, adsPracticeConnection, filter, calendarFilter, fiscalStart);
+                    GetDates(spToExecute, option, ref from, ref to, queryConnection, filter, calendarFilter, fiscalStart);
                 }
 
                 char intervalType = Utils.GetIntervalType(option, from, to);
@@ -240,9 +238,7 @@ namespace Dashboard.DataLayer.Advantage
 
                 if (option != string.Empty && option.Trim() != "Custom")
                 {
-                    // Note this passes the adsPracticeConnection field, not the local connection
-                    // that was just resolved.
-                    GetDates(spToExecute, option, ref from, ref to, this.adsPracticeConnection, filter, calendarFilter, fiscalStart);
+                    GetDates(spToExecute, option, ref from, ref to, adsPracticeConnection, filter, calendarFilter, fiscalStart);
                 }
                 
                 char intervalType = Utils.GetIntervalType(option, from, to);
@@ -376,10 +372,7 @@ namespace Dashboard.DataLayer.Advantage
                                 GetDates(spToExecute, option, ref from, ref to, adsPracticeConnection, parameters.Settings.DateFilter, parameters.Settings.CalendarFilter, parameters.Settings.FiscalStart);
                             }
 
-                            // The interval type is computed from the settings' original dates, not
-                            // the from/to that GetDates may have just replaced, so it can differ
-                            // from the range actually sent to the procedure.
-                            char intervalType = Utils.GetIntervalType(option, parameters.Settings.DateFrom, parameters.Settings.DateTo);
+                            char intervalType = Utils.GetIntervalType(option, from, to);
                             string query = string.Empty;
 
                             // The literal string "null" means no filter: that argument is written
@@ -433,8 +426,7 @@ namespace Dashboard.DataLayer.Advantage
                                 // Unchanged state.
                                 resultTable.AcceptChanges();
                             }
-                            // The connection is closed while the reader is still open; the reader
-                            // is only closed in the finally block, and only the last one is.
+                            reader.Close();
                             cmdQuery.Connection.Close();
                         }
                     }

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Advantage.Data.Provider;
 using BelriBex.Common.Logging;
 using Dashboard.BusinessLayer.Common;
+using Dashboard.BusinessLayer.Common.Enums;
 using Dashboard.BusinessLayer.UIProcessing;
 using static Dashboard.BusinessLayer.Common.DataSets.DashboardTables;
 using ApplicationSettings = BelriBex.Common.Utilities.ApplicationSettings;
@@ -103,8 +104,8 @@ namespace Dashboard.Tests
 			selected.Items.Add(appointments);
 			wizard.SaveNewTotal("Appointments today", DateOption(wizard, "Today"), DateTime.Today, DateTime.Today, selected);
 			wizard.SaveNewTrend("Recent appointments", DateOption(wizard, "Custom"), DateTime.Today.AddDays(-2), DateTime.Today, selected, true, false);
-			wizard.SaveNewWarning("Busy day", "> (Greater Than)", 1m, appointments.ID, DateOption(wizard, "Today"), DateTime.Today, DateTime.Today);
-			wizard.SaveNewWarning("Quiet day", "< (Less Than)", 1m, appointments.ID, DateOption(wizard, "Today"), DateTime.Today, DateTime.Today);
+			wizard.SaveNewWarning("Busy day", EDashboardWarningsComparisons.GREATER_THAN_EQUAL, 2m, appointments.ID, DateOption(wizard, "Today"), DateTime.Today, DateTime.Today);
+			wizard.SaveNewWarning("Quiet day", EDashboardWarningsComparisons.LESS_THAN, 1m, appointments.ID, DateOption(wizard, "Today"), DateTime.Today, DateTime.Today);
 			wizard.SaveWizard();
 			return profile.ID;
 		}

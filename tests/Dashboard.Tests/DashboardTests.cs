@@ -81,11 +81,15 @@ namespace Dashboard.Tests
 			Assert.Single(wizard.GetSelectedTrendsForSavedTrendId(wizard.GetSavedTrends()[0].ID));
 			Assert.Equal(2, wizard.GetSavedWarnings().Count);
 
-			// Editing a saved total and updating replaces the profile's rows.
+			// Editing a saved total and updating replaces the profile's rows; the total keeps its ID
+			// and its name as typed.
 			ListBox none = new ListBox();
-			wizard.SaveExistingTotal("Nothing", total.DateOptionsID, total.DateFrom, total.DateTo, none, total.ID);
+			Guid totalId = total.ID;
+			wizard.SaveExistingTotal("Dr's total", total.DateOptionsID, total.DateFrom, total.DateTo, none, totalId);
 			wizard.UpdateWizard();
-			Assert.Equal("Nothing", AllUIProcessing.DataLayer.GetSelectedTotalsForProfileId(profileId)[0].Name);
+			DashboardSelectedTotalsRow edited = AllUIProcessing.DataLayer.GetSelectedTotalsForProfileId(profileId)[0];
+			Assert.Equal("Dr's total", edited.Name);
+			Assert.Equal(totalId, edited.ID);
 			Assert.Empty(AllUIProcessing.DataLayer.GetSelectedTotalsFromAvailable(profileId));
 			Assert.Single(AllUIProcessing.DataLayer.GetPracticeWindowMappingForProfileId(profileId));
 		}
@@ -113,14 +117,14 @@ namespace Dashboard.Tests
 		[Fact]
 		public void ProfileLogonChecksThePasswordAndLetsTheDefaultProfileIn()
 		{
-			Guid profileId = db.CreateProfile("Billing office", "s3cret");
+			Guid profileId = db.CreateProfile("Billing office", "o'k");
 			SplashScreenProcessing splash = new SplashScreenProcessing();
 			DashboardProfilesDataTable profiles = splash.GetProfiles();
 			Assert.Equal("Billing office", splash.GetProfileRowById(profileId).ProfileName);
 			Assert.Equal("Default", splash.GetProfileRowById(Guid.Empty).ProfileName);
 			Assert.Equal("Default", profiles[profiles.Count - 1].ProfileName);
 
-			Assert.True(splash.LoginToProfile(profileId.ToString(), "s3cret"));
+			Assert.True(splash.LoginToProfile(profileId.ToString(), "o'k"));
 			Assert.False(splash.LoginToProfile(profileId.ToString(), "guess"));
 			Assert.True(splash.LoginToProfile(Guid.Empty.ToString(), ""));
 		}
@@ -152,7 +156,7 @@ namespace Dashboard.Tests
 			Assert.Equal("Number of Appointments", points[2].TrendCategoryName);
 
 			WarningsRow warning = (WarningsRow)Assert.Single(form.GetWarningsForPractice(profileId, mapping.ID, EDateFilter.None, ECalendar.Calendar, DateTime.Today));
-			Assert.Equal("The warning 'Busy day' for date range: 'Today' is active. The Number of Appointments is: '2' and your threshold is: '> (Greater Than) 1'.", warning.Warning);
+			Assert.Equal("The warning 'Busy day' for date range: 'Today' is active. The Number of Appointments is: '2' and your threshold is: '>= (Greater Than, Equal To) 2'.", warning.Warning);
 			Assert.Equal("Date: Today", form.GetOptionForId(total.DateOptionsID));
 		}
 

@@ -9,7 +9,7 @@ namespace Dashboard.BusinessLayer.Common.Enums
         public const string LESS_THAN = "< (Less Than)";
         public const string LESS_THAN_EQUAL = "<= (Less Than, Equal To)";
         public const string EQUAL = "= (Equal)";
-        public const string GREATER_THAN_EQUAL = "=> (Greater Than, Equal To)";
+        public const string GREATER_THAN_EQUAL = ">= (Greater Than, Equal To)";
         public const string GREATER_THAN = "> (Greater Than)";
     }
 }
