@@ -6,6 +6,7 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Globalization;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using BelriBex.Common;
 using BelriBex.Common.Logging;
 using BelriBex.Common.Utilities;
@@ -20,8 +21,9 @@ namespace Dashboard.DataLayer.SqlServer
     /// The Dashboard data layer on SQL Server, as AdvantageDL is on Advantage: the shared Dashboard
     /// tables (DashboardTables.sql) in the shared catalog that LogOnInfo.Catalog names, the
     /// practice list and its logged-in users in the Welnenix Practice List catalog, and each
-    /// practice's own catalog on the shared server. The practices' tables and the Dashboard
-    /// procedures in them come with the practice databases. Values go to the SQL as @p0, @p1 ...
+    /// practice's own catalog on the shared server. The practices' tables come with the practice
+    /// databases; RunPracticeScripts makes the Dashboard procedures in them (PracticeProcedures.sql).
+    /// Values go to the SQL as @p0, @p1 ...
     /// </summary>
     public class SqlServerDL : Component, IDashboardData, IDashboardTables, IDashboardProfiles, IDashboardSettings, IDashboardWizard,
         IDashboardDateOptions, IPractice
@@ -344,12 +346,24 @@ namespace Dashboard.DataLayer.SqlServer
         #region IPractice
 
         /// <summary>
-        /// The Dashboard procedures of a SQL Server practice come with its database: this checks
-        /// that the practice's catalog can be reached.
+        /// Installs the Dashboard procedures in the mapping's practice catalog, one batch (between
+        /// GO lines) at a time; false (the error logged) when that fails.
         /// </summary>
         public bool RunPracticeScripts(Guid mappingId)
         {
-            return TestConnection(Practice(mappingId));
+            try
+            {
+                foreach (string batch in Regex.Split(Utils.GetEmbeddedResourceString("Dashboard.DataLayer.SqlServer.PracticeProcedures.sql", Assembly.GetExecutingAssembly()), @"^GO\s*$", RegexOptions.Multiline))
+                {
+                    Execute(Practice(mappingId), batch);
+                }
+                return true;
+            }
+            catch (DashboardDBException e)
+            {
+                BelriBexLogging.WriteErrorLogFile("Error running the practice scripts for mapping " + mappingId + ": " + e.InnerException.Message);
+                return false;
+            }
         }
 
         /// <summary>
@@ -466,6 +480,10 @@ namespace Dashboard.DataLayer.SqlServer
             foreach (DashboardSelectedWarningsRow row in selected)
             {
                 DashboardAvailableTrendsAndTotalsRow available = GetAvailableTrendForId(row.AvailableTrendsAndTotalsID);
+                if (available == null)
+                {
+                    continue;
+                }
                 double total = Total(mappingId, row.DateOptionsID, row.DateFrom, row.DateTo, available.SPToExecute.Trim(), null, null, null, calendarFilter, fiscalStart);
                 string comparison = row.Comparison.Trim();
                 decimal value = (decimal)total;
