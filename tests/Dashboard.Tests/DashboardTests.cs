@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
+using Advantage.Data.Provider;
 using BelriBex.Common;
 using Dashboard.BusinessLayer.Common;
 using Dashboard.BusinessLayer.Common.Enums;
@@ -79,11 +81,15 @@ namespace Dashboard.Tests
 			Assert.Single(wizard.GetSelectedTrendsForSavedTrendId(wizard.GetSavedTrends()[0].ID));
 			Assert.Equal(2, wizard.GetSavedWarnings().Count);
 
-			// Editing a saved total and updating replaces the profile's rows.
+			// Editing a saved total and updating replaces the profile's rows; the total keeps its ID
+			// and its name as typed.
 			ListBox none = new ListBox();
-			wizard.SaveExistingTotal("Nothing", total.DateOptionsID, total.DateFrom, total.DateTo, none, total.ID);
+			Guid totalId = total.ID;
+			wizard.SaveExistingTotal("Dr's total", total.DateOptionsID, total.DateFrom, total.DateTo, none, totalId);
 			wizard.UpdateWizard();
-			Assert.Equal("Nothing", AllUIProcessing.DataLayer.GetSelectedTotalsForProfileId(profileId)[0].Name);
+			DashboardSelectedTotalsRow edited = AllUIProcessing.DataLayer.GetSelectedTotalsForProfileId(profileId)[0];
+			Assert.Equal("Dr's total", edited.Name);
+			Assert.Equal(totalId, edited.ID);
 			Assert.Empty(AllUIProcessing.DataLayer.GetSelectedTotalsFromAvailable(profileId));
 			Assert.Single(AllUIProcessing.DataLayer.GetPracticeWindowMappingForProfileId(profileId));
 		}
@@ -94,8 +100,11 @@ namespace Dashboard.Tests
 			db.Start();
 			WizardProcessing wizard = new WizardProcessing(Guid.Empty);
 			wizard.Init();
-			Assert.False(wizard.LoginToPractice("Gone", db.Folder + "/GONE", "clerk", "secret"));
-			Assert.False(wizard.AlreadyLoggedIn("Gone"));
+			// A practice folder without its mwddf.add dictionary.
+			Directory.CreateDirectory(db.Folder + "/EMPTY");
+			Assert.False(wizard.LoginToPractice("Empty", db.Folder + "/EMPTY", "clerk", "secret"));
+			Assert.False(wizard.AlreadyLoggedIn("Empty"));
+			Assert.False(File.Exists(db.Folder + "/EMPTY/mwddf.add"));
 
 			DashboardProfilesRow profile = wizard.Profile.NewDashboardProfilesRow();
 			profile.ID = Guid.NewGuid();
@@ -108,14 +117,14 @@ namespace Dashboard.Tests
 		[Fact]
 		public void ProfileLogonChecksThePasswordAndLetsTheDefaultProfileIn()
 		{
-			Guid profileId = db.CreateProfile("Billing office", "s3cret");
+			Guid profileId = db.CreateProfile("Billing office", "o'k");
 			SplashScreenProcessing splash = new SplashScreenProcessing();
 			DashboardProfilesDataTable profiles = splash.GetProfiles();
 			Assert.Equal("Billing office", splash.GetProfileRowById(profileId).ProfileName);
 			Assert.Equal("Default", splash.GetProfileRowById(Guid.Empty).ProfileName);
 			Assert.Equal("Default", profiles[profiles.Count - 1].ProfileName);
 
-			Assert.True(splash.LoginToProfile(profileId.ToString(), "s3cret"));
+			Assert.True(splash.LoginToProfile(profileId.ToString(), "o'k"));
 			Assert.False(splash.LoginToProfile(profileId.ToString(), "guess"));
 			Assert.True(splash.LoginToProfile(Guid.Empty.ToString(), ""));
 		}
@@ -147,7 +156,7 @@ namespace Dashboard.Tests
 			Assert.Equal("Number of Appointments", points[2].TrendCategoryName);
 
 			WarningsRow warning = (WarningsRow)Assert.Single(form.GetWarningsForPractice(profileId, mapping.ID, EDateFilter.None, ECalendar.Calendar, DateTime.Today));
-			Assert.Equal("The warning 'Busy day' for date range: 'Today' is active. The Number of Appointments is: '2' and your threshold is: '> (Greater Than) 1'.", warning.Warning);
+			Assert.Equal("The warning 'Busy day' for date range: 'Today' is active. The Number of Appointments is: '2' and your threshold is: '>= (Greater Than, Equal To) 2'.", warning.Warning);
 			Assert.Equal("Date: Today", form.GetOptionForId(total.DateOptionsID));
 		}
 
@@ -167,6 +176,35 @@ namespace Dashboard.Tests
 			Assert.Equal("DOEJA000", charts[0].ChartNumber);
 			Assert.Equal(new DateTime(1980, 5, 17), charts[0].DOB);
 			Assert.True(charts[1].IsNull("DOB"));
+		}
+
+		[Fact]
+		public void LoggedInUsersAreTheConnectionsWithThePracticeLoginTableOpen()
+		{
+			Guid profileId = db.CreateProfile("Users", "pw");
+			DashboardFormProcessing form = new DashboardFormProcessing();
+			Guid mappingId = form.GetPracticeWindowMappingForProfileId(profileId)[0].ID;
+			Assert.True(form.LoadPracticeConnection(mappingId));
+			using (AdsConnection ann = new AdsConnection("Data Source=" + db.Practice + ";User ID=ANN"))
+			using (AdsConnection bob = new AdsConnection("Data Source=" + db.Practice + ";User ID=BOB"))
+			{
+				ann.Open();
+				bob.Open();
+				// A reader on another table does not make a user of the login table.
+				new AdsCommand("SELECT * FROM mwsec", ann).ExecuteReader();
+				using (new AdsCommand("SELECT * FROM mwlio", ann).ExecuteReader())
+				{
+					using (new AdsCommand("SELECT [User] FROM \"mwlio\"", bob).ExecuteReader())
+					{
+						LoggedInUsersDataTable users = form.GetLoggedInUsersForPractice(mappingId, AllUIProcessing.LoginSettings);
+						Assert.Equal(new[] { "ANN", "BOB" }, new[] { users[0].DictionaryUser, users[1].DictionaryUser });
+						Assert.Equal(Environment.MachineName + " (127.0.0.1)", users[0].NameAndAddress);
+						Assert.Equal("mwlio.adt", users[0].TableName);
+					}
+					Assert.Equal(1, form.GetNumberOfLoggedInUsers(mappingId));
+				}
+				Assert.Equal(0, form.GetNumberOfLoggedInUsers(mappingId));
+			}
 		}
 
 		[Fact]
