@@ -116,7 +116,7 @@ namespace BelriBex.PayerManagement
                     // Zero is returned while no rows have been loaded.
                     if (this.PayerCollectionExists())
                     {
-                        payerCount = _payerRows.GetUpperBound(0);
+                        payerCount = _payerRows.Length;
                     }
                 }
                 catch (Exception exception)

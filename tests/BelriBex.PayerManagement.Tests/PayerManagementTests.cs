@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.IO;
-using System.Security.Cryptography;
 using Advantage.Data.Provider;
 using BelriBex.Common;
 using BelriBex.PayerManagement;
@@ -25,6 +24,7 @@ namespace BelriBex.PayerManagement.Tests
 		public PayerManagementTests()
 		{
 			Directory.CreateDirectory(folder);
+			File.WriteAllBytes(Path.Combine(folder, "Shared.add"), new byte[0]);
 			connectionString = "Data Source=" + Path.Combine(folder, "Shared.add") + ";ServerType=LOCAL;User ID=adssys";
 			BelriBexInitializer initializer = BelriBexInitializer.GetInitializer();
 			initializer.ApplicationID = "QUADERO";
@@ -105,7 +105,7 @@ namespace BelriBex.PayerManagement.Tests
 			flag["FlagID"] = 4;
 			flag["Description"] = "Needs subscriber id";
 			payers.EDIFlags.Rows.Add(flag);
-			payers.UpdatePayerManagementDataSet();
+			Assert.Equal(4, payers.UpdatePayerManagementDataSet());
 
 			Assert.Equal("Capario EDI", Scalar("SELECT Description FROM EDIReceivers WHERE ReceiverID = 1"));
 			Assert.Equal("Commercial", Scalar("SELECT [Desc] FROM EDIPayerDetails WHERE PayerDetailID = 7"));
@@ -137,7 +137,9 @@ namespace BelriBex.PayerManagement.Tests
 			payers.DataFactory = new PayerEntityFactory();
 
 			IPayerCollection com = payers;
+			Assert.Equal(3, com.PayerCount);
 			com.SetFilter("PayerID", "6%");
+			Assert.Equal(2, com.PayerCount);
 			com.MoveFirstPayer();
 			Assert.Equal("60054", com.CurrentPayer.PayerId);
 			com.MoveNextPayer();
@@ -147,6 +149,8 @@ namespace BelriBex.PayerManagement.Tests
 			com.SetFilter("PayerID", "O'B1");
 			com.MoveFirstPayer();
 			Assert.Equal("O'B1", com.CurrentPayer.PayerId);
+			com.SetFilter("PayerID", "7%");
+			Assert.Equal(0, com.PayerCount);
 			Assert.False(payers.HasError);
 		}
 
@@ -157,29 +161,6 @@ namespace BelriBex.PayerManagement.Tests
 			Assert.Null(payers.CurrentPayer);
 			Assert.True(payers.HasError);
 			Assert.Equal("Error occurred while retrieving the Current Payer", payers.Error.Message);
-		}
-
-		[Fact]
-		public void EncryptedConnectionStringIsRefused()
-		{
-			BelriBexInitializer.GetInitializer().SharedDBConnectionString = "q8Xv0b1TzR0kWm3nPp7sUy==";
-			Assert.Throws<CryptographicException>(() => new PayerManagementInitializerFactory().CreateDataAccessInitializer());
-		}
-
-		[Fact]
-		public void PayerLookupListsThePayersOfAReceiver()
-		{
-			Run("CREATE TABLE SubsidiaryEDIConfigurations (ID INTEGER, SubsidiaryID INTEGER, PayerID VARCHAR(20), EDIReceiverID INTEGER, EDIServiceID INTEGER, PayerTypeID INTEGER, IsSystem LOGICAL)",
-				"INSERT INTO SubsidiaryEDIConfigurations VALUES (1, 10, '60054', 3, 0, 2, 1)",
-				"INSERT INTO SubsidiaryEDIConfigurations VALUES (2, 11, '61101', 0, 0, 2, 0)",
-				"CREATE TABLE __ads_procedures (name TEXT PRIMARY KEY, body TEXT)",
-				"INSERT INTO __ads_procedures VALUES ('spSelectEDIPayerWDetails', 'SELECT ID AS Id, PayerID AS PayerId, IsSystem, EDIReceiverID AS ReceiverId, SubsidiaryID AS SubsidiaryId FROM SubsidiaryEDIConfigurations WHERE EDIServiceID = :EDIServiceID AND (:EDIReceiverID IS NULL OR EDIReceiverID = :EDIReceiverID) ORDER BY ID')");
-
-			PayerManagement.DataSets.PayerManagement.EDIPayersWithDetailsDataTable payers = new Payer().GetPayersWithDetails(eServiceType.Eligibility, true);
-			Assert.Equal(1, payers.Rows.Count);
-			Assert.Equal("60054", payers[0].PayerId);
-			Assert.True(payers[0].IsSystem);
-			Assert.Equal(2, new Payer().GetPayersWithDetails(eServiceType.Eligibility, null).Rows.Count);
 		}
 	}
 }

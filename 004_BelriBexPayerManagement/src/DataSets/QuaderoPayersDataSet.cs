@@ -68,6 +68,7 @@ namespace BelriBex.PayerManagement.DataSets {
 
         public int UpdatePayerManagementDataSet()
         {
+            updateCount = 0;
             UpdateEDIPayers14(_databaseInitializer.SharedDBConnectionString);
             UpdateEDIRegions(_databaseInitializer.SharedDBConnectionString);
             UpdateEDIReceivers(_databaseInitializer.SharedDBConnectionString);
@@ -144,61 +145,61 @@ namespace BelriBex.PayerManagement.DataSets {
         private void UpdateEDIPayers14(string connectionString)
         {
             this.taEDIPayers14.Connection.ConnectionString = connectionString;
-            updateCount = this.taEDIPayers14.Update(this.EDIPayers14);
+            updateCount += this.taEDIPayers14.Update(this.EDIPayers14);
         }
 
         private void UpdateEDIRegions(string connectionString)
         {
             this.taEDIRegions.Connection.ConnectionString = connectionString;
-            updateCount = this.taEDIRegions.Update(this.EDIRegions);
+            updateCount += this.taEDIRegions.Update(this.EDIRegions);
         }
 
         private void UpdateEDIReceivers(string connectionString)
         {
             this.taEDIReceivers.Connection.ConnectionString = connectionString;
-            updateCount = this.taEDIReceivers.Update(this.EDIReceivers);
+            updateCount += this.taEDIReceivers.Update(this.EDIReceivers);
         }
 
         private void UpdateEDIServices(string connectionString)
         {
             this.taEDIServices.Connection.ConnectionString = connectionString;
-            updateCount = this.taEDIServices.Update(this.EDIServices);
+            updateCount += this.taEDIServices.Update(this.EDIServices);
         }
 
         private void UpdateEDIFlags(string connectionString)
         {
             this.taEDIFlags.Connection.ConnectionString = connectionString;
-            updateCount = this.taEDIFlags.Update(this.EDIFlags);
+            updateCount += this.taEDIFlags.Update(this.EDIFlags);
         }
 
         private void UpdateEDIPayerReceivers(string connectionString)
         {
             this.taEDIPayerReceivers.Connection.ConnectionString = connectionString;
-            updateCount = this.taEDIPayerReceivers.Update(this.EDIPayerReceivers);
+            updateCount += this.taEDIPayerReceivers.Update(this.EDIPayerReceivers);
         }
 
         private void UpdateEDIPayerDetails(string connectionString)
         {
             this.taEDIPayerDetails.Connection.ConnectionString = connectionString;
-            updateCount = this.taEDIPayerDetails.Update(this.EDIPayerDetails);
+            updateCount += this.taEDIPayerDetails.Update(this.EDIPayerDetails);
         }
 
         private void UpdateEDIPayerFlags(string connectionString)
         {
             this.taEDIPayerFlags.Connection.ConnectionString = connectionString;
-            updateCount = this.taEDIPayerFlags.Update(this.EDIPayerFlags);
+            updateCount += this.taEDIPayerFlags.Update(this.EDIPayerFlags);
         }
 
         private void UpdateEDIPayerRegions(string connectionString)
         {
             this.taEDIPayerRegions.Connection.ConnectionString = connectionString;
-            updateCount = this.taEDIPayerRegions.Update(this.EDIPayerRegions);
+            updateCount += this.taEDIPayerRegions.Update(this.EDIPayerRegions);
         }
 
         private void UpdateEDIPayerVersion(string connectionString)
         {
             this.taEDIPayerVersion.Connection.ConnectionString = connectionString;
-            updateCount = this.taEDIPayerVersion.Update(this.EDIPayerVersion);
+            updateCount += this.taEDIPayerVersion.Update(this.EDIPayerVersion);
         }
 
         /// <summary>
