@@ -42,8 +42,7 @@ namespace BelriBex.System
                 // a time.
                 cn = DataAccessTasks.CreateDbConnection(connectionString, dbProvider);
 
-                // The LogEvents setting is checked only around this first table's log entry. The
-                // entries for the tables below are written without that check.
+                // Each table's log entry is written only while the LogEvents setting is on.
                 if (ApplicationSettings.appSettings().LogEvents == true)
                 {
                     // The null and row-count checks guard only the log line. An empty table still
@@ -101,7 +100,7 @@ namespace BelriBex.System
 
 				// EDIReceivers
 
-				if (payerManagementDataSet.Tables["EDIReceivers"] != null)
+				if (ApplicationSettings.appSettings().LogEvents && payerManagementDataSet.Tables["EDIReceivers"] != null)
 				{
 					if (payerManagementDataSet.Tables["EDIReceivers"].Rows.Count > 0)
 					{
@@ -162,7 +161,7 @@ namespace BelriBex.System
 				this.CloseDBConnection(cn);
 
 				// EDIServices
-				if (payerManagementDataSet.Tables["EDIServices"] != null)
+				if (ApplicationSettings.appSettings().LogEvents && payerManagementDataSet.Tables["EDIServices"] != null)
 				{
 					if (payerManagementDataSet.Tables["EDIServices"].Rows.Count > 0)
 					{
@@ -201,7 +200,7 @@ namespace BelriBex.System
 
                 // Master Payers
                 
-                if (payerManagementDataSet.Tables["MasterPayers"] != null)
+                if (ApplicationSettings.appSettings().LogEvents && payerManagementDataSet.Tables["MasterPayers"] != null)
                 {
                     if (payerManagementDataSet.Tables["MasterPayers"].Rows.Count > 0)
                     {
@@ -239,7 +238,7 @@ namespace BelriBex.System
 
 				// PayerTypes
 
-                if (payerManagementDataSet.Tables["PayerTypes"] != null)
+                if (ApplicationSettings.appSettings().LogEvents && payerManagementDataSet.Tables["PayerTypes"] != null)
                 {
                     if (payerManagementDataSet.Tables["PayerTypes"].Rows.Count > 0)
                     {
@@ -282,7 +281,7 @@ namespace BelriBex.System
 
 				// Regions
 
-                if (payerManagementDataSet.Tables["Regions"] != null)
+                if (ApplicationSettings.appSettings().LogEvents && payerManagementDataSet.Tables["Regions"] != null)
                 {
                     if (payerManagementDataSet.Tables["Regions"].Rows.Count > 0)
                     {
@@ -324,7 +323,7 @@ namespace BelriBex.System
 
 				// Subsidiaries
 
-                if (payerManagementDataSet.Tables["Subsidiaries"] != null)
+                if (ApplicationSettings.appSettings().LogEvents && payerManagementDataSet.Tables["Subsidiaries"] != null)
                 {
                     if (payerManagementDataSet.Tables["Subsidiaries"].Rows.Count > 0)
                     {
@@ -362,7 +361,7 @@ namespace BelriBex.System
 				this.CloseDBConnection(cn);
 
 				// SubsidiaryEDIConfigurations
-                if (payerManagementDataSet.Tables["SubsidiaryEDIConfigurations"] != null)
+                if (ApplicationSettings.appSettings().LogEvents && payerManagementDataSet.Tables["SubsidiaryEDIConfigurations"] != null)
                 {
                     if (payerManagementDataSet.Tables["SubsidiaryEDIConfigurations"].Rows.Count > 0)
                     {
@@ -416,7 +415,7 @@ namespace BelriBex.System
 				this.CloseDBConnection(cn);  
 
 				// SubsidiaryEDIConfigurationFlags
-                if (payerManagementDataSet.Tables["SubsidiaryEDIConfigurationFlags"] != null)
+                if (ApplicationSettings.appSettings().LogEvents && payerManagementDataSet.Tables["SubsidiaryEDIConfigurationFlags"] != null)
                 {
                     if (payerManagementDataSet.Tables["SubsidiaryEDIConfigurationFlags"].Rows.Count > 0)
                     {
@@ -459,7 +458,7 @@ namespace BelriBex.System
 
 				// SubsidiaryRegions
 
-				if (payerManagementDataSet.Tables["SubsidiaryRegions"] != null)
+				if (ApplicationSettings.appSettings().LogEvents && payerManagementDataSet.Tables["SubsidiaryRegions"] != null)
 				{
 					if (payerManagementDataSet.Tables["SubsidiaryRegions"].Rows.Count > 0)
 					{

@@ -77,10 +77,9 @@ namespace BelriBex.System
             dlrCmd.Execute();
 
             NullableDataReader reader = new NullableDataReader(dlrCmd.DataReader);
-            // DateTime.Parse uses the current culture, so this fallback date is read as month/day
-            // or day/month depending on the machine's locale. It is returned unchanged when the
-            // procedure yields no row for the component.
-            DateTime lastUpdate = DateTime.Parse("01/01/2007");
+            // This fallback date is returned unchanged when the procedure yields no row for the
+            // component.
+            DateTime lastUpdate = new DateTime(2007, 1, 1);
             if (reader.Read())
             {
                 // Only the first row is read. If the component has more than one row, the rest are
@@ -114,8 +113,8 @@ namespace BelriBex.System
 
             NullableDataReader reader = new NullableDataReader(dlrCmd.DataReader);
             // When no row comes back for the component, the caller gets this fallback date and a
-            // delay of zero. The date string is parsed under the current culture.
-            lastUpdateDate = DateTime.Parse("01/01/2007");
+            // delay of zero.
+            lastUpdateDate = new DateTime(2007, 1, 1);
             dataUpdateDelay = 0;
             if (reader.Read())
             {

@@ -83,6 +83,8 @@ namespace BelriBex.System
                 SystemInitializerFactory initializerFactory = new SystemInitializerFactory();
 
                 _dataAccess = new SystemDataAccess(initializerFactory.CreateDataAccessInitializer(BelriBexInitializer.GetInitializer()));
+                // Every update reports its progress here; without a status dialog it goes nowhere.
+                _dataAccess.UpdateStatusDelegate = UpdateStatus;
                 // This default of 720 minutes (12 hours) is replaced by the value read from
                 // configuration for each item.
                 int delayInMinutes = 720;
@@ -149,8 +151,6 @@ namespace BelriBex.System
                                     _lastDataUpdate = _dataAccess.GetLastDataUpdate(dataName).ToString();
                                     if (PerformBelriBexPayerUpdates())
                                     {
-                                        // A null data set is still reported as success, so the
-                                        // date is stamped even when nothing was written.
                                         _dataAccess.UpdateLastDataUpdate(dataName, DateTime.Today.ToShortDateString());
                                     }
                                 }
@@ -173,11 +173,6 @@ namespace BelriBex.System
             catch (Exception)
             {
                 _updateErrorMessage = "Error Connecting to www.updates.example, failed to get updates from METRO webservice.";
-                // Any exception stamps the current item with the current time, so the next run
-                // treats it as recently updated and waits the full delay before retrying. Before
-                // the loop starts, dataName is the first listed item, or empty if the list is
-                // empty.
-                _dataAccess.UpdateLastDataUpdate(dataName, DateTime.Now.ToString());
             }
         }
 
@@ -200,7 +195,7 @@ namespace BelriBex.System
         {
             string[] updateCodes;
             // The key is upper-cased, so application ID, version and component name match
-            // regardless of case. Every branch currently yields the same list.
+            // regardless of case.
             switch (string.Format("{0}|{1}|{2}", BelriBexInitializer.GetInitializer().ApplicationID, BelriBexInitializer.GetInitializer().ApplicationVersion, SystemComponentName).ToUpper())
             {
                 case "QUADERO|V14|BELRIBEXFRAMEWORK":
@@ -218,16 +213,15 @@ namespace BelriBex.System
                     updateCodes = new string[] { "BelriBexPomis" };
                     break;
                 default:
-                    updateCodes = new string[] { "BelriBexPomis" };
+                    updateCodes = new string[] { "BelriBexPayers", "BelriBexEDIPayerTemplates" };
                     break;
 
             }
 
+            _requiredData.Clear();
             for (int i = 0; i < updateCodes.Length; i++)
             {
                 string updateData = updateCodes[i];
-                // This appends to the existing list, so calling the method twice lists each name
-                // twice, and each one is then processed twice.
                 _requiredData.Add(updateData);
                 if (ApplicationSettings.appSettings().LogEvents)
                 {
@@ -273,8 +267,8 @@ namespace BelriBex.System
                 }
 
                 returnSet = WebTasks.GetPayerUpdates(_lastDataUpdate);
-                // When the service returns nothing, the update writes nothing and still counts as
-                // success.
+                // When the service returns nothing, nothing is written and the update does not
+                // count as done.
                 if (returnSet != null)
                 {
                     _dataAccess.UpdatePayerManagementDataSet(returnSet, _dbVersion);
@@ -285,7 +279,7 @@ namespace BelriBex.System
                     BelriBexLogging.WriteEventLogFile(string.Format("Payer Update complete."));
                 }
 
-                result = true;
+                result = returnSet != null;
                 return result;
             }
             catch (Exception ex)
@@ -310,7 +304,7 @@ namespace BelriBex.System
                 }
 
                 returnSet = WebTasks.GetEDIPayerTemplateUpdates(_lastDataUpdate);
-                // As with payers, a null result skips the write but still returns true.
+                // As with payers, a null result skips the write and returns false.
                 if (returnSet != null)
                 {
                     _dataAccess.UpdateAllEDIPayerTemplateData(returnSet, _dbVersion);
@@ -321,7 +315,7 @@ namespace BelriBex.System
                     BelriBexLogging.WriteEventLogFile(string.Format("EDI Payer Template update complete."));
                 }
 
-                result = true;
+                result = returnSet != null;
                 return result;
             }
             catch (Exception ex)
@@ -334,13 +328,14 @@ namespace BelriBex.System
 
         protected bool PerformBelriBexPomisDataUpdatesWithStatusForm()
         {
+            bool updated = false;
             try
             {
                 _statusForm = new StatusForm();
                 _statusForm.StatusTitle = string.Format("{0} System Data Update", BelriBexInitializer.GetInitializer().ApplicationID);
                 // The dialog runs this delegate while it is shown. UpdateStatus can reach the
                 // dialog only while _statusForm is set.
-                _statusForm.TaskProcessorDelegate = PerformBelriBexPomisDataUpdates;
+                _statusForm.TaskProcessorDelegate = delegate { return updated = PerformBelriBexPomisDataUpdates(); };
 
                 if (ApplicationSettings.appSettings().LogEvents)
                 {
@@ -360,9 +355,9 @@ namespace BelriBex.System
                 // no-ops instead of touching a closed form.
                 _statusForm = null;
             }
-            // This returns true whenever the dialog closes without throwing. A failure inside the
-            // delegate is reported only through UpdateErrorMessage.
-            return true;
+            // The result of the dialog's task; a failure inside it is also reported through
+            // UpdateErrorMessage.
+            return updated;
         }
 
         /// <summary>

@@ -82,8 +82,8 @@ namespace BelriBex.System
                 _expirationDate = string.Empty;
                 _validDB = false;
                 _validFiles = false;
-                // The serial number starts out valid, so ValidSystem depends on the database and
-                // file checks.
+                // The serial number starts out valid; ValidateSerialNumber checks its expiration
+                // date.
                 _validSerialNumber = true;
                 _systemMessages = new Dictionary<string, string>();
                 _initializerError = string.Empty;
@@ -98,15 +98,18 @@ namespace BelriBex.System
             }
             catch (Exception)
             {
-                // The defaults are applied directly. LogEvents is forced off, but the two lines
-                // below still write because they call the logger unconditionally.
+                // The defaults are applied directly. The two lines below are logged only while
+                // LogEvents is on, before the defaults turn it off.
                 BelriBexLogging.LogPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Welnenix\2009\Eligibility\";
                 BelriBexLogging.CurrentVersion = global::System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
                 ApplicationSettings.appSettings().CoreProduct = "Welnenix";
                 ApplicationSettings.appSettings().Version = "2009";
+                if (ApplicationSettings.appSettings().LogEvents)
+                {
+                    BelriBexLogging.WriteEventLogFile("ERROR loading config file, using defaults!");
+                    BelriBexLogging.WriteEventLogFile("Starting Eligibility, log file location: " + BelriBexLogging.LogPath);
+                }
                 ApplicationSettings.appSettings().LogEvents = false;
-                BelriBexLogging.WriteEventLogFile("ERROR loading config file, using defaults!");
-                BelriBexLogging.WriteEventLogFile("Starting Eligibility, log file location: " + BelriBexLogging.LogPath);
 
             }
         }
@@ -134,12 +137,12 @@ namespace BelriBex.System
             {
 
                 // A different component invalidates earlier results: database and file flags drop
-                // to false, and the serial flag returns to its default of true.
+                // to false. The serial flag belongs to the application, not the component, and is
+                // kept.
                 if (!this._systemComponent.Equals(value))
                 {
                     this._validDB = false;
                     this._validFiles = false;
-                    this._validSerialNumber = true;
                 }
                 _systemComponent = value;
 
@@ -496,9 +499,8 @@ namespace BelriBex.System
                 MethodName = "ValidateSystem";
                 if (ApplicationSettings.appSettings().UseCache)
                 {
-                    // While the cache holds this key, validation is skipped and this method
-                    // returns false, even when version checks asked for a run.
-                    // AddToCacheExpireInDays stores the key for one day after each run.
+                    // A successful validation is kept in the cache for one day; while the cache
+                    // holds this key, validation is skipped and this method returns true.
                     if (!bypass.Contains("SystemValidated"))
                     {
                         if (ApplicationSettings.appSettings().LogEvents)
@@ -506,7 +508,14 @@ namespace BelriBex.System
                             BelriBexLogging.WriteEventLogFile("doing validation and setting cache on");
                         }
                         db = DoValidation(updateDatabase);
-                        bypass.AddToCacheExpireInDays("SystemValidated", true, 1);
+                        if (db)
+                        {
+                            bypass.AddToCacheExpireInDays("SystemValidated", true, 1);
+                        }
+                    }
+                    else
+                    {
+                        db = true;
                     }
                 }
                 else
@@ -762,10 +771,9 @@ namespace BelriBex.System
         }
 
         /// <summary>
-        /// The expiration date does not change the outcome: whenever the initializer is valid, the
-        /// flag is set to true.
+        /// The serial number is valid through its expiration date: a date before today, or one that
+        /// can't be read, sets the flag to false. Without an expiration date the flag is true.
         /// </summary>
-        [Obsolete("Dont know what this function does, no matter what it returns valid, just quit using it!")]
         public Boolean ValidateSerialNumber()
         {
             MethodName = "ValidateSerialNumber";
@@ -779,7 +787,8 @@ namespace BelriBex.System
                     RemoveMessageFromSystemMessages(MethodName);
                     if (!_expirationDate.Equals(String.Empty))
                     {
-                        _validSerialNumber = true;
+                        DateTime expires;
+                        _validSerialNumber = DateTime.TryParse(_expirationDate, out expires) && expires.Date >= DateTime.Today;
                         valid = _validSerialNumber;
                     }
                     else
@@ -803,7 +812,6 @@ namespace BelriBex.System
             return valid;
         }
 
-        [Obsolete("Dont know what this function does, no matter what it returns valid, just quit using it!")]
         public Boolean ValidateSerialNumber(String expirationDate)
         {
             MethodName = "ValidateSerialNumber";
@@ -919,10 +927,9 @@ namespace BelriBex.System
             Boolean valid = false;
             try
             {
-                // Assigning the field first means the SystemComponent setter below sees an equal
-                // value, so it does not reset the validation flags. Results from an earlier run on
-                // this instance are kept.
-                _systemComponent = systemComponent;
+                // Set through the property, so a different component resets the database and file
+                // flags before the run.
+                SystemComponent = systemComponent;
                 if (ApplicationSettings.appSettings().LogEvents)
                 {
                     BelriBexLogging.WriteEventLogFile("Validating system with Component: " + systemComponent + " and update: " + updateDatabase);
@@ -1168,7 +1175,7 @@ namespace BelriBex.System
         #region Protected Properties
         /// <summary>
         /// True only when the database, files and serial number are all valid. The serial flag
-        /// defaults to true, so in practice the database and file checks decide the result.
+        /// defaults to true until ValidateSerialNumber finds the serial number expired.
         /// </summary>
         protected Boolean ValidSystem
         {

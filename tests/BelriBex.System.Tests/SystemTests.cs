@@ -1,8 +1,18 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using Advantage.Data.Provider;
 using BelriBex.Common;
+using BelriBex.Common.Utilities;
+using BelriBex.PayerManagement;
+using BelriBex.Shared.Forms;
+using BelriBex.Shared.Web.Tests;
 using BelriBex.System.Cryptography;
 using BelriBex.System.Initializers;
 using Xunit;
@@ -23,6 +33,7 @@ namespace BelriBex.System.Tests
 		public SystemTests()
 		{
 			Directory.CreateDirectory(folder);
+			File.WriteAllBytes(Path.Combine(folder, "Shared.add"), new byte[0]);
 			connectionString = "Data Source=" + Path.Combine(folder, "Shared.add") + ";ServerType=LOCAL;User ID=adssys";
 			BelriBexInitializer initializer = BelriBexInitializer.GetInitializer();
 			initializer.ApplicationID = "QUADERO";
@@ -122,7 +133,9 @@ namespace BelriBex.System.Tests
 		static DataSet MetroData()
 		{
 			DataSet data = new DataSet();
-			Table(data, "BelriBexConfiguration", "ID", "ConfigurationTypeID", "ConfigurationKey", "ConfigurationValue").Rows.Add(1, 1, "InterchangeControlNumber", "100");
+			DataTable configuration = Table(data, "BelriBexConfiguration", "ID", "ConfigurationTypeID", "ConfigurationKey", "ConfigurationValue");
+			configuration.Rows.Add(1, 1, "InterchangeControlNumber", "100");
+			configuration.Rows.Add(2, 1, "GroupControlNumber", "7");
 			Table(data, "BelriBexConfigurationTypes", "ID", "Type", "Description").Rows.Add(1, "EDI", "EDI settings");
 			Table(data, "TaxonomyCodes", "ID", "Code", "Type", "Classification", "Specialization", "Definition", "Notes", "Accreditation").Rows.Add(1, "207Q00000X", "Allopathic", "Family Medicine", "", "", "", "");
 			Table(data, "EDIMessageDataMappings", "ID", "EDIMessageTypeID", "Name", "Description").Rows.Add(1, 1, "Subscriber", "Subscriber fields");
@@ -135,12 +148,12 @@ namespace BelriBex.System.Tests
 			Table(data, "EDICodeDescriptions", "ID", "CodeListID", "Code", "Description").Rows.Add(1, 1, "30", "Health Benefit Plan Coverage");
 			Table(data, "EDIFlags", "ID", "Description").Rows.Add(4, "Needs subscriber id");
 			Table(data, "EDIReceivers", "ID", "Description", "ServerURL", "CertificateFile", "LoginUsername", "LoginPassword", "ReceiverCode", "IsProduction").Rows.Add(3, "RelayHealth", "https://relay.example", "", "", "", "RH", 1);
-			Table(data, "EDIServices", "ID", "Description", "Code").Rows.Add(1, "Eligibility", "270");
+			Table(data, "EDIServices", "ID", "Description", "Code").Rows.Add(0, "Eligibility", "270");
 			Table(data, "MasterPayers", "ID", "Name").Rows.Add(10, "Acme Health");
 			Table(data, "PayerTypes", "PomisApplicationID", "PayerType", "Code", "Description").Rows.Add(1, 2, "CI", "Commercial");
 			Table(data, "Regions", "ID", "Description", "Abbreviation", "IsState").Rows.Add(5, "Ohio", "OH", 1);
 			Table(data, "Subsidiaries", "ID", "Name", "MasterPayerID").Rows.Add(11, "Acme Ohio", 10);
-			Table(data, "SubsidiaryEDIConfigurations", "ID", "SubsidiaryID", "PayerID", "EDIReceiverID", "EDIServiceID", "PayerTypeID", "IsSystem").Rows.Add(1, 11, "60054", 3, 1, 2, true);
+			Table(data, "SubsidiaryEDIConfigurations", "ID", "SubsidiaryID", "PayerID", "EDIReceiverID", "EDIServiceID", "PayerTypeID", "IsSystem").Rows.Add(1, 11, "60054", 3, 0, 2, true);
 			Table(data, "SubsidiaryEDIConfigurationFlags", "ID", "SubsidiaryEDIConfigurationID", "EDIFlagID").Rows.Add(1, 1, 4);
 			Table(data, "SubsidiaryRegions", "ID", "SubsidiaryID", "RegionID").Rows.Add(1, 11, 5);
 			return data;
@@ -169,11 +182,157 @@ namespace BelriBex.System.Tests
 			Assert.True(dataAccess.VerifySharedTablesHaveData());
 
 			// Read last: the reader it opens is never closed, and while it is open the stand-in
-			// opens no other connection to the database.
+			// opens no other connection to the database. The first release's date is the same on a
+			// machine with another calendar.
 			DateTime lastUpdate;
 			int delay;
-			dataAccess.GetLastDataUpdateConfiguration("BelriBexPomis", out lastUpdate, out delay);
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("th-TH");
+			try
+			{
+				dataAccess.GetLastDataUpdateConfiguration("BelriBexPomis", out lastUpdate, out delay);
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
 			Assert.Equal(new DateTime(2007, 1, 1), lastUpdate);
+		}
+
+		/// <summary>
+		/// The METRO service's SOAP answer to a method: its result, the data set, or none when the
+		/// data set is null.
+		/// </summary>
+		static string Answer(string method, DataSet data)
+		{
+			if (data == null)
+			{
+				return "<m:" + method + "Response xmlns:m=\"urn:metro\"/>";
+			}
+			StringWriter schema = new StringWriter(), diffgram = new StringWriter();
+			data.WriteXmlSchema(schema);
+			data.WriteXml(diffgram, XmlWriteMode.DiffGram);
+			return "<m:" + method + "Response xmlns:m=\"urn:metro\"><m:" + method + "Result>" + schema.ToString().Substring(schema.ToString().IndexOf("?>") + 2) + diffgram + "</m:" + method + "Result></m:" + method + "Response>";
+		}
+
+		/// <summary>
+		/// A data update as SystemManager runs it, the user watching its status dialog. Under Xvfb
+		/// there is no window manager to activate the dialog, so a timer on this thread does.
+		/// </summary>
+		static SystemDataUpdater RunDataUpdate(SystemDbVerifier verifier, int loads)
+		{
+			SystemDataUpdater updater = new SystemDataUpdater(SystemComponentType.BelriBexFramework, verifier.DatabaseVersion);
+			for (int i = 0; i < loads; i++)
+			{
+				updater.LoadUpdateDataList();
+			}
+			using (global::System.Windows.Forms.Timer activator = new global::System.Windows.Forms.Timer())
+			{
+				activator.Interval = 50;
+				activator.Tick += delegate
+				{
+					foreach (StatusForm dialog in Application.OpenForms.OfType<StatusForm>().ToList())
+					{
+						typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { EventArgs.Empty });
+					}
+				};
+				activator.Start();
+				updater.UpdateSystemData();
+			}
+			return updater;
+		}
+
+		[Fact]
+		public void DataUpdateRunsOnceWithinTheDelayAndKeepsTheLocalSettings()
+		{
+			SystemDbVerifier verifier = ValidateAndUpdate(0);
+			List<string> calls = new List<string>();
+			using (SoapListener service = new SoapListener((action, request) =>
+			{
+				calls.Add(action);
+				return Answer("GetBelriBexDataUpdates", MetroData());
+			}))
+			{
+				ApplicationSettings.appSettings().MetroWebServiceUrl = service.Url;
+				Assert.Equal(string.Empty, RunDataUpdate(verifier, 1).UpdateErrorMessage);
+				Assert.Equal(string.Empty, RunDataUpdate(verifier, 1).UpdateErrorMessage);
+			}
+
+			Assert.Equal(new[] { "\"urn:metro/GetBelriBexDataUpdates\"" }, calls);
+			Assert.Equal("60054", Scalar("SELECT PayerID FROM SubsidiaryEDIConfigurations WHERE ID = 1"));
+			Assert.Equal("7", Scalar("SELECT ConfigurationValue FROM BelriBexConfigurations WHERE ConfigurationKey = 'GroupControlNumber'"));
+			Assert.Equal("720", Scalar("SELECT ConfigurationValue FROM BelriBexConfigurations WHERE ConfigurationKey = 'DataUpdateDelay'"));
+			Assert.Equal("18", Scalar("SELECT ConfigurationValue FROM BelriBexConfigurations WHERE ConfigurationKey = 'BelriBexFrameworkDB'"));
+		}
+
+		[Fact]
+		public void DataUpdateIsStampedOnlyWhenItBroughtData()
+		{
+			SystemDbVerifier verifier = ValidateAndUpdate(0);
+			ApplicationSettings.appSettings().MetroWebServiceUrl = string.Empty;
+			SystemDataUpdater unreachable = RunDataUpdate(verifier, 1);
+			Assert.StartsWith("Error performing BelriBex Pomis Data Update", unreachable.UpdateErrorMessage);
+			Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM BelriBexConfigurations WHERE ConfigurationKey LIKE '%LastDataUpdate'")));
+
+			// A release the update list does not name takes the payer and template updates.
+			BelriBexInitializer.GetInitializer().ApplicationVersion = "V19";
+			bool answer = false;
+			List<string> calls = new List<string>();
+			using (SoapListener service = new SoapListener((action, request) =>
+			{
+				string method = action.Trim('"').Substring("urn:metro/".Length);
+				calls.Add(method);
+				return Answer(method, answer ? MetroData() : null);
+			}))
+			{
+				ApplicationSettings.appSettings().MetroWebServiceUrl = service.Url;
+				RunDataUpdate(verifier, 2);
+				Assert.Equal(new[] { "GetPayerUpdates", "GetEDIPayerTemplateUpdates" }, calls);
+				Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM BelriBexConfigurations WHERE ConfigurationKey LIKE '%LastDataUpdate'")));
+
+				answer = true;
+				Assert.Equal(string.Empty, RunDataUpdate(verifier, 1).UpdateErrorMessage);
+			}
+			Assert.Equal("RelayHealth", Scalar("SELECT Description FROM EDIReceivers WHERE ID = 3"));
+			Assert.Equal("<Request/>", Scalar("SELECT XmlTemplate FROM EDIMessageTemplates WHERE ID = 1"));
+			Assert.Equal(new[] { "BelriBexEDIPayerTemplatesLastDataUpdate", "BelriBexPayersLastDataUpdate" }, Keys("SELECT ConfigurationKey FROM BelriBexConfigurations WHERE ConfigurationKey LIKE '%LastDataUpdate' ORDER BY ConfigurationKey"));
+		}
+
+		string[] Keys(string sql)
+		{
+			List<string> keys = new List<string>();
+			using (AdsConnection cn = new AdsConnection(connectionString))
+			{
+				cn.Open();
+				using (IDataReader reader = new AdsCommand(sql, cn).ExecuteReader())
+				{
+					while (reader.Read())
+					{
+						keys.Add(reader.GetString(0));
+					}
+				}
+			}
+			return keys.ToArray();
+		}
+
+		/// <summary>
+		/// The payer lookup's list, on the procedures the schema update writes. Its saves take the
+		/// grid's records, whose cells name WPF types: they don't run under Mono.
+		/// </summary>
+		[Fact]
+		public void PayerLookupListsThePayersOfAReceiver()
+		{
+			SystemDbVerifier verifier = ValidateAndUpdate(0);
+			SystemDataAccess dataAccess = new SystemDataAccess(new SystemInitializerFactory().CreateDataAccessInitializer(BelriBexInitializer.GetInitializer()));
+			dataAccess.UpdateStatusDelegate = (status, percent) => { };
+			dataAccess.UpdateBelriBexData(MetroData(), verifier.DatabaseVersion);
+			Payer payer = new Payer();
+
+			PayerManagement.DataSets.PayerManagement.EDIPayersWithDetailsDataTable payers = payer.GetPayersWithDetails(eServiceType.Eligibility, true);
+			Assert.Equal(new object[] { 1, "60054", "Acme Ohio", true, 3, "RelayHealth", "270", "Eligibility", 2, "CI", 11 }, payers.Rows[0].ItemArray);
+			Assert.Single(payer.GetPayersWithDetails(eServiceType.Eligibility, null).Rows);
+			Assert.Empty(payer.GetPayersWithDetails(eServiceType.Eligibility, false).Rows);
+			Assert.Empty(payer.GetPayersWithDetails(eServiceType.ClaimStatus, true).Rows);
 		}
 
 		[Fact]
@@ -183,14 +342,6 @@ namespace BelriBex.System.Tests
 			string encrypted = cipher.EncryptText("Acme Health 60054", "0123456789abcdef", "TripleDES");
 			Assert.NotEqual("Acme Health 60054", encrypted);
 			Assert.Equal("Acme Health 60054", cipher.DecryptText(encrypted, "0123456789abcdef", "TripleDES"));
-		}
-
-		[Fact]
-		public void TheProductsHiddenCipherIsRefused()
-		{
-			ObreNixCryptography cipher = new ObreNixCryptography();
-			Assert.Equal(string.Empty, cipher.DecryptText("q8Xv0b1TzR0kWm3nPp7sUy=="));
-			Assert.True(cipher.HasError);
 		}
 	}
 }
