@@ -97,10 +97,9 @@ namespace BelriBex.Shared.Forms
 
             try
             {
-                // The handler is registered for the Payers class, not just this instance, so every
-                // Payers control routes preview double-clicks to OnMouseDoubleClick.
-                EventManager.RegisterClassHandler(typeof(Payers), PreviewMouseDoubleClickEvent,
-                    new RoutedEventHandler(OnMouseDoubleClick));
+                // The handler is added to this control only, so each Payers control routes its own
+                // preview double-clicks to its OnMouseDoubleClick.
+                AddHandler(PreviewMouseDoubleClickEvent, new RoutedEventHandler(OnMouseDoubleClick));
                 // InitializeComponent runs here rather than in the constructor, so dgPayers is
                 // null until Initialize is called and the host must call Initialize before using
                 // the control.
@@ -129,10 +128,8 @@ namespace BelriBex.Shared.Forms
                         // cannot be turned into a user payer from the grid.
                         dgPayers.FieldLayouts[0].Fields["IsSystem"].Settings.AllowEdit = false;
 
-                        // AllowEdit is only ever switched on here, never off, so a grid that is
-                        // already editable stays editable when CanEdit is false.
-                        if (BelriBex.Common.BelriBexInitializer.GetInitializer().CanEdit)
-                            dgPayers.FieldSettings.AllowEdit = BelriBex.Common.BelriBexInitializer.GetInitializer().CanEdit;
+                        // AllowEdit follows CanEdit both ways.
+                        dgPayers.FieldSettings.AllowEdit = BelriBex.Common.BelriBexInitializer.GetInitializer().CanEdit;
 
                         dgPayers.FieldLayoutSettings.AllowDelete = BelriBex.Common.BelriBexInitializer.GetInitializer().CanDelete;
 
@@ -208,9 +205,8 @@ namespace BelriBex.Shared.Forms
         #region EVENT dgPayers_RecordUpdating
         private void dgPayers_RecordUpdating(object sender, Infragistics.Windows.DataPresenter.Events.RecordUpdatingEventArgs e)
         {
-            // Set by EditModeEnded when a system payer cell was changed; while it is true every
-            // row commit is cancelled and its changes discarded, so system payers never reach
-            // UpdatePayer.
+            // Set by EditModeEnded when a system payer cell was changed; the commit of that row is
+            // cancelled and its changes discarded, so system payers never reach UpdatePayer.
             if (!(editingSystem))
             {
                 if (e.Record != null
@@ -231,10 +227,9 @@ namespace BelriBex.Shared.Forms
                                     // apostrophe still forms a valid DataTable filter literal
                                     // instead of throwing on Select.
                                     DataRow[] dataRows = payers.Select("PayerId = '" + payerID.Replace("'", "''") + "'");
-                                    // Any row in the table that already has this PayerId cancels
-                                    // the update, the row being saved included, because its cell
-                                    // value is already in the table.
-                                    if (dataRows != null && dataRows.Length > 0)
+                                    // Any other row in the table that already has this PayerId
+                                    // cancels the update; the row being saved is not counted.
+                                    if (dataRows != null && dataRows.Any(r => r != ((DataRowView)e.Record.DataItem).Row))
                                     {
                                         MessageBox.Show("There is already a payer named: " + payerID + ". Duplicate payerId's are not allowed.", "Error",
                                         System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error, System.Windows.MessageBoxResult.OK);
@@ -301,6 +296,7 @@ namespace BelriBex.Shared.Forms
             else
             {
                 e.Action = RecordUpdatingAction.CancelUpdateDiscardChanges;
+                editingSystem = false;
             }
         }
         #endregion
@@ -392,9 +388,8 @@ namespace BelriBex.Shared.Forms
                                             MessageBox.Show("System Defined Payers cannot be edited.", "Error",
                                                 System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Warning, System.Windows.MessageBoxResult.OK);
                                         }
-                                        // The flag is never cleared in this control, so after one
-                                        // attempted system edit every later commit is cancelled
-                                        // until a new instance is made.
+                                        // RecordUpdating cancels this row's commit and clears the
+                                        // flag.
                                         editingSystem = true;
                                     }
                                     else
@@ -485,13 +480,12 @@ namespace BelriBex.Shared.Forms
             {
                 if(e.Records != null && e.Records.Count > 0)
                 {
-                    // Only the first selected record is checked and deleted, even when several
-                    // records are in the list.
-                    DataRecord record = (DataRecord)e.Records[0];
-                    int dataItemIndex = record.DataItemIndex;
-                    // The table is indexed by the grid's DataItemIndex, which assumes the grid
-                    // rows are in the same order as the DataTable rows.
-                    BelriBex.PayerManagement.DataSets.PayerManagement.EDIPayersWithDetailsRow row = this.payers[dataItemIndex];
+                    // Each selected record is read through the row it shows, so a sorted grid finds
+                    // the right rows; a system payer among them comes first and cancels the whole
+                    // deletion.
+                    BelriBex.PayerManagement.DataSets.PayerManagement.EDIPayersWithDetailsRow row = e.Records
+                        .Select(record => (BelriBex.PayerManagement.DataSets.PayerManagement.EDIPayersWithDetailsRow)((DataRowView)record.DataItem).Row)
+                        .OrderByDescending(r => r.IsSystem).First();
 
                     if(row != null)
                     {
@@ -505,7 +499,8 @@ namespace BelriBex.Shared.Forms
                         }
                         else
                         {
-                            payer.DeletePayer((DataRecord)e.Records[0]);
+                            foreach (DataRecord record in e.Records)
+                                payer.DeletePayer(record);
                         }
                     }
                 }
@@ -585,9 +580,8 @@ namespace BelriBex.Shared.Forms
             {
                 if (ParentAddButton != null)
                 {
-                    // With no groups left the button state is flipped, not set to true, so the
-                    // result depends on what it was before the ungroup.
-                    ParentAddButton.Enabled = !ParentAddButton.Enabled;
+                    // With no groups left the add button is enabled again.
+                    ParentAddButton.Enabled = true;
                 }
             }
         }
@@ -650,8 +644,8 @@ namespace BelriBex.Shared.Forms
 
         private void UserControl_KeyDown(object sender, KeyEventArgs e)
         {
-            // The handler is wired to both KeyDown and PreviewKeyDown, so one key press can call
-            // SaveAndClose twice.
+            // The handler is wired to PreviewKeyDown only, so one key press calls SaveAndClose
+            // once.
             if ( e != null )
             {
                 if ( e.IsDown )
