@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
@@ -21,12 +22,12 @@ namespace BelriBex.Shared.Forms.Tests
 	public class ReportTests : IDisposable
 	{
 		// A 997 for interchange 1234 whose transaction set 0001 was rejected for an NM1 error in
-		// loop 2010BA.
+		// loop 2010BA and an N3 error.
 		const string Ack997 =
 			"ISA*00*          *00*          *ZZ*RELAYHEALTH    *ZZ*PRACTICE       *240105*1342*^*00501*000000905*0*P*:~\n" +
 			"TA1*000001234*240105*1342*A*000~\n" +
 			"GS*FA*RELAYHEALTH*PRACTICE*20240105*1342*905*X*005010X231A1~\n" +
-			"ST*997*0001~\nAK1*HC*1234~\nAK2*837*0001~\nAK3*NM1*25*2010BA*8~\nAK4*3*66*7~\nAK5*R*5~\nAK9*R*1*1*0~\nSE*9*0001~\n" +
+			"ST*997*0001~\nAK1*HC*1234~\nAK2*837*0001~\nAK3*NM1*25*2010BA*8~\nAK4*3*66*7~\nAK3*N3*27*2010BA*8~\nAK4*1*166*1~\nAK5*R*5~\nAK9*R*1*1*0~\nSE*9*0001~\n" +
 			"GE*1*905~\nIEA*1*000000905~\n";
 
 		readonly ReportsDatabase db = new ReportsDatabase();
@@ -63,6 +64,11 @@ namespace BelriBex.Shared.Forms.Tests
 		static T Find<T>(Control form, string name) where T : Control
 		{
 			return (T)form.Controls.Find(name, true).Single();
+		}
+
+		static IEnumerable<Control> Descendants(Control parent)
+		{
+			return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
 		}
 
 		static void Zip(string path, params string[] namesAndTexts)
@@ -154,10 +160,12 @@ namespace BelriBex.Shared.Forms.Tests
 		public void ArchiveMovesTheCheckedReportsToTheArchive()
 		{
 			int id = db.Add(manager, "report0105.txt", "CLAIMS ACCEPTED: 2");
+			db.Add(manager, "remit0105.ERA", "ISA*00~BPR*I*150.00*C*ACH~");
 			manager.ShowReportViewer();
 			Form viewer = Application.OpenForms.OfType<ReportViewer>().Single();
 			DataGridView grid = Find<DataGridView>(viewer, "dataGrid");
 			grid.Rows[0].Cells["Selected"].Value = true;
+			grid.Rows[1].Cells["Selected"].Value = true;
 
 			using (MessageBoxes boxes = new MessageBoxes())
 			{
@@ -168,7 +176,7 @@ namespace BelriBex.Shared.Forms.Tests
 			Assert.Equal(0, grid.Rows.Count);
 			ReportSearchCriteria archived = Unprocessed();
 			archived.SearchArchive = true;
-			Assert.Equal("Archived", manager.GetReports(archived)[0]["Loc"]);
+			Assert.Equal(new[] { "Archived", "Archived" }, manager.GetReports(archived).Cast<DataRowView>().Select(r => r["Loc"]).ToArray());
 			Assert.Equal("CLAIMS ACCEPTED: 2", manager.GetReport(id, true).FileContents);
 		}
 
@@ -256,6 +264,107 @@ namespace BelriBex.Shared.Forms.Tests
 			Assert.Equal(DialogResult.OK, dialog.DialogResult);
 			manager.ClearLocalReportTypes();
 			Assert.Equal("PR", manager.GetReportType("RH_PAYER_0105.txt"));
+		}
+
+		[Fact]
+		public void ReportTypeFilterListsEachTypeOnceAndFindsItsReports()
+		{
+			LocalReportType payerReport = new LocalReportType(manager);
+			payerReport.Code = "PR";
+			payerReport.Description = "Payer Report";
+			payerReport.ClearingHouse = "RelayHealth";
+			payerReport.RuleNumber = 1;
+			payerReport.RuleText = "PAYER";
+			payerReport.Save();
+			db.Add(manager, "report0105.txt", "CLAIMS ACCEPTED: 2");
+			db.Add(manager, "remit0105.ERA", "ISA*00~BPR*I*150.00*C*ACH~");
+			manager.ShowReportViewer();
+			Form viewer = Application.OpenForms.OfType<ReportViewer>().Single();
+			ComboBox types = Find<ComboBox>(viewer, "cboReportTypes");
+
+			Assert.Single(types.Items.Cast<string>(), t => t == "Show All Report Types");
+			Assert.Contains("PR-Payer Report", types.Items.Cast<string>());
+			Assert.False(manager.GetReportTypes().ContainsKey("PR"));
+
+			types.SelectedItem = "ERA-Electronic Remittance Advice";
+			using (MessageBoxes boxes = new MessageBoxes())
+			{
+				Find<Button>(viewer, "btnSearch").PerformClick();
+
+				Assert.Equal(new[] { "Matching Data Found: 1 matching Report(s) found." }, boxes.Shown);
+			}
+			Assert.Equal("remit0105.ERA", Find<DataGridView>(viewer, "dataGrid").Rows[0].Cells["RName"].Value);
+		}
+
+		[Fact]
+		public void UploadFileCountsTheReportsItStored()
+		{
+			db.Add(manager, "report0105.txt", "CLAIMS ACCEPTED: 2");
+			string[] files = { "report0105.txt", "report0106.txt", "report0107.txt" };
+			string[] texts = { "CLAIMS ACCEPTED: 2", "CLAIMS ACCEPTED: 3", "CLAIMS ACCEPTED: 4" };
+			for (int i = 0; i < files.Length; i++)
+			{
+				File.WriteAllText(Path.Combine(db.Folder, files[i]), texts[i]);
+			}
+			manager.ShowReportViewer();
+			Form viewer = Application.OpenForms.OfType<ReportViewer>().Single();
+
+			using (MessageBoxes boxes = new MessageBoxes())
+			using (Timer user = new Timer())
+			{
+				// The user names the three files in the open dialog and opens them.
+				user.Interval = 50;
+				user.Tick += delegate
+				{
+					foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Text == "Find Report File(s)").ToList())
+					{
+						List<Control> controls = Descendants(dialog).ToList();
+						controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = string.Join(" ", files.Select(f => "\"" + Path.Combine(db.Folder, f) + "\""));
+						controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+					}
+				};
+				user.Start();
+				Find<Button>(viewer, "btnUploadFile").PerformClick();
+
+				Assert.Equal(new[] { "Reports Uploaded: There were 2 report(s) uploaded.\n\nDuplicate reports will not be uploaded\nto the reports database." }, boxes.Shown);
+			}
+			Assert.Equal(new[] { "report0106.txt", "report0107.txt" }, Find<DataGridView>(viewer, "dataGrid").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["RName"].Value).OrderBy(s => s, StringComparer.Ordinal).ToArray());
+		}
+
+		[Fact]
+		public void LoadReportsSetsUpANewDatabaseFirst()
+		{
+			string practice = Path.Combine(db.Folder, "NewPractice.add"), shared = Path.Combine(db.Folder, "NewShared.add");
+			File.WriteAllBytes(practice, new byte[0]);
+			File.WriteAllBytes(shared, new byte[0]);
+			BelriBexInitializer.GetInitializer().PracticeDBConnectionString = "Data Source=" + practice;
+			BelriBexInitializer.GetInitializer().SharedDBConnectionString = "Data Source=" + shared;
+			ReportManager fresh = db.Manager();
+			File.WriteAllText(Path.Combine(db.Downloads, "report0105.txt"), "CLAIMS ACCEPTED: 2");
+
+			using (MessageBoxes boxes = new MessageBoxes())
+			{
+				Assert.Equal(1, fresh.LoadReports());
+
+				Assert.Empty(boxes.Shown);
+			}
+			Assert.Equal(new[] { "report0105.txt | RC - Clearinghouse Report" }, NamesAndTypes(fresh.GetReports(Unprocessed())));
+			Assert.Equal("1.0.1", fresh.GetDatabaseVersion());
+		}
+
+		[Fact]
+		public void ReportInitializerCopiesItsFolders()
+		{
+			IReportInitializer host = new ReportInitializer("34-5678901");
+			host.PracticeDataDirectory = db.Folder;
+			host.ReportsDownloadDirectory = db.Downloads;
+			ReportInitializer copy = null;
+
+			host.CopyTo(ref copy);
+
+			Assert.Equal("34-5678901", copy.PracticeTaxId);
+			Assert.Equal(db.Folder, copy.PracticeDataDirectory);
+			Assert.Equal(db.Downloads, copy.ReportsDownloadDirectory);
 		}
 
 		[Fact]

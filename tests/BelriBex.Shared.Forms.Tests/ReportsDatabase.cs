@@ -32,6 +32,8 @@ namespace BelriBex.Shared.Forms.Tests
 			EraDownloads = Directory.CreateDirectory(Path.Combine(Folder, "ERA")).FullName;
 			Practice = "Data Source=" + Path.Combine(Folder, "Practice.add");
 			Shared = "Data Source=" + Path.Combine(Folder, "SharedData.add");
+			File.WriteAllBytes(Path.Combine(Folder, "Practice.add"), new byte[0]);
+			File.WriteAllBytes(Path.Combine(Folder, "SharedData.add"), new byte[0]);
 			RunScripts("Quadero_Shared_", Shared);
 			RunScripts("Quadero_Practice_", Practice);
 

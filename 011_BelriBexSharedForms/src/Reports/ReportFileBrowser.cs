@@ -197,10 +197,10 @@ namespace BelriBex.Shared.Forms.Reports
 
             public void AddSegment(Segment segFields)
             {
-                // Keyed by segment name, so a group holds one segment of each name. A second AK3,
-                // for example, makes Dictionary.Add throw ArgumentException and fails the whole
-                // parse.
-                segmentsCollection.Add(segFields.GetFieldData(0), segFields);
+                // Keyed by segment name, so a group holds one segment of each name: the first. A
+                // second AK3, for example, is left out.
+                if (!segmentsCollection.ContainsKey(segFields.GetFieldData(0)))
+                    segmentsCollection.Add(segFields.GetFieldData(0), segFields);
             }
 
             public Segment GetSegment(string sSegmentName)

@@ -159,9 +159,9 @@ namespace BelriBex.Shared.Forms.Reports
             IBelriBexInitializer iInit = (IBelriBexInitializer)init;
             base.CopyTo(ref iInit);
 
-            // Only the tax ID is copied here; PracticeDataDirectory and ReportsDownloadDirectory
-            // keep whatever the target already holds.
             init.PracticeTaxId = PracticeTaxId;
+            init.PracticeDataDirectory = PracticeDataDirectory;
+            init.ReportsDownloadDirectory = ReportsDownloadDirectory;
         }
 
         /// <summary>

@@ -100,8 +100,7 @@ namespace BelriBex.Shared.Forms.Reports {
             try {
                 //Validate the database
                 errMsg = CheckDatabaseSetup();
-                // CheckDatabaseSetup always returns an empty string, so this branch is never
-                // taken.
+                // An error while setting up the database stops the load.
                 if (errMsg != string.Empty) {
                     msg = "The following error occurred while setting up\nthe Report Viewer Database:\n\n";
                     msg += errMsg;
@@ -303,12 +302,13 @@ namespace BelriBex.Shared.Forms.Reports {
         }
 
         /// <summary>
-        /// Each file entry in the archive becomes its own report. The return value reflects only
-        /// the last file entry. Earlier entries that were saved stay in the database whatever it
-        /// says. An archive with no file entries returns false.
+        /// Each file entry in the archive becomes its own report. The archive counts as loaded
+        /// only when every file entry was saved; one that failed makes the result false. An
+        /// archive with no file entries returns false.
         /// </summary>
         private bool AddZipContentsToDatabase(string zipFileNamePath) {
             bool b = false;
+            bool saved = true;
 
             byte[] data = new byte[4096];
             using (ICSharpCode.SharpZipLib.Zip.ZipInputStream s =
@@ -342,12 +342,12 @@ namespace BelriBex.Shared.Forms.Reports {
                                 ReportFile reportFile = CreateReportFile(entry.Name, fContents, "unprocessed", DateTime.Now);
                                 int reportId = SaveReportFile(reportFile);
 
-                                b = (reportId >= 0);
+                                b = saved = saved && (reportId >= 0);
                             }
                             catch (Exception e) {
                                 // A failed entry is reported, and the loop moves on to the next
                                 // entry.
-                                b = false;
+                                b = saved = false;
                                 HandleException("AddZipContentsToDatabase Failed ...................", e);
                                 MessageBox.Show("Error Loading the Report : " + e.Message);
                             }
@@ -393,15 +393,14 @@ namespace BelriBex.Shared.Forms.Reports {
         }
 
         /// <summary>
-        /// The checks are case-sensitive. Only names ending in .processed or starting with .err are
-        /// skipped.
+        /// The checks are case-sensitive. Only names ending in .processed or .err are skipped.
         /// </summary>
         bool IgnoreReport(string sFileName) {
             bool b = false;
 
             if (sFileName.EndsWith(".processed")) {
                 b = true;
-            } else if (sFileName.StartsWith(".err"))
+            } else if (sFileName.EndsWith(".err"))
             {
                 b = true;
             }
@@ -1098,6 +1097,10 @@ namespace BelriBex.Shared.Forms.Reports {
 
         public string CheckDatabaseSetup() {
             string errMsg = "";
+            string sDLLVersion = GetDLLVersion();
+            if (GetEDIReportsVersion(GetDatabaseVersion()) < GetEDIReportsVersion(sDLLVersion)) {
+                errMsg = UpdateDatabase(sDLLVersion);
+            }
 
             return errMsg;
         }

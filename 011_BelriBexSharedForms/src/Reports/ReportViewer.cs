@@ -240,10 +240,10 @@ namespace BelriBex.Shared.Forms.Reports
             string clearinghouse = (string)cboClearinghouse.SelectedItem;
 
             // Index 0 is the "Show All Report Types" entry, which sends an empty filter. Other
-            // entries are "code-description", and the first two characters are taken as the code.
-            // Example: "XY-Some description" gives "XY".
+            // entries are "code-description", and the text before the first '-' is the code.
+            // Example: "ERA-Some description" gives "ERA".
             searchCriteria.ReportType = cboReportTypes.SelectedIndex == SHOW_ANY_REPORT_TYPE ?
-                                        string.Empty : reportType.Substring(0,2); 
+                                        string.Empty : reportType.Split('-')[0]; 
 
             // The status text is lower-cased to match stored status values such as "processed",
             // the value Process writes. Example: "Unprocessed" gives "unprocessed".
@@ -299,13 +299,14 @@ namespace BelriBex.Shared.Forms.Reports
             //get the report types defined by EDI
             Hashtable allTypes;
 
-            allTypes = _reportManager.GetReportTypes();
+            // A copy, so the local types are not added to the manager's cached table.
+            allTypes = new Hashtable(_reportManager.GetReportTypes());
             List<LocalReportType> localReportTypes = _reportManager.GetLocalReportTypes();
 
             foreach (LocalReportType item in localReportTypes)
             {
                 string key = item.Code;
-                string desc = string.Format("{0}-{1}", item.Code,item.Description);
+                string desc = item.Description;
                 try
                 {
                    // Hashtable.Add throws ArgumentException on a duplicate key. A local type whose
@@ -333,7 +334,9 @@ namespace BelriBex.Shared.Forms.Reports
 
             // Items are added while Sorted is on so they come out ordered. Sorting is then turned
             // off so the catch-all entry inserted at index 0 stays first, which
-            // SHOW_ANY_REPORT_TYPE depends on.
+            // SHOW_ANY_REPORT_TYPE depends on. The list is cleared first, so that entry is there
+            // once.
+            cboReportTypes.Items.Clear();
             cboReportTypes.Sorted = true;
             foreach (DictionaryEntry item in reportTypesAll)
             {
@@ -843,9 +846,8 @@ namespace BelriBex.Shared.Forms.Reports
             try
             {
                 string[] checkboxSelections = GetCheckBoxSelections();
-                // Only the non-ERA list is sent to ArchiveReports; checked ERA rows are not part
-                // of this call.
-                string sIDs = checkboxSelections[0];
+                // Both lists, the non-ERA and the ERA rows, are sent to ArchiveReports together.
+                string sIDs = checkboxSelections[0] + checkboxSelections[1];
 
                 string sMessage = "You have not selected any items for archiving.\n\nPlease select the checkbox on each row for\nthe reports that you want archived.";
                 int iRow = 0;
@@ -912,10 +914,10 @@ namespace BelriBex.Shared.Forms.Reports
                 int row = 0;
                 for (int i = 0; i < sFile.Length; i++)
                 {
-                    // SaveReportFile returns the rows added. Duplicates add 0, so the total counts
-                    // only new reports.
+                    // SaveReportFile returns the new report's ID, 0 for a duplicate and -1 on an
+                    // error, so the total counts only new reports.
                     ReportFile repF = _reportManager.CreateReportFile(sFile[i], "uploaded");
-                    row += _reportManager.SaveReportFile(repF);
+                    if (_reportManager.SaveReportFile(repF) > 0) row++;
                 }
 
                 string msg;

@@ -129,6 +129,7 @@ namespace BelriBex.Shared.Forms.Reports.ReportScriptManager.Advantage
             scripts.Add("Quadero_Practice_Table_EDIReports_Version");
             scripts.Add("Quadero_Practice_Table_EDIReports");
             scripts.Add("Quadero_Practice_Table_EDIReports_Archive");
+            scripts.Add("Quadero_Practice_Table_EDIReportTypes_Local");
 
             // Sproc scripts
             scripts.Add("Quadero_Practice_Sproc_rpt_AddReport_ForEDI");
@@ -136,6 +137,10 @@ namespace BelriBex.Shared.Forms.Reports.ReportScriptManager.Advantage
             scripts.Add("Quadero_Practice_Sproc_rpt_GetReport_ForEDI");
             scripts.Add("Quadero_Practice_Sproc_rpt_SearchReports_ForEDI");
             scripts.Add("Quadero_Practice_Sproc_rpt_UpdateReport_ForEDI");
+            scripts.Add("Quadero_Practice_Sproc_rpt_SearchReportsText_ForEDI");
+            scripts.Add("Quadero_Practice_Sproc_rpt_GetLocalReportTypes_ForEDI");
+            scripts.Add("Quadero_Practice_Sproc_rpt_AddReportType_ForEDI");
+            scripts.Add("Quadero_Practice_Sproc_rpt_DeleteReportType_ForEDI");
 
             // Data scripts
             scripts.Add("Quadero_Practice_Script_EDIReports_Version");
