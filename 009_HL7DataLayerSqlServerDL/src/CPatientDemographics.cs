@@ -963,8 +963,7 @@ namespace HL7.DataLayer.SqlServerDL
                             }
                             if (r.Read())
                             {
-                        // Rows with Entity_Type 1 leave pi unchanged, yet the method still returns
-                        // true.
+                        // Rows with Entity_Type 1 are not providers: false, as for a missing row.
                         if (r.GetByte((int)AddressColumns.Entity_Type) != 1)
                         { //AddressColumns.Entity_Type
                             pi.ResourceCode = ProviderID;
@@ -983,6 +982,8 @@ namespace HL7.DataLayer.SqlServerDL
                                     pi.CellPhone = SQLUtilityFunctions.GetNullableStringSql(r, (int)AddressColumns.Phone_Cell);
                                     pi.Email = SQLUtilityFunctions.GetNullableStringSql(r, (int)AddressColumns.Email);
                                 }
+                                else
+                                    return false;
                             }
                             else
                             {
@@ -1016,8 +1017,7 @@ namespace HL7.DataLayer.SqlServerDL
                 grow.Social_Security = "";
                 return;
             }
-            // Birth date, sex and SSN are never read from a source, so they always keep these
-            // defaults.
+            // Birth date, sex and SSN come from a patient chart; the Guarantor table has none.
             grow.Birth_Date = System.DateTime.MinValue;
             grow.Sex = "U";
             grow.Social_Security = "";
@@ -1037,6 +1037,9 @@ namespace HL7.DataLayer.SqlServerDL
                     grow.Zip_Code = prow.Zip_Code;
                     grow.Home_Phone = prow.Home_Phone;
                     grow.Work_Phone = prow.Work_Phone;
+                    grow.Birth_Date = prow.Birth_Date;
+                    grow.Sex = prow.Sex;
+                    grow.Social_Security = prow.Social_Security;
                     break;
 
                 case 1:
@@ -1058,6 +1061,9 @@ namespace HL7.DataLayer.SqlServerDL
                     grow.Zip_Code = prowG.Zip_Code;
                     grow.Home_Phone = prowG.Home_Phone;
                     grow.Work_Phone = prowG.Work_Phone;
+                    grow.Birth_Date = prowG.Birth_Date;
+                    grow.Sex = prowG.Sex;
+                    grow.Social_Security = prowG.Social_Security;
                     ds.Dispose();
                     break;
 

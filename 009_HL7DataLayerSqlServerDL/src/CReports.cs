@@ -55,12 +55,13 @@ namespace HL7.DataLayer.SqlServerDL
 			else
 				sb.Append(" AND m.Status > " + Convert.ToInt16(eHL7MessageStatus.eHL7MsgStatusSuccessful).ToString());
 
-			return RunCount("GetMessageTransferCount", sb.ToString(), Sd, Ed, ConName);
+			return RunCount("GetMessageTransferCount", sb.ToString(), Sd, Ed, ConName, 0, 0);
 		}
 
 		/// <summary>
-		/// Inbound counts go by the trigger's creation time (failures by the trigger alone, on all
-		/// connections); outbound counts go by the message's transfer date.
+		/// Inbound counts go by the trigger's creation time (failures by the trigger, with a
+		/// ConName only those with a message on that connection); outbound counts go by the
+		/// message's transfer date.
 		/// </summary>
 		public int GetMessageConversionCount(DateTime Sd, DateTime Ed, string ConName, int Direction, eHL7EventType eType, bool SuccessfulFlag)
 		{
@@ -73,26 +74,28 @@ namespace HL7.DataLayer.SqlServerDL
 				{
 					sb.Append("SELECT COUNT(*) FROM [HL7Messages] m");
 					sb.Append(" INNER JOIN [HL7Trigger] t ON m.TriggerID = t.ID");
-					sb.Append(" WHERE m.Direction = " + Direction.ToString());
+					sb.Append(" WHERE m.Direction = @Direction");
 					if (ConName != "")
 						sb.Append(" AND m.Connection = @ConName");
 					sb.Append(" AND ((t.Status = " + Convert.ToInt16(eTriggerStatus.eTriggerStatusProcessed).ToString() + ") OR");
 					sb.Append(" (t.Status = " + Convert.ToInt16(eTriggerStatus.eTriggerStatusNotProcessed).ToString() + " AND t.TableType = " + Convert.ToInt16(eTableType.eTableTypeReceived).ToString() + "))");
-					sb.Append(" AND t.EventType = " + Convert.ToInt32(eType).ToString());
+					sb.Append(" AND t.EventType = @eType");
 					sb.Append(" AND t.CreateDt BETWEEN @Sd AND @Ed");
 				}
 				else
 				{
 					sb.Append("SELECT COUNT(*) FROM [HL7Trigger] t");
 					sb.Append(" WHERE t.Status > " + Convert.ToInt16(eTriggerStatus.eTriggerStatusProcessed).ToString());
-					sb.Append(" AND t.EventType = " + Convert.ToInt32(eType).ToString());
+					if (ConName != "")
+						sb.Append(" AND t.ID IN (SELECT m.TriggerID FROM [HL7Messages] m WHERE m.Connection = @ConName)");
+					sb.Append(" AND t.EventType = @eType");
 					sb.Append(" AND t.CreateDt BETWEEN @Sd AND @Ed");
 				}
 			}
 			else
 			{
 				sb.Append("SELECT COUNT(*) FROM [HL7Messages] m");
-				sb.Append(" WHERE m.Direction = " + Direction.ToString());
+				sb.Append(" WHERE m.Direction = @Direction");
 				if (ConName != "")
 					sb.Append(" AND m.Connection = @ConName");
 				if (SuccessfulFlag == true)
@@ -102,19 +105,24 @@ namespace HL7.DataLayer.SqlServerDL
 				sb.Append(" AND m.xferDate BETWEEN @Sd AND @Ed");
 			}
 
-			return RunCount("GetMessageConversionCount", sb.ToString(), Sd, Ed, ConName);
+			return RunCount("GetMessageConversionCount", sb.ToString(), Sd, Ed, ConName, Direction, eType);
 		}
 
 		/// <summary>
-		/// Runs a COUNT(*) query with the date range and, when the query names it, the connection.
+		/// Runs a COUNT(*) query with the date range and, when the query names them, the
+		/// connection, direction and event type.
 		/// </summary>
-		private int RunCount(string Caller, string sqlCommand, DateTime Sd, DateTime Ed, string ConName)
+		private int RunCount(string Caller, string sqlCommand, DateTime Sd, DateTime Ed, string ConName, int Direction, eHL7EventType eType)
 		{
 			SqlCommand dbCommand = new SqlCommand(sqlCommand, this.sqlPracticeConnection);
 			dbCommand.Parameters.AddWithValue("@Sd", Sd);
 			dbCommand.Parameters.AddWithValue("@Ed", Ed);
 			if (sqlCommand.Contains("@ConName"))
 				dbCommand.Parameters.AddWithValue("@ConName", ConName);
+			if (sqlCommand.Contains("@Direction"))
+				dbCommand.Parameters.AddWithValue("@Direction", Direction);
+			if (sqlCommand.Contains("@eType"))
+				dbCommand.Parameters.AddWithValue("@eType", (int)eType);
 			try
 			{
 				dbCommand.Connection.Open();

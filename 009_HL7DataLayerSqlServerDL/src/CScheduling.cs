@@ -61,7 +61,7 @@ namespace HL7.DataLayer.SqlServerDL
             var appDate = DateTime.MinValue;
 
             // Constraints stay off while the appointment and instance rows are built, and come
-            // back on only after every row is in. An early false return leaves them off.
+            // back on after every row is in or when a step throws.
             Appointmentds.EnforceConstraints = false;
 
             var sb = new StringBuilder("SELECT ");
@@ -119,6 +119,7 @@ namespace HL7.DataLayer.SqlServerDL
             }
             catch (Exception e)
             {
+                Appointmentds.EnforceConstraints = true;
                 BelriBexLogging.WriteEventLogFile("Exception error: GetSingleOrigAppointment() -> for AppointmentID =  " + AppointmentID.ToString() + " :" + e.Message + e.StackTrace);
                 return false;
             }
@@ -184,6 +185,7 @@ namespace HL7.DataLayer.SqlServerDL
             }
             catch (Exception e)
             {
+                Appointmentds.EnforceConstraints = true;
                 BelriBexLogging.WriteEventLogFile("Exception error: GetSingleOrigAppointment()->GetProviderRow() for Provider =  " + chartNumber + " :" + e.Message + e.StackTrace);
                 return false;
             }
@@ -252,6 +254,7 @@ namespace HL7.DataLayer.SqlServerDL
             }
             catch (Exception e)
             {
+                Appointmentds.EnforceConstraints = true;
                 throw new HL7DBException("GetSingleAppointment", e);
             }
             finally
@@ -308,6 +311,7 @@ namespace HL7.DataLayer.SqlServerDL
             }
             catch (Exception e)
             {
+                Appointmentds.EnforceConstraints = true;
                 throw new HL7DBException("GetSingleAppointment", e);
             }
 
@@ -460,6 +464,7 @@ namespace HL7.DataLayer.SqlServerDL
             }
             catch (Exception e)
             {
+                Appointmentds.EnforceConstraints = true;
                 throw new HL7DBException("GetRepeatingAppointment", e);
             }
             finally
@@ -510,6 +515,7 @@ namespace HL7.DataLayer.SqlServerDL
             }
             catch (Exception e)
             {
+                Appointmentds.EnforceConstraints = true;
                 throw new HL7DBException("GetRepeatingAppointment", e);
             }
 
@@ -1150,12 +1156,11 @@ namespace HL7.DataLayer.SqlServerDL
             remove { updateMessage -= value; }
         }
         /// <summary>
-        /// Adds to the same delegate as UpdateMessageEvent. Calling this twice with one handler
-        /// makes it run twice.
+        /// Sets the delegate behind UpdateMessageEvent, replacing the one set before.
         /// </summary>
         public void SetUpdateMessageCallBack(BelriBex.Common.Utilities.Utils.SetUpdateMessageEvent e)
         {
-            updateMessage += e;//Save the event
+            updateMessage = e;//Save the event
         }
         /// <summary>
         /// Applies an inbound SIU status to the stored appointment. The appointment is read with

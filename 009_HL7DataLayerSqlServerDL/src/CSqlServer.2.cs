@@ -113,7 +113,7 @@ namespace HL7.DataLayer.SqlServerDL
                                        + CurrentTriggerProcessDate.Day + " "
                                        + CurrentTriggerProcessDate.Hour + ":" + CurrentTriggerProcessDate.Minute + ":" +
                                        CurrentTriggerProcessDate.Second + "." +
-                                       CurrentTriggerProcessDate.Millisecond;
+                                       CurrentTriggerProcessDate.Millisecond.ToString("000");
 
             //Get HL7Trigger records
             StringBuilder sqlTriggerByID = new StringBuilder("SELECT COUNT(*) FROM [HL7Trigger]");
@@ -772,7 +772,7 @@ namespace HL7.DataLayer.SqlServerDL
                                            + CurrentTriggerProcessDate.Day + " "
                                            + CurrentTriggerProcessDate.Hour + ":" + CurrentTriggerProcessDate.Minute +
                                            ":" + CurrentTriggerProcessDate.Second + "." +
-                                           CurrentTriggerProcessDate.Millisecond;
+                                           CurrentTriggerProcessDate.Millisecond.ToString("000");
 
                 SelectSql = SelectSql + " AND CreateDt <= CONVERT(DATETIME, '" + currentMinuteTime + "', 121)";
                 // The data rows are deleted only for messages on this connection.
@@ -839,7 +839,7 @@ namespace HL7.DataLayer.SqlServerDL
                                            + CurrentTriggerProcessDate.Day + " "
                                            + CurrentTriggerProcessDate.Hour + ":" + CurrentTriggerProcessDate.Minute +
                                            ":" + CurrentTriggerProcessDate.Second + "." +
-                                           CurrentTriggerProcessDate.Millisecond;
+                                           CurrentTriggerProcessDate.Millisecond.ToString("000");
 
                 //build the second half of the query.
                 SelectSql = SelectSql + " AND CreateDt <= CONVERT(DATETIME, '" + currentMinuteTime + "', 121)";

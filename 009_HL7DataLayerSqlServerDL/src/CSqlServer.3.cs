@@ -317,13 +317,9 @@ namespace HL7.DataLayer.SqlServerDL
                         if (dr.ErrorMsg.Length <= 0)
                             dr.Delete();
                     }
-                    // AcceptChanges runs before Update. It commits the deletes locally and removes
-                    // those rows from the table, which leaves Update with no pending deletes to
-                    // send. Moving or removing either call changes what reaches the database.
-                    ds.AcceptChanges();
-
-                    this.daTriggerByIntID.DeleteCommand.Parameters[0].Value = intID;
-                    this.daTriggerByIntID.Update(ds);
+                    // Each deleted row is removed by its ID, so the triggers kept for their error
+                    // stay.
+                    this.daTriggerByID.Update(ds);
 
                     ds.AcceptChanges();    
             }
@@ -648,6 +644,8 @@ namespace HL7.DataLayer.SqlServerDL
                 foreach (string id in aryID)
                 {
                     MostRecentTriggerID = GetMostRecentTriggerID(id.Trim(), 1);
+                    if (MostRecentTriggerID == "" || MostRecentTriggerID == "ERROR")
+                        continue;
                     DeleteMessageDataByCharID(id.Trim(), strConnection, MostRecentTriggerID.Trim(), 1);
                     DeleteMessagesByCharID(id.Trim(), strConnection, MostRecentTriggerID.Trim(), 1);
                     GetAndDeleteNonMessagesTriggers(id.Trim(), 1);
@@ -768,6 +766,8 @@ namespace HL7.DataLayer.SqlServerDL
                 foreach (string id in aryID)
                 {
                     MostRecentTriggerID = GetMostRecentTriggerID(id.ToString(), 0);
+                    if (MostRecentTriggerID == "" || MostRecentTriggerID == "ERROR")
+                        continue;
                     DeleteMessageDataByCharID(id.ToString(), strConnection, MostRecentTriggerID, 0);
                     DeleteMessagesByCharID(id.ToString(), strConnection, MostRecentTriggerID, 0);                   
                     GetAndDeleteNonMessagesTriggers(id.ToString(), 0);
@@ -801,8 +801,6 @@ namespace HL7.DataLayer.SqlServerDL
                 {
                     strSQL += "AND T1.IntID = @IntID AND (T1.CharID is NULL or T1.CharID = '') ";
                 }
-                // If the newest-trigger lookup returned "" or "ERROR", no trigger ID equals it, so
-                // every matching trigger's data is deleted.
                 strSQL = strSQL + "AND T1.Status = 1 AND T1.TableType != 2 )) AND HL7Messages.AptRepeatDate IS NULL" +
                                   " AND HL7Messages.Connection = @Connection;";
 

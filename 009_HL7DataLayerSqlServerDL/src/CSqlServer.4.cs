@@ -396,9 +396,8 @@ namespace HL7.DataLayer.SqlServerDL
 		/// </summary>
 		public void SetUpdateMessageCallBack(Utils.SetUpdateMessageEvent e)
 		{
-			// Delegate.Combine adds e to the existing invocation list instead of replacing it, so
-			// registering the same handler twice calls it twice.
-			this.t = (Utils.SetUpdateMessageEvent)Delegate.Combine(this.t, e);
+			// A handler registered before is removed first, so it is called once.
+			this.t = (Utils.SetUpdateMessageEvent)Delegate.Combine(Delegate.Remove(this.t, e), e);
 		}
 
 		/// <summary>

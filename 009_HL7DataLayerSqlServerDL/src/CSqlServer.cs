@@ -38,12 +38,12 @@ namespace HL7.DataLayer.SqlServerDL
                                               + CurrentTriggerProcessDate.Hour.ToString() + ":"
                                               + CurrentTriggerProcessDate.Minute.ToString() + ":"
                                               + CurrentTriggerProcessDate.Second.ToString() + "."
-                                              + CurrentTriggerProcessDate.Millisecond.ToString();
+                                              + CurrentTriggerProcessDate.Millisecond.ToString("000");
         //======================================
             StringBuilder query = new StringBuilder("SELECT [CharID] FROM [HL7Trigger]");
                           query.Append(" WHERE [IntID] = -1 AND [Status] = 0");
-                          // The date is built without zero padding, for example 2014-3-7 9:5:2.40;
-                          // style 121 is expected to accept the unpadded parts, and only triggers
+                          // The date is built without zero padding but the milliseconds, for example
+                          // 2014-3-7 9:5:2.040; style 121 accepts the unpadded parts, and only triggers
                           // created at or before this moment are grouped.
                           query.Append(" AND ([CreateDt] <= CONVERT(DATETIME, '" + sCurrentProccessDateString + "', 121))");
                           query.Append(" AND ([LastProcessedDt] IS NULL OR [LastProcessedDt] = '')");
@@ -154,7 +154,7 @@ namespace HL7.DataLayer.SqlServerDL
                                               + CurrentTriggerProcessDate.Hour.ToString() + ":"
                                               + CurrentTriggerProcessDate.Minute.ToString() + ":"
                                               + CurrentTriggerProcessDate.Second.ToString() + "."
-                                              + CurrentTriggerProcessDate.Millisecond.ToString();
+                                              + CurrentTriggerProcessDate.Millisecond.ToString("000");
             //======================================
             StringBuilder query = new StringBuilder("SELECT [IntID] FROM [HL7Trigger]");
                           query.Append(" WHERE ([CharID] IS NULL OR [CharID] = '') AND [Status] = 0  AND [TableType] != 2");
@@ -218,7 +218,7 @@ namespace HL7.DataLayer.SqlServerDL
                 + CurrentTriggerProcessDate.Hour.ToString() + ":"
                 + CurrentTriggerProcessDate.Minute.ToString() + ":"
                 + CurrentTriggerProcessDate.Second.ToString() + "."
-                + CurrentTriggerProcessDate.Millisecond.ToString();
+                + CurrentTriggerProcessDate.Millisecond.ToString("000");
 
 
                 SqlConnection cnn = new SqlConnection(this.daTriggerByID.SelectCommand.Connection.ConnectionString);
@@ -282,7 +282,7 @@ namespace HL7.DataLayer.SqlServerDL
                 + CurrentTriggerProcessDate.Hour.ToString() + ":"
                 + CurrentTriggerProcessDate.Minute.ToString() + ":"
                 + CurrentTriggerProcessDate.Second.ToString() + "."
-                + CurrentTriggerProcessDate.Millisecond.ToString();
+                + CurrentTriggerProcessDate.Millisecond.ToString("000");
 
 
                 SqlConnection cnn = new SqlConnection(this.daTriggerByID.SelectCommand.Connection.ConnectionString);

@@ -489,7 +489,7 @@ namespace HL7.DataLayer.SqlServerDL
                     }
 
                     //We are currently only invoking in a sync activity ensure unsubscription to be safe.
-                    Smacker.UnSubscribeUpdateSmackTableEvent(Smacker_UpdateSmackTableUnsubscribe); //Unsubscribed.
+                    Smacker.UnSubscribeUpdateSmackTableEvent(Smacker_UpdateSmackTable); //Unsubscribed.
                     // Columns are read out of order on purpose: 14 and 15 are SSN and NPI, and 9
                     // is the work phone while 10 is the home phone.
                     provider.ResourceLastName = SQLUtilityFunctions.GetNullableStringSql(objReader, 1); //Value used for code.

@@ -13,8 +13,9 @@ namespace HL7.DataLayer.SqlServerDL
 	public class SqlCreateTables
 	{
 		/// <summary>
-		/// The HL7 tables of the practice database. The primary key names are the ones the
-		/// IndexHL7*Table methods reorganize.
+		/// The HL7 tables of the practice database, and the procedure that keeps the newest pending
+		/// trigger of each appointment in a cycle and marks the others processed. The primary key
+		/// names are the ones the IndexHL7*Table methods reorganize.
 		/// </summary>
 		private const string HL7TablesScript =
 			"IF OBJECT_ID(N'[HL7Trigger]', N'U') IS NULL\r\n" +
@@ -49,11 +50,23 @@ namespace HL7.DataLayer.SqlServerDL
 			"IF OBJECT_ID(N'[HL7MessageData]', N'U') IS NULL\r\n" +
 			"CREATE TABLE [HL7MessageData] (\r\n" +
 			"	[ID] char(32) NOT NULL CONSTRAINT [PK_HL7MessageData] PRIMARY KEY,\r\n" +
-			"	[Message] varchar(2500) NULL);";
+			"	[Message] varchar(2500) NULL);\r\n" +
+			"IF OBJECT_ID(N'[spCleanUpApptInOneCycle]', N'P') IS NULL\r\n" +
+			"EXEC(N'CREATE PROCEDURE [spCleanUpApptInOneCycle] @CurProcessDate datetime AS\r\n" +
+			"UPDATE T SET [Status] = 1, [LastProcessedDt] = GETDATE() FROM [HL7Trigger] T\r\n" +
+			"WHERE (T.[CharID] IS NULL OR T.[CharID] = '''') AND T.[Status] = 0 AND T.[TableType] <> 2\r\n" +
+			"	AND T.[CreateDt] <= @CurProcessDate AND T.[LastProcessedDt] IS NULL\r\n" +
+			"	AND (T.[Merge Reference] IS NULL OR T.[Merge Reference] = '''')\r\n" +
+			"	AND T.[ID] <> (SELECT TOP 1 N.[ID] FROM [HL7Trigger] N\r\n" +
+			"		WHERE N.[IntID] = T.[IntID] AND (N.[CharID] IS NULL OR N.[CharID] = '''') AND N.[Status] = 0 AND N.[TableType] <> 2\r\n" +
+			"			AND N.[CreateDt] <= @CurProcessDate AND N.[LastProcessedDt] IS NULL\r\n" +
+			"			AND (N.[Merge Reference] IS NULL OR N.[Merge Reference] = '''')\r\n" +
+			"		ORDER BY N.[CreateDt] DESC)');";
 
 		/// <summary>
-		/// The connection settings and activity tables of the shared database. Their dates are
-		/// datetime2, so an unset DateTime.MinValue can be stored.
+		/// The connection settings and activity tables of the shared database, and the code
+		/// mapping (smack) tables with their procedures, as the Advantage layer makes them. The
+		/// dates are datetime2, so an unset DateTime.MinValue can be stored.
 		/// </summary>
 		private const string SharedTablesScript =
 			"IF OBJECT_ID(N'[HL7Cons]', N'U') IS NULL\r\n" +
@@ -106,14 +119,39 @@ namespace HL7.DataLayer.SqlServerDL
 			"	[Machine] varchar(255) NOT NULL,\r\n" +
 			"	[AppVersion] varchar(50) NOT NULL,\r\n" +
 			"	[iAdditional1] int NULL,\r\n" +
-			"	[sAdditional1] varchar(255) NULL);";
+			"	[sAdditional1] varchar(255) NULL);\r\n" +
+			"IF OBJECT_ID(N'[HL7Smack]', N'U') IS NULL\r\n" +
+			"CREATE TABLE [HL7Smack] (\r\n" +
+			"	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,\r\n" +
+			"	[Library] varchar(20) NULL,\r\n" +
+			"	[CoreProduct] varchar(20) NULL,\r\n" +
+			"	[CoreValue] varchar(50) NULL,\r\n" +
+			"	[EMRValue] varchar(50) NULL);\r\n" +
+			"IF OBJECT_ID(N'[HL7SmackSettings]', N'U') IS NULL\r\n" +
+			"CREATE TABLE [HL7SmackSettings] (\r\n" +
+			"	[ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,\r\n" +
+			"	[Library] varchar(20) NULL,\r\n" +
+			"	[QuaderoSize] int NOT NULL DEFAULT 0,\r\n" +
+			"	[WelnenixSize] int NOT NULL DEFAULT 0,\r\n" +
+			"	[PracticePartnerSize] int NOT NULL DEFAULT 0);\r\n" +
+			"IF OBJECT_ID(N'[GetSmackSettings]', N'P') IS NULL\r\n" +
+			"EXEC(N'CREATE PROCEDURE [GetSmackSettings] @Library varchar(20) AS\r\n" +
+			"SELECT [ID], [Library], [QuaderoSize], [WelnenixSize], [PracticePartnerSize] FROM [HL7SmackSettings] WHERE [Library] = @Library ORDER BY [ID]');\r\n" +
+			"IF OBJECT_ID(N'[GetSmackValue]', N'P') IS NULL\r\n" +
+			"EXEC(N'CREATE PROCEDURE [GetSmackValue] @Library varchar(20), @CoreProduct varchar(20) AS\r\n" +
+			"SELECT [ID], [Library], [CoreProduct], [CoreValue], [EMRValue] FROM [HL7Smack] WHERE [Library] = @Library AND [CoreProduct] = @CoreProduct ORDER BY [ID]');\r\n" +
+			"IF OBJECT_ID(N'[SetSmackValue]', N'P') IS NULL\r\n" +
+			"EXEC(N'CREATE PROCEDURE [SetSmackValue] @Library varchar(20), @CoreProduct varchar(20), @CoreValue varchar(50), @EMRValue varchar(50) AS\r\n" +
+			"IF NOT EXISTS (SELECT 1 FROM [HL7Smack] WHERE [Library] = @Library AND [CoreProduct] = @CoreProduct AND [CoreValue] = @CoreValue)\r\n" +
+			"	INSERT INTO [HL7Smack] ([Library], [CoreProduct], [CoreValue], [EMRValue]) VALUES (@Library, @CoreProduct, @CoreValue, @EMRValue)');";
 
 		public SqlCreateTables()
 		{
 		}
 
 		/// <summary>
-		/// Creates HL7Trigger, HL7Messages and HL7MessageData in the practice database Info names.
+		/// Creates HL7Trigger, HL7Messages, HL7MessageData and spCleanUpApptInOneCycle in the
+		/// practice database Info names.
 		/// </summary>
 		public void CreateHL7Tables(CLoginInfo Info)
 		{
@@ -125,7 +163,8 @@ namespace HL7.DataLayer.SqlServerDL
 		}
 
 		/// <summary>
-		/// Creates HL7Cons and HL7Activity in the shared database Info names.
+		/// Creates HL7Cons, HL7Activity, the smack tables and their procedures in the shared
+		/// database Info names.
 		/// </summary>
 		public void CreateSharedHL7Tables(CLoginInfo Info)
 		{
