@@ -49,6 +49,12 @@ namespace HL7.DataLayer.AdvantageDL
 		public string GroupName3 = "";
 		public string ReferringProvider = "";
 		public string AssignedProvider = "";
+		/// <summary>
+		/// The insured's chart number of each policy slot.
+		/// </summary>
+		public string PrimaryInsured = "";
+		public string SecondaryInsured = "";
+		public string TertiaryInsured = "";
 		public string PrimaryInsuredName = "";
 		public string SecondaryInsuredName = "";
 		public string TertiaryInsuredName = "";

@@ -67,6 +67,7 @@ namespace HL7.DataLayer.AdvantageDL
 		public void CachePatientData(bool bOn)
 		{
 			AdsDataReader readerPatient = null;
+			bool bLoaded = true;
 
 			if (bOn)
 			{
@@ -79,8 +80,8 @@ namespace HL7.DataLayer.AdvantageDL
 				sb.Append("FROM MWPAT");
 				string strQuery = sb.ToString();
 				AdsCommand adsPatientCommand = new AdsCommand(strQuery, adsPracticeConnection);
-				// Any failure while loading patients is swallowed silently. The cache is then
-				// partial or empty, and lookups throw "Patient not found".
+				// A failure while loading patients or cases is logged and leaves caching off, so
+				// lookups go to the database.
 				try
 				{
 					adsPatientCommand.Connection.Open();
@@ -91,8 +92,10 @@ namespace HL7.DataLayer.AdvantageDL
 						GetPatientRow(PatientdsCache, readerPatient, "");
 					}
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
+					BelriBexLogging.WriteErrorLogFile("Exception Warning: error caching Patient data.  Error: " + ex.Message);
+					bLoaded = false;
 				}
 				finally
 				{
@@ -119,11 +122,16 @@ namespace HL7.DataLayer.AdvantageDL
 						CPatientCase pCase = new CPatientCase();
 						pCase.ChartNumber = readerPatient.GetNullableStringAdv(0);
 
-						// Only the first case row seen for each chart is cached; later cases for
-						// the same chart are dropped. Insured names and relationships (columns 24
-						// to 29) are never cached, so cached lookups leave them at their
-						// CPatientCase defaults.
-						if (!CaseCache.ContainsKey(pCase.ChartNumber))
+						// Each chart keeps the case that GetPatientCase picks for the default-case
+						// option, by the same rules: the latest modified date, the highest case
+						// number (FirstCase) or the lowest (LastPost). A chart left without one is
+						// read from the database.
+						CPatientCase kept = (CPatientCase)CaseCache[pCase.ChartNumber];
+						int caseNumber = readerPatient.GetInt32(1);
+						int bestCase = kept != null ? kept.CaseNumber : DefaultCaseCache == (int)eCaseOption.LastPost ? Int32.MaxValue : -1;
+						DateTime dateModified = readerPatient.IsDBNull(21) ? DateTime.MinValue : readerPatient.GetDateTime(21);
+						if (DefaultCaseCache == (int)eCaseOption.LastModified ? dateModified > (kept != null ? kept.DateModified : DateTime.MinValue)
+							: DefaultCaseCache == (int)eCaseOption.FirstCase ? caseNumber > bestCase : caseNumber < bestCase)
 						{
 							if (!readerPatient.IsDBNull(21))
 							{
@@ -177,15 +185,17 @@ namespace HL7.DataLayer.AdvantageDL
 								pCase.ReferringProvider = "";
 							}
 
+							GetInsuredParties(readerPatient, pCase);
 							pCase.Marital_Status = readerPatient.GetNullableStringAdv(30);
 
-							CaseCache.Add(pCase.ChartNumber, pCase);
+							CaseCache[pCase.ChartNumber] = pCase;
 						}
 					}
 				}
 				catch (Exception ex)
 				{
 					BelriBexLogging.WriteErrorLogFile("Exception Warning: error caching Case data.  Error: " + ex.Message);
+					bLoaded = false;
 				}
 				finally
 				{
@@ -199,15 +209,12 @@ namespace HL7.DataLayer.AdvantageDL
 			}
 			else
 			{
-				// Turning caching off before it has ever been turned on throws, because
-				// PatientdsCache is still null.
-				PatientdsCache.Clear();
-				PatientdsCache.Dispose();
+				// Caching may be turned off before it was ever turned on.
+				PatientdsCache?.Clear();
+				PatientdsCache?.Dispose();
 				CaseCache.Clear();
 			}
-			// The cached flag is set even if either load failed. From then on, GetPatient and
-			// GetPatientCase read from whatever the cache holds.
-			m_CachedPatientData = bOn;
+			m_CachedPatientData = bOn && bLoaded;
 		}
 
 		#endregion Data Caching
@@ -445,9 +452,7 @@ namespace HL7.DataLayer.AdvantageDL
 				InsPrimaryRow.Group_Name = pCase.GroupName1;
 				InsPrimaryRow.Policy_Number = pCase.PolicyNumber1;
 
-				// GetInsuranceRow clears Group_Name and Policy_Number after a successful lookup.
-				// The values set just above therefore do not survive on the added row. The group
-				// names are copied onto the patient row near the end.
+				// The group names are also copied onto the patient row near the end.
 				if (GetInsuranceRow(InsPrimaryRow))
 				{
 					Patientds.InsuranceTbl.AddInsuranceTblRow(InsPrimaryRow);
@@ -504,11 +509,11 @@ namespace HL7.DataLayer.AdvantageDL
 
 			prow.Primary_Insurance_PolicyHolder_Name = pCase.PrimaryInsuredName;
 			prow.Primary_Ins_Relation = pCase.PrimaryInsuredRelationship;
-			// All three "insurance is" flags are always No here, whatever the relationship fields
-			// hold.
-			prow.Primary_Insurance_Is = (int)eInsuredIsYesNo.No;
-			prow.Secondary_Insurance_Is = (int)eInsuredIsYesNo.No;
-			prow.Tertiary_Insurance_Is = (int)eInsuredIsYesNo.No;
+			// "Insurance is" is the patient when the insured's chart is the patient's own, No
+			// otherwise.
+			prow.Primary_Insurance_Is = pCase.PrimaryInsured == prow.PatientID.Trim() ? (int)eInsuredIs.Patient : (int)eInsuredIsYesNo.No;
+			prow.Secondary_Insurance_Is = pCase.SecondaryInsured == prow.PatientID.Trim() ? (int)eInsuredIs.Patient : (int)eInsuredIsYesNo.No;
+			prow.Tertiary_Insurance_Is = pCase.TertiaryInsured == prow.PatientID.Trim() ? (int)eInsuredIs.Patient : (int)eInsuredIsYesNo.No;
 			prow.Secondary_Insurance_PolicyHolder_Name = pCase.SecondaryInsuredName;
 			prow.Second_Ins_Relation = pCase.SecondaryInsuredRelationship;
 			prow.Tertiary_Insurance_PolicyHolder_Name = pCase.TertiaryInsuredName;
@@ -524,7 +529,7 @@ namespace HL7.DataLayer.AdvantageDL
 			Patient.PatientTblRow prow = Patientds.PatientTbl.NewPatientTblRow();
 
 			// This placeholder is only kept if a cached match overwrites it. The uncached path
-			// replaces it with the stored date or DateTime.MinValue.
+			// replaces it with the stored date or DateTime.MaxValue.
 			prow.Death_Date = DateTime.Now.AddYears(50);
 			prow.Marital_Status = -1;
 
@@ -601,7 +606,9 @@ namespace HL7.DataLayer.AdvantageDL
 				}
 				else
 				{
-					prow.Death_Date = DateTime.MinValue;
+					// No death date: a date in the future, as the SQL Server layer gives, so no
+					// PID-29 is sent.
+					prow.Death_Date = DateTime.MaxValue;
 				}
 				if (!Reader.IsDBNull(14))
 				{
@@ -662,7 +669,6 @@ namespace HL7.DataLayer.AdvantageDL
 					irow.Zip_Code = reader.GetNullableStringAdv(5);
 					irow.Contact = reader.GetNullableStringAdv(7);
 					irow.Phone = Utils.HL7PhoneNumber(reader.GetNullableStringAdv(6));
-					irow.Group_Name = "";
 					irow.Insured_Last_Name = "";
 					irow.Insured_First_Name = "";
 					irow.Insured_Middle_Initital = "";
@@ -673,7 +679,6 @@ namespace HL7.DataLayer.AdvantageDL
 					irow.Insured_Birth_Date = DateTime.MinValue;
 					irow.Insured_Address_1 = "";
 					irow.Insured_Address_2 = "";
-					irow.Policy_Number = "";
 				}
 				else
 				{
@@ -818,10 +823,10 @@ namespace HL7.DataLayer.AdvantageDL
 
 		private bool GetPatientCase(string ID, int CaseID, int DefaultCase, CPatientCase pCase)
 		{
-			// The cache holds one case per chart, the first MWCAS row read in CachePatientData. It
-			// ignores both CaseID and DefaultCase. When the chart is not cached, the code falls
+			// The cache holds the case per chart that the default-case option picks, so it serves
+			// only lookups without a CaseID. A chart that is not cached, or a given CaseID, falls
 			// through to the database query even with caching on.
-			if (m_CachedPatientData)
+			if (m_CachedPatientData && CaseID == -1)
 			{
 				CPatientCase cached = (CPatientCase)CaseCache[ID];
 
@@ -852,6 +857,15 @@ namespace HL7.DataLayer.AdvantageDL
 					pCase.PolicyNumber3StartDate = cached.PolicyNumber3StartDate;
 					pCase.ReferringProvider = cached.ReferringProvider;
 					pCase.Marital_Status = cached.Marital_Status;
+					pCase.PrimaryInsured = cached.PrimaryInsured;
+					pCase.PrimaryInsuredName = cached.PrimaryInsuredName;
+					pCase.PrimaryInsuredRelationship = cached.PrimaryInsuredRelationship;
+					pCase.SecondaryInsured = cached.SecondaryInsured;
+					pCase.SecondaryInsuredName = cached.SecondaryInsuredName;
+					pCase.SecondaryInsuredRelationship = cached.SecondaryInsuredRelationship;
+					pCase.TertiaryInsured = cached.TertiaryInsured;
+					pCase.TertiaryInsuredName = cached.TertiaryInsuredName;
+					pCase.TertiaryInsuredRelationship = cached.TertiaryInsuredRelationship;
 					return true;
 				}
 			}
@@ -905,6 +919,7 @@ namespace HL7.DataLayer.AdvantageDL
 				{
 					bFound = true;
 
+					DateMod = DateTime.MinValue;
 					if (!reader.IsDBNull(21))
 					{
 						DateMod = reader.GetDateTime(21);
@@ -921,9 +936,6 @@ namespace HL7.DataLayer.AdvantageDL
 						switch (DefaultCase)
 						{
 							case (int)eCaseOption.LastModified:
-								// DateMod is reassigned only when column 21 is non-null. A row
-								// with a null modified date is therefore compared using the date
-								// of the previous row read, not DateTime.MinValue.
 								if (DateMod <= pCase.DateModified)
 								{
 									continue;
@@ -994,41 +1006,7 @@ namespace HL7.DataLayer.AdvantageDL
 					pCase.DateModified = DateMod;
 					pCase.CaseNumber = CaseNumber;
 
-					if (!reader.IsDBNull(24))
-					{
-						// Insured-party columns hold a chart number, which is resolved to
-						// "Last^First^Middle". An unknown chart gives "".
-						string strTemp = reader.GetString(24).Trim();
-						List<string> arNamePrimary = GetPatientName(strTemp);
-						pCase.PrimaryInsuredName = arNamePrimary != null ? arNamePrimary[0] + "^" + arNamePrimary[1] + "^" + arNamePrimary[2] : "";
-					}
-					if (!reader.IsDBNull(25))
-					{
-						string strTemp = reader.GetString(25).Trim();
-						pCase.PrimaryInsuredRelationship = strTemp;
-					}
-					if (!reader.IsDBNull(26))
-					{
-						string strTemp = reader.GetString(26).Trim();
-						List<string> arNameSecondary = GetPatientName(strTemp);
-						pCase.SecondaryInsuredName = arNameSecondary != null ? arNameSecondary[0] + "^" + arNameSecondary[1] + "^" + arNameSecondary[2] : "";
-					}
-					if (!reader.IsDBNull(27))
-					{
-						string strTemp = reader.GetString(27).Trim();
-						pCase.SecondaryInsuredRelationship = strTemp;
-					}
-					if (!reader.IsDBNull(28))
-					{
-						string strTemp = reader.GetString(28).Trim();
-						List<string> arNameTertairy = GetPatientName(strTemp);
-						pCase.TertiaryInsuredName = arNameTertairy != null ? arNameTertairy[0] + "^" + arNameTertairy[1] + "^" + arNameTertairy[2] : "";
-					}
-					if (!reader.IsDBNull(29))
-					{
-						string strTemp = reader.GetString(29).Trim();
-						pCase.TertiaryInsuredRelationship = strTemp;
-					}
+					GetInsuredParties(reader, pCase);
 					pCase.Marital_Status = reader.GetNullableStringAdv(30);
 				}
 			}
@@ -1057,6 +1035,52 @@ namespace HL7.DataLayer.AdvantageDL
 			}
 
 			return bFound;
+		}
+
+		/// <summary>
+		/// Reads the insured parties of a case row (columns 24 to 29): each insured's chart number
+		/// and name, and the relationship.
+		/// </summary>
+		private void GetInsuredParties(AdsDataReader reader, CPatientCase pCase)
+		{
+			if (!reader.IsDBNull(24))
+			{
+				// Insured-party columns hold a chart number, which is resolved to
+				// "Last^First^Middle". An unknown chart gives "".
+				string strTemp = reader.GetString(24).Trim();
+				pCase.PrimaryInsured = strTemp;
+				List<string> arNamePrimary = GetPatientName(strTemp);
+				pCase.PrimaryInsuredName = arNamePrimary != null ? arNamePrimary[0] + "^" + arNamePrimary[1] + "^" + arNamePrimary[2] : "";
+			}
+			if (!reader.IsDBNull(25))
+			{
+				string strTemp = reader.GetString(25).Trim();
+				pCase.PrimaryInsuredRelationship = strTemp;
+			}
+			if (!reader.IsDBNull(26))
+			{
+				string strTemp = reader.GetString(26).Trim();
+				pCase.SecondaryInsured = strTemp;
+				List<string> arNameSecondary = GetPatientName(strTemp);
+				pCase.SecondaryInsuredName = arNameSecondary != null ? arNameSecondary[0] + "^" + arNameSecondary[1] + "^" + arNameSecondary[2] : "";
+			}
+			if (!reader.IsDBNull(27))
+			{
+				string strTemp = reader.GetString(27).Trim();
+				pCase.SecondaryInsuredRelationship = strTemp;
+			}
+			if (!reader.IsDBNull(28))
+			{
+				string strTemp = reader.GetString(28).Trim();
+				pCase.TertiaryInsured = strTemp;
+				List<string> arNameTertairy = GetPatientName(strTemp);
+				pCase.TertiaryInsuredName = arNameTertairy != null ? arNameTertairy[0] + "^" + arNameTertairy[1] + "^" + arNameTertairy[2] : "";
+			}
+			if (!reader.IsDBNull(29))
+			{
+				string strTemp = reader.GetString(29).Trim();
+				pCase.TertiaryInsuredRelationship = strTemp;
+			}
 		}
 
 		/// <summary>
@@ -1110,13 +1134,9 @@ namespace HL7.DataLayer.AdvantageDL
 			}
 			finally
 			{
-				// The command is closed and disposed only if the connection opened. After a failed
-				// open, both the command and the extra connection are left undisposed.
-				if (command.Connection.State == ConnectionState.Open)
-				{
-					command.Connection.Close();
-					command.Dispose();
-				}
+				command.Connection.Close();
+				command.Dispose();
+				cmd.Dispose();
 
 				command = null;
 				reader = null;

@@ -81,9 +81,8 @@ namespace HL7.DataLayer.AdvantageDL
             int Status = 0;
             string Comment = "";
 
-            // Constraints stay off while the appointment row and its instance rows are added. They
-            // are re-enabled only on success, so a failure part-way leaves the dataset with
-            // constraints disabled.
+            // Constraints stay off while the appointment row and its instance rows are added, and
+            // come back on when a step throws as well as on success.
             Appointmentds.EnforceConstraints = false;
 
             // Build SQL
@@ -138,6 +137,7 @@ namespace HL7.DataLayer.AdvantageDL
             catch (Exception e)
             {
                 BelriBexLogging.WriteErrorLogFile("Exception Warning: GetSingleAppointment not found for AppointmentID = " + AppointmentID.ToString() + ": Exception: " + e.Message + e.StackTrace, true);
+                Appointmentds.EnforceConstraints = true;
                 return false;
             }
             finally
@@ -211,6 +211,7 @@ namespace HL7.DataLayer.AdvantageDL
             catch (Exception e)
             {
                 BelriBexLogging.WriteErrorLogFile("Exception Warning: GetSingleAppointment not found for AppointmentID = " + AppointmentID.ToString() + ": Exception: " + e.Message + e.StackTrace, true);
+                Appointmentds.EnforceConstraints = true;
                 return false;
             }
             return true;
@@ -376,6 +377,7 @@ namespace HL7.DataLayer.AdvantageDL
             }
             catch (Exception e)
             {
+                Appointmentds.EnforceConstraints = true;
                 throw new HL7DBException("GetRepeatingAppointment", e);
             }
             finally
@@ -429,6 +431,7 @@ namespace HL7.DataLayer.AdvantageDL
             }
             catch (Exception e)
             {
+                Appointmentds.EnforceConstraints = true;
                 throw new HL7DBException("GetRepeatingAppointment.  ID=" + AppointmentID, e);
             }
 
@@ -627,12 +630,13 @@ namespace HL7.DataLayer.AdvantageDL
             // Build SQL
             StringBuilder sbSQL = new StringBuilder("SELECT ");
             sbSQL.Append(Utils.BuildColumnList(Enum.GetNames(typeof(AppointmentColumns))));
-            // Only the start date is used as a filter. Window width, end date and times are
-            // computed but not applied, so every appointment from WindowStart's date onward is
-            // returned. The date is embedded as culture-formatted text.
+            // Appointments from WindowStart's date up to WindowEnd's date are returned; the times
+            // are computed but not applied. The start date is embedded as culture-formatted text.
             sbSQL.Append(" from [OHAPP] where [Date] >= '" + WinStartDate + "'");
+            sbSQL.Append(" and [Date] <= :WinEnd");
             string SQL = sbSQL.ToString();
             AdsCommand cmdSelect = new AdsCommand(SQL, adsPracticeConnection);
+            cmdSelect.Parameters.Add(new AdsParameter("WinEnd", WindowEnd.Date));
             try
             {
                 cmdSelect.Connection.Open();
@@ -781,8 +785,9 @@ namespace HL7.DataLayer.AdvantageDL
                     // compared later, so seconds in the stored time are dropped.
                     ApptTime = new DateTime(2000, 1, 1, apptTime.Hours, apptTime.Minutes, 0);
                     StartDate = objReader.GetDateTime(1);
-                    // A NULL end date is an open-ended series: it runs on to the window end.
-                    EndDate = objReader.IsDBNull(2) ? DateTime.MaxValue : objReader.GetDateTime(2);
+                    // A NULL end date is an open-ended series, ending 2099-01-01 as in
+                    // GetRepeatingAppointment.
+                    EndDate = objReader.IsDBNull(2) ? new DateTime(2099, 1, 1) : objReader.GetDateTime(2);
                 }
                 else
                 {
@@ -804,11 +809,14 @@ namespace HL7.DataLayer.AdvantageDL
             // Now build the Instances collection
             try
             {
-                // YEARLY series are accepted but produce no instance dates. The caller then
-                // returns false because no instances remain.
                 switch (Unit.ToUpper())
                 {
-                    case "YEARLY":
+                    case "YEARLY":      // every Skips years on the start date
+                        for (int Years = 0; StartDate.AddYears(Years).Date <= WindowEnd.Date && StartDate.AddYears(Years).Date <= EndDate.Date; Years += Skips)
+                        {
+                            if (this.CheckApptTimeInWindow(StartDate.AddYears(Years), WindowStart, WindowEnd, ApptTime))
+                                InstanceDates.Add(StartDate.AddYears(Years).ToShortDateString());
+                        }
                         break;
 
                     case "DAILY":       //if incompatible format is returned, error out.
@@ -1270,9 +1278,7 @@ namespace HL7.DataLayer.AdvantageDL
                     if (msg.MessageData.Length > 0)
                     {
                         int iIndex = msg.MessageData.IndexOf("PID|1|");
-                        // A strict greater-than test is used, so a message that starts with the
-                        // PID segment at index 0 is treated as having none.
-                        if (iIndex > 0)
+                        if (iIndex >= 0)
                         {
                             // Fifteen characters after "PID|1|" are taken and then cut at the next
                             // '|'. If the message ends within 15 characters, Substring throws. If
@@ -1419,7 +1425,7 @@ namespace HL7.DataLayer.AdvantageDL
         }
         public void SetUpdateMessageCallBack(Utils.SetUpdateMessageEvent e)
         {
-            UpdateMessageEvent += e;
+            UpdateMessageEvent = e;
         }
 
         public void UpdateAppointment(CParsedMessage ParsedMessage)

@@ -114,6 +114,7 @@ namespace HL7DataLayer.Tests
 			Assert.Equal("Doe", row.Last_Name);
 			Assert.Equal("Jane", row.First_Name);
 			Assert.Equal(new DateTime(1980, 5, 17), row.Birth_Date);
+			Assert.True(row.Death_Date > DateTime.Now, "a living patient has no death date to send");
 
 			Appointment appointment = new Appointment();
 			Assert.True(((IScheduling)DLMain.GetDB()).GetSingleAppointment(777, appointment));
@@ -165,26 +166,32 @@ namespace HL7DataLayer.Tests
 		}
 
 		[Fact]
-		public void BlankAppointmentsAreLeftOutOfTheWindow()
+		public void BlankAppointmentsAndThoseAfterTheWindowAreLeftOut()
 		{
 			string tomorrow = DateTime.Today.AddDays(1).ToString("yyyy-MM-dd");
 			db.RunOnPractice("INSERT INTO OHAPP (ID, Date, [Start Time], Length, [Chart Number]) VALUES (801, :p0, '11:00:00', 15, 'DOEJA000')", tomorrow);
 			db.RunOnPractice("INSERT INTO OHAPP (ID, Date, [Start Time], Length, [Chart Number]) VALUES (802, :p0, '11:15:00', 15, NULL)", tomorrow);
+			db.RunOnPractice("INSERT INTO OHAPP (ID, Date, [Start Time], Length, [Chart Number]) VALUES (803, :p0, '11:00:00', 15, 'DOEJA000')", DateTime.Today.AddDays(10).ToString("yyyy-MM-dd"));
 
 			ArrayList ids = new ArrayList();
 			DLMain.GetDB().GetSingleAppointmentList(DateTime.Now, 7, ids);
 			Assert.Contains(801, ids.ToArray());
 			Assert.DoesNotContain(802, ids.ToArray());
+			Assert.DoesNotContain(803, ids.ToArray());
 		}
 
 		[Fact]
-		public void OpenEndedRepeatingAppointmentRunsToTheWindowEnd()
+		public void OpenEndedRepeatingAppointmentsRunToTheWindowEnd()
 		{
 			db.RunOnPractice("INSERT INTO OHRPT (ID, [Start Date], [End Date], Time, Length, [Chart Number], Unit, Skips, Day) VALUES (42, :p0, NULL, '10:00:00', 15, 'DOEJA000', 'Daily', 1, '')", DateTime.Today.ToString("yyyy-MM-dd"));
+			db.RunOnPractice("INSERT INTO OHRPT (ID, [Start Date], [End Date], Time, Length, [Chart Number], Unit, Skips, Day) VALUES (43, :p0, NULL, '10:00:00', 15, 'DOEJA000', 'Yearly', 1, '')", DateTime.Today.AddDays(1).AddYears(-1).ToString("yyyy-MM-dd"));
 
 			StringCollection instances = new StringCollection();
 			DLMain.GetDB().GetRepeatingAppointmentInstances(42, DateTime.Today, DateTime.Today.AddDays(3).AddSeconds(-1), instances);
 			Assert.Equal(3, instances.Count);
+			instances.Clear();
+			DLMain.GetDB().GetRepeatingAppointmentInstances(43, DateTime.Today, DateTime.Today.AddDays(3).AddSeconds(-1), instances);
+			Assert.Single(instances);
 		}
 
 		[Fact]
@@ -215,6 +222,32 @@ namespace HL7DataLayer.Tests
 			Assert.False(hl7.CleanHL7Tables());
 			Assert.Equal(1, Count("HL7Trigger WHERE IntID = 900"));
 			Assert.Equal(1, Count("HL7Messages WHERE Connection = 'Cleanup'"));
+		}
+
+		[Fact]
+		public void SynchronizationReadsTheSameCaseAsASingleLookup()
+		{
+			db.RunOnPractice("INSERT INTO MWOPT ([Case Default]) VALUES (1)");
+			db.RunOnPractice("INSERT INTO MWPAT ([Chart Number], [Last Name], [First Name], Sex, Inactive) VALUES ('CASEJ000', 'Case', 'Jo', 'Female', 'False')");
+			db.RunOnPractice("INSERT INTO MWPAT ([Chart Number], [Last Name], [First Name], Sex, Inactive) VALUES ('CASEM000', 'Case', 'Max', 'Male', 'False')");
+			db.RunOnPractice("INSERT INTO MWCAS ([Chart Number], [Case Number], [Group Name 1], [Insured #1], [Insured Relationship #1]) VALUES ('CASEJ000', 11, 'Old Group', 'CASEM000', 'Spouse')");
+			db.RunOnPractice("INSERT INTO MWCAS ([Chart Number], [Case Number], [Group Name 1], [Insured #1], [Insured Relationship #1]) VALUES ('CASEJ000', 12, 'New Group', 'CASEJ000', 'Self')");
+			IHL7Data hl7 = DLMain.GetDB();
+			// The Messenger turns the cache off after a synchronization even when it never came on.
+			hl7.CachePatientData(false);
+
+			foreach (bool cached in new[] { false, true })
+			{
+				hl7.CachePatientData(cached);
+				Patient patient = new Patient();
+				((IPatientDemographics)hl7).GetPatient("CASEJ000", -1, patient);
+				hl7.CachePatientData(false);
+				Patient.PatientTblRow row = (Patient.PatientTblRow)patient.PatientTbl.Rows[0];
+				Assert.Equal(12, row.CaseID);
+				Assert.Equal("New Group", row.Primary_Group_Name);
+				Assert.Equal("Case^Jo^", row.Primary_Insurance_PolicyHolder_Name);
+				Assert.Equal((int)eInsuredIs.Patient, row.Primary_Insurance_Is);
+			}
 		}
 
 		int Count(string from)

@@ -54,6 +54,7 @@ namespace HL7DataLayer.Tests
 			login.User = user;
 			login.Pass = "";
 			login.ServerType = "LOCAL";
+			File.Create(login.Server).Dispose();
 			return login;
 		}
 
