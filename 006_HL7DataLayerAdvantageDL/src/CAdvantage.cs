@@ -496,8 +496,9 @@ namespace HL7.DataLayer.AdvantageDL
                             }
                         }
                     }
-                    // This runs for every row, whether or not mapping was used.
-                    Smacker.UnSubscribeUpdateSmackTableEvent(this.Smacker_UpdateSmackTableUnsubscribe);
+                    // This runs for every row, whether or not mapping was used, and removes the
+                    // handler subscribed above.
+                    Smacker.UnSubscribeUpdateSmackTableEvent(this.Smacker_UpdateSmackTable);
 
                     provinfo.ResourceLastName = SQLUtilityFunctions.GetNullableStringAdv(dr, (int)ProviderColumns.LastName);
                     provinfo.ResourceFirstName = SQLUtilityFunctions.GetNullableStringAdv(dr, (int)ProviderColumns.FirstName);
@@ -1014,9 +1015,9 @@ namespace HL7.DataLayer.AdvantageDL
                 strSecond = '0' + intSecond.ToString();
             }
             // This builds an Advantage SQL_TimeStamp literal, zero-padding each field to two
-            // digits. For example, 3/7 at 9:05:04 with 500 ms gives "YYYY-03-07 09:05:04.500".
-            // Milliseconds are appended as the number itself.
-            strCreateQueryDt = CurrentTriggerProcessDate.Year + "-" + strMonth + "-" + strDay + " " + strHour + ":" + strMinute + ":" + strSecond + "." + CurrentTriggerProcessDate.Millisecond;
+            // digits and the milliseconds to three. For example, 3/7 at 9:05:04 with 5 ms gives
+            // "YYYY-03-07 09:05:04.005".
+            strCreateQueryDt = CurrentTriggerProcessDate.Year + "-" + strMonth + "-" + strDay + " " + strHour + ":" + strMinute + ":" + strSecond + "." + CurrentTriggerProcessDate.Millisecond.ToString("000");
 
             // This finds chart IDs with more than one pending (Status 0), unprocessed trigger
             // created no later than the cycle time. IntID = -1 marks a chart-keyed trigger, and
@@ -1122,7 +1123,7 @@ namespace HL7.DataLayer.AdvantageDL
             }
             // This uses the same zero-padded timestamp format as
             // GetAndUpdateCycleCharIDADVTriggers.
-            strCreateQueryDt = CurrentTriggerProcessDate.Year + "-" + strMonth + "-" + strDay + " " + strHour + ":" + strMinute + ":" + strSecond + "." + CurrentTriggerProcessDate.Millisecond;
+            strCreateQueryDt = CurrentTriggerProcessDate.Year + "-" + strMonth + "-" + strDay + " " + strHour + ":" + strMinute + ":" + strSecond + "." + CurrentTriggerProcessDate.Millisecond.ToString("000");
 
             // This finds integer IDs with more than one pending trigger that has no CharID,
             // leaving out TableType 2. Each of these IDs is then collapsed to its newest trigger.
@@ -1221,7 +1222,7 @@ namespace HL7.DataLayer.AdvantageDL
                 }
                 // This uses the same timestamp literal as the selecting query, so the update sees
                 // exactly the set of rows that was counted there.
-                strCreateQueryDt = this.CurrentTriggerProcessDate.Year + "-" + strMonth + "-" + strDay + " " + strHour + ":" + strMinute + ":" + strSecond + "." + this.CurrentTriggerProcessDate.Millisecond;
+                strCreateQueryDt = this.CurrentTriggerProcessDate.Year + "-" + strMonth + "-" + strDay + " " + strHour + ":" + strMinute + ":" + strSecond + "." + this.CurrentTriggerProcessDate.Millisecond.ToString("000");
 
                 // The newest matching trigger, picked by TOP 1 ordered by CreateDt descending, is
                 // excluded. Every older pending duplicate for this CharID is marked Status 1 with
@@ -1297,7 +1298,7 @@ namespace HL7.DataLayer.AdvantageDL
                 {
                     strSecond = '0' + intSecond.ToString();
                 }
-                strCreateQueryDt = this.CurrentTriggerProcessDate.Year + "-" + strMonth + "-" + strDay + " " + strHour + ":" + strMinute + ":" + strSecond + "." + this.CurrentTriggerProcessDate.Millisecond;
+                strCreateQueryDt = this.CurrentTriggerProcessDate.Year + "-" + strMonth + "-" + strDay + " " + strHour + ":" + strMinute + ":" + strSecond + "." + this.CurrentTriggerProcessDate.Millisecond.ToString("000");
 
                 // This keeps the newest pending trigger for the IntID and marks the older
                 // duplicates processed. Rows with TableType 2 are never touched here. IntID is
@@ -2034,15 +2035,14 @@ namespace HL7.DataLayer.AdvantageDL
             temp.Append(" INNER JOIN [HL7Trigger] ON [HL7Trigger].ID = [HL7Messages].TriggerID");
 
 
-            // Status All starts at AcceptedBack, and any other status is a lower bound (>=), not
-            // an exact match.
+            // Status All starts at AcceptedBack; any other status is matched exactly.
             if (Status == eMessageStatus.All)
             {
                 temp.Append(" WHERE HL7Messages.[Status]>=" + (int)eMessageStatus.AcceptedBack);
             }
             else
             {
-                temp.Append(" WHERE HL7Messages.[Status]>=" + (int)Status);
+                temp.Append(" WHERE HL7Messages.[Status]=" + (int)Status);
             }
 
             temp.Append(" AND HL7Messages.[Direction]=" + (int)Direction);
@@ -2057,11 +2057,7 @@ namespace HL7.DataLayer.AdvantageDL
             // a connection does not send its own changes back to itself.
             temp.Append(" AND HL7Trigger.[CreatedBy] <> " + (int)this.ConnectionType);
 
-            temp.Append(" AND HL7Messages.[Connection] = '" + SqlText(Name) + "'");
-            // The ConCount limit lets a non-synchronization message be picked up again until it
-            // has been transferred once per connection. Synchronization rows are moved out of this
-            // range by setting their xferCount to ConnectionsInPractice when they are updated.
-            temp.Append(" AND ((HL7Messages.[xferCount] = 0) OR (HL7Trigger.[ErrorMsg] <> " + " 'Synchronization' AND HL7Messages.[xferCount] < " + ConCount + "))" + strOrderByClause); //TFS 9235
+            temp.Append(" AND HL7Messages.[Connection] = '" + SqlText(Name) + "'" + strOrderByClause); //TFS 9235
 
 
             string SQL = temp.ToString();
@@ -2240,6 +2236,7 @@ namespace HL7.DataLayer.AdvantageDL
             AdsCommand cmd = null;
             string SQL = "";
             string Prefix = "";
+            Int32 RetVal = 0;
 
             foreach (CMessage Message in messages)
             {
@@ -2356,10 +2353,10 @@ namespace HL7.DataLayer.AdvantageDL
                 SB.Append("MessageDataID='" + SqlText(Message.MessageDataID) + "' ");
                 SB.Append("and Connection='" + SqlText(Message.Connection) + "'");
                 SQL = SB.ToString();
-                // The looked-up ID is discarded, and the method always returns 0.
-                RunScalar(SQL);
+                // The ID of the last message written is returned, as CreateMessage returns its own.
+                RetVal = RunScalar(SQL);
             }
-            return 0;
+            return RetVal;
         }
         #endregion
 
@@ -2977,7 +2974,7 @@ namespace HL7.DataLayer.AdvantageDL
                 {
                     strSecond = '0' + intSecond.ToString();
                 }
-                strCreateQueryDt = this.CurrentTriggerProcessDate.Year + "-" + strMonth + "-" + strDay + " " + strHour + ":" + strMinute + ":" + strSecond + "." + this.CurrentTriggerProcessDate.Millisecond;
+                strCreateQueryDt = this.CurrentTriggerProcessDate.Year + "-" + strMonth + "-" + strDay + " " + strHour + ":" + strMinute + ":" + strSecond + "." + this.CurrentTriggerProcessDate.Millisecond.ToString("000");
 
                 string SQL = "DELETE FROM HL7MessageData WHERE ID in (Select MessageDataID From HL7Messages " +
                     " Where HL7Messages.TriggerID IN ( " +
@@ -3075,7 +3072,7 @@ namespace HL7.DataLayer.AdvantageDL
                 {
                     strSecond = '0' + intSecond.ToString();
                 }
-                strCreateQueryDt = this.CurrentTriggerProcessDate.Year + "-" + strMonth + "-" + strDay + " " + strHour + ":" + strMinute + ":" + strSecond + "." + this.CurrentTriggerProcessDate.Millisecond;
+                strCreateQueryDt = this.CurrentTriggerProcessDate.Year + "-" + strMonth + "-" + strDay + " " + strHour + ":" + strMinute + ":" + strSecond + "." + this.CurrentTriggerProcessDate.Millisecond.ToString("000");
 
                 string SQL = "DELETE FROM HL7Messages WHERE HL7Messages.TriggerID IN ( " +
                     " SELECT T1.ID FROM HL7Trigger as T1 Where ";
@@ -3169,7 +3166,7 @@ namespace HL7.DataLayer.AdvantageDL
                 {
                     strSecond = '0' + intSecond.ToString();
                 }
-                strCreateQueryDt = this.CurrentTriggerProcessDate.Year + "-" + strMonth + "-" + strDay + " " + strHour + ":" + strMinute + ":" + strSecond + "." + this.CurrentTriggerProcessDate.Millisecond;
+                strCreateQueryDt = this.CurrentTriggerProcessDate.Year + "-" + strMonth + "-" + strDay + " " + strHour + ":" + strMinute + ":" + strSecond + "." + this.CurrentTriggerProcessDate.Millisecond.ToString("000");
 
                 string SQL = "DELETE FROM HL7Trigger WHERE HL7Trigger.ID <> '" + SqlText(TriggerID) + "'";
 
@@ -3577,9 +3574,8 @@ namespace HL7.DataLayer.AdvantageDL
             catch (Exception exc)
             {
                 BelriBexLogging.WriteErrorLogFile("Error in GetMostRecentTriggerID() function. " + exc.Message + exc.StackTrace);
-                // On failure this returns "ERROR" instead of an ID. Callers pass the result on as
-                // the trigger to keep, so no real trigger matches it. When no row qualifies, the
-                // result is an empty string.
+                // On failure this returns "ERROR" instead of an ID, and "" when no row qualifies.
+                // Callers then delete nothing for this ID.
                 return ("ERROR");
             }
             finally
@@ -3657,6 +3653,8 @@ namespace HL7.DataLayer.AdvantageDL
                 foreach (string cids in charIDs)
                 {
                     registeredTriggerID = this.GetMostRecentTriggerID(cids.Trim(), 1);
+                    if (registeredTriggerID == "" || registeredTriggerID == "ERROR")
+                        continue;
                     this.DeleteMessageDataByCharID(cids.Trim(), strConnection, registeredTriggerID.Trim(), 1);
                     this.DeleteMessagesByCharID(cids.Trim(), strConnection, registeredTriggerID.Trim(), 1);
                     this.GetAndDeleteNonMessagesTriggers(cids.Trim(), 1);
@@ -3726,6 +3724,8 @@ namespace HL7.DataLayer.AdvantageDL
                 foreach (string cids in intIDs)
                 {
                     registeredTriggerID = this.GetMostRecentTriggerID(cids.Trim(), 0);
+                    if (registeredTriggerID == "" || registeredTriggerID == "ERROR")
+                        continue;
                     this.DeleteMessageDataByCharID(cids, strConnection, registeredTriggerID, 0);
                     this.DeleteMessagesByCharID(cids, strConnection, registeredTriggerID, 0);
                     this.GetAndDeleteNonMessagesTriggers(cids, 0);

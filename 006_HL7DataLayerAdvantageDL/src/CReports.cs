@@ -141,10 +141,12 @@ namespace HL7.DataLayer.AdvantageDL
 				}
 				else
 				{
-					// This branch ignores ConName because HL7Messages is not joined, so failures
-					// are counted across all connections.
+					// Failures are counted from triggers; with a ConName, only those with a message
+					// on that connection.
 					sb.Append("select count(*) from [HL7Trigger] t");
 					sb.Append(" where t.Status>" + Convert.ToInt16(eTriggerStatus.eTriggerStatusProcessed).ToString());
+					if (ConName != "")
+						sb.Append(" and t.ID in (select m.TriggerID from [HL7Messages] m where m.Connection=:ConName)");
 					sb.Append(" and t.EventType=" + Convert.ToInt32(eType).ToString());
 					sb.Append(" and t.CreateDt between '" + sd + "' and '" + ed + "'");
 				}
@@ -167,8 +169,7 @@ namespace HL7.DataLayer.AdvantageDL
 			string sqlCommand = sb.ToString();
 
 			AdsCommand dbCommand = new AdsCommand(sqlCommand, this.adsPracticeConnection);
-			// The parameter is added only when the query text uses it, because the inbound failure
-			// query has no :ConName placeholder.
+			// The parameter is added only when the query text uses it.
 			if (ConName != "" && sqlCommand.Contains(":ConName"))
 				dbCommand.Parameters.Add(new AdsParameter("ConName", ConName));
 			try

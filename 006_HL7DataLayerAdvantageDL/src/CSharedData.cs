@@ -162,18 +162,15 @@ namespace HL7.DataLayer.AdvantageDL
 			AdsCommand adsPort = new AdsCommand(mySQL, adsSharedConnection);
 			try
 			{	// check ports
-				string Server = "";
-				string DB = "";
-				string ConnectionName = "";
-				int OutPort = 0;
-
-
 				adsPort.Connection.Open();
 				dr = adsPort.ExecuteReader();
 				while (dr.Read())
 				{
-					// These locals are not reset per row, so a NULL column keeps the value from
-					// the previous row; a NULL port on the first row compares as 0.
+					// A NULL column reads as empty, a NULL port as 0.
+					string Server = "";
+					string DB = "";
+					string ConnectionName = "";
+					int OutPort = 0;
 					if (!dr.IsDBNull(7))
 					{	Server = dr.GetString(7).TrimEnd();  }
 					if (!dr.IsDBNull(8))
@@ -785,12 +782,9 @@ namespace HL7.DataLayer.AdvantageDL
                 cmd.Connection.Open();
                 dr = cmd.ExecuteReader();
                 
+                smackSettings = new HL7SmackSettingsDataTable();
                 while (dr.Read())
                 {
-                    // A new table is made for each row, so the stored and returned table holds
-                    // only the last row read; with no rows it keeps the previous value, which may
-                    // be null.
-                    smackSettings = new HL7SmackSettingsDataTable();
                     HL7SmackSettingsRow ssr = smackSettings.NewHL7SmackSettingsRow();
                     ssr.ID = dr.GetInt32(0);
                     ssr.Library = dr.GetString(1);

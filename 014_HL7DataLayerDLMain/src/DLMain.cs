@@ -92,13 +92,11 @@ namespace HL7.DataLayer.DLMain
 				throw new HL7DBException("Invalid Database Type");
 			}
 
-			dbType = atype;
-
-			// The backend object is created only on the first valid call. A later call with a
-			// different provider updates dbType, which GetDatabaseType reports, but the backend
-			// chosen first stays in place.
-			if(DbInstance == null)
+			// The backend object is created on the first valid call and again when the provider
+			// changes; a call with the same provider keeps it.
+			if(DbInstance == null || atype != dbType)
 			{
+				DbInstance = null;
 				// A value other than NotSet, SqlClient or AdvantageClient passes the check above
 				// but creates no backend, and GetDB then keeps throwing.
 				if (atype == DatabaseProvider.SqlClient)
@@ -110,6 +108,8 @@ namespace HL7.DataLayer.DLMain
 					DbInstance = new CAdvantage();
 				}
 			}
+
+			dbType = atype;
 		}
 
 		/// <summary>

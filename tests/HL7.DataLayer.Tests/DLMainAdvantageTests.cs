@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Specialized;
+using System.Threading;
 using BelriBex.Common;
 using BelriBex.Common.DataSets;
 using HL7.DataLayer.DLMain;
@@ -159,8 +160,9 @@ namespace HL7DataLayer.Tests
 			read.xferDate = DateTime.Now;
 			read.xferCount = 1;
 			hl7.UpdateMessage(read, false);
+			// The next cycle, in a practice of six connections, sends it no more.
 			ready.Clear();
-			hl7.GetMessages(eMessageStatus.Working, eMessageDirection.Out, false, ready, 1, "Outbox");
+			hl7.GetMessages(eMessageStatus.Working, eMessageDirection.Out, false, ready, 6, "Outbox");
 			Assert.Empty(ready);
 			Assert.False(hl7.HasFailedMessages("Outbox"));
 		}
@@ -222,6 +224,33 @@ namespace HL7DataLayer.Tests
 			Assert.False(hl7.CleanHL7Tables());
 			Assert.Equal(1, Count("HL7Trigger WHERE IntID = 900"));
 			Assert.Equal(1, Count("HL7Messages WHERE Connection = 'Cleanup'"));
+		}
+
+		[Fact]
+		public void OfTwoChangesToAChartInOneSecondTheNewerIsSent()
+		{
+			IHL7Data hl7 = DLMain.GetDB();
+			while (DateTime.Now.Millisecond > 900)
+				Thread.Sleep(20);
+			foreach (eHL7EventType change in new[] { eHL7EventType.A04, eHL7EventType.A08 })
+			{
+				CTrigger trigger = new CTrigger();
+				trigger.HL7MsgType = eHL7MessageType.ADT;
+				trigger.EventType = change;
+				trigger.TableType = eTriggerTableType.PATIENT;
+				trigger.CharID = "TIEJA000";
+				trigger.IntID = -1;
+				trigger.Status = eTriggerStatus.WAITING;
+				trigger.CreatedBy = eTargetSystem.Quadero;
+				hl7.CreateTrigger(trigger);
+				Thread.Sleep(10);
+			}
+
+			Assert.False(hl7.CleanHL7TriggersWithInSameCycle(false));
+			ArrayList waiting = new ArrayList();
+			hl7.GetTriggers(eTriggerStatus.WAITING, waiting, false);
+			CTrigger kept = (CTrigger)Assert.Single(waiting.ToArray(), t => ((CTrigger)t).CharID == "TIEJA000");
+			Assert.Equal(eHL7EventType.A08, kept.EventType);
 		}
 
 		[Fact]

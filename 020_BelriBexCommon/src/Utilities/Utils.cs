@@ -21,11 +21,12 @@ namespace BelriBex.Common.Utilities
 
 		/// <summary>
 		/// A timestamp for an Advantage SQL literal ('...' or CONVERT('...', SQL_TIMESTAMP)), in
-		/// the form the stored timestamps compare with as text: "2009-03-07 09:05:04".
+		/// the form the stored timestamps compare with as text, milliseconds kept without trailing
+		/// zeros: "2009-03-07 09:05:04.5", "2009-03-07 09:05:04".
 		/// </summary>
 		public static string AdvDTString(DateTime dt)
 		{
-			return dt.ToString("yyyy-MM-dd HH:mm:ss", Invariant);
+			return dt.ToString("yyyy-MM-dd HH:mm:ss.FFF", Invariant);
 		}
 
 		/// <summary>
