@@ -145,7 +145,8 @@ namespace BelriBex.Common.Logging
 		}
 
 		/// <summary>
-		/// Opens the archive of every error viewed so far. Returns false when there is none.
+		/// Opens the archive of every error viewed so far. Returns false when there is none or it
+		/// can't be opened.
 		/// </summary>
 		public static bool ShowErrorLogArchiveFile()
 		{
@@ -158,8 +159,16 @@ namespace BelriBex.Common.Logging
 			{
 				return false;
 			}
-			// Opens the file with the program the shell associates with it.
-			Process.Start(fileName);
+			// Opens the file with the program the shell associates with it; false when there is
+			// none to start.
+			try
+			{
+				Process.Start(fileName);
+			}
+			catch (Exception)
+			{
+				return false;
+			}
 			return true;
 		}
 
