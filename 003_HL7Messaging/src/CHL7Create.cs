@@ -111,9 +111,8 @@ namespace HL7Messaging
                 for (int i = 0; i < zipcode.Length; ++i)
                 {
                     // A hyphen is allowed only at index 5. Every other character must be a digit.
-                    // This accepts "12345", "123456789" and "12345-6789". A 10-character value
-                    // with a digit at index 5 fails the length rule only if it is not 10
-                    // characters long, so a value like "1234567890" passes.
+                    // This accepts "12345", "123456789" and "12345-6789", and a 10-character
+                    // value only with its hyphen.
                     if (i == 5 && zipcode[i] == '-')
                     {
                         continue;
@@ -124,7 +123,8 @@ namespace HL7Messaging
                             return false;
                     }
                 }
-                if (zipcode.Length == 5 || zipcode.Length == 9 || zipcode.Length == 10)
+                bool hyphen = zipcode.Length > 5 && zipcode[5] == '-';
+                if (!hyphen && (zipcode.Length == 5 || zipcode.Length == 9) || hyphen && zipcode.Length == 10)
                     return true;
             }
             return false;
@@ -472,20 +472,19 @@ namespace HL7Messaging
                     g = (GuarantorTblRow)p_Dataset.GuarantorTbl.Rows[0];
                 if (bPracticeChoice_Debug)
                     s_PracticeChoiceDebug_Logger.Info("Create Patient 7");
+                // Practice Choice - Check for errors and log them
+                if (Con.TargetSystemType == eTargetSystem.PracticeChoice)
+                {
+                    // Validation runs before MSH is built, so a failed patient uses up no sequence
+                    // number. It also rewrites the row (sex, race, ethnicity, phones, email)
+                    // before PID reads it.
+                    PracticeChoice_PatientValidation(p, (Con.DBType == DatabaseProvider.Quadero), Con.Database, Con.PracticeID);
+                }
                 StringBuilder message = new StringBuilder();
                 message.Append(CreateMSH(Trigger, Con));
                 message.Append(CreateEVN(Trigger, Con));
                 if (bPracticeChoice_Debug)
                     s_PracticeChoiceDebug_Logger.Info("Create Patient 8");
-
-                // Practice Choice - Check for errors and log them
-                if (Con.TargetSystemType == eTargetSystem.PracticeChoice)
-                {
-                    // Validation runs after MSH and EVN have been built, so a failed patient still
-                    // consumes a sequence number. It also rewrites the row (sex, race, ethnicity,
-                    // phones, email) before PID reads it.
-                    PracticeChoice_PatientValidation(p, (Con.DBType == DatabaseProvider.Quadero), Con.Database, Con.PracticeID);
-                }
                 if (bPracticeChoice_Debug)
                     s_PracticeChoiceDebug_Logger.Info("Create Patient 9");
                 message.Append(CreatePID(p, Con));
@@ -656,10 +655,9 @@ namespace HL7Messaging
                 AptInstance = (Appointment.InstanceTblRow)ds.InstanceTbl.Rows[0];
                 repeatApptDate = Utils.CreateDtFromStrings(AptInstance.Start_Date, prov.Time);
 
-                // Instances that fall on or before today are never sent. Start_Date and Time are
-                // combined first, so an appointment later today is still dropped because the
-                // comparison is against today's date at midnight.
-                if (repeatApptDate <= DateTime.Today.Date)
+                // Instances whose start (Start_Date and Time combined) has passed are never sent;
+                // an appointment later today is.
+                if (repeatApptDate <= DateTime.Now)
                 {
                     return null;
                 }
@@ -668,8 +666,7 @@ namespace HL7Messaging
                 StringBuilder message = new StringBuilder();
                 message.Append(CreateMSH(Trigger, Con));
                 message.Append(CreateSCH(Trigger, Con, prov, AptInstance.Start_Date, RepeatID));
-                // NTE carries the appointment comment as-is. Separator characters in the comment
-                // are not escaped.
+                // NTE carries the appointment comment, its separator characters escaped.
                 message.Append(CreateNTE(prov.Comment));
 
                 // Output Patient Information in the PID Segment
@@ -832,9 +829,8 @@ namespace HL7Messaging
                 return 0;
             }
 
-            // MSH, NTE, PID and RGS are built once and shared by every instance. Only SCH and AIP
-            // differ, because they carry the instance date.
-            string tmpMsh = CreateMSH(Trigger, Con);
+            // NTE, PID and RGS are built once and shared by every instance. MSH, SCH and AIP
+            // differ: each instance has its own control ID and carries its date.
             string tmpNte = CreateNTE(AptRow.Comment);
             string Pid = "";
             string tmpRgs = CreateRGS(Trigger.EventType);
@@ -878,7 +874,7 @@ namespace HL7Messaging
                 HL7Message.ErrorMsg = "";
                 HL7Message.TriggerID = Trigger.ID;
 
-                message.Append(tmpMsh);
+                message.Append(CreateMSH(Trigger, Con));
                 message.Append(CreateSCH(Trigger, Con, AptRow, row.Start_Date, 0));
                 message.Append(tmpNte);
                 message.Append(Pid);
@@ -1018,6 +1014,9 @@ namespace HL7Messaging
 
             segment.Append("NTE" + FLDSEP);
             segment.Append("" + FLDSEP);
+            // HL7 escape sequences, the escape character first.
+            Note = (Note ?? "").Replace(ESCAPE, "\\E\\").Replace(FLDSEP, "\\F\\").Replace(COMPSEP, "\\S\\")
+                .Replace(REPETITIONSEP, "\\R\\").Replace(SUBCOMPSEP, "\\T\\");
             segment.Append(Note + FLDSEP);
             segment.Append("");
             segment.Append(SEGMENTTERMINATOR);
@@ -1246,8 +1245,7 @@ namespace HL7Messaging
             }
             MSH.Append(SEGMENTTERMINATOR);
             // Each MSH uses up one sequence number from the connection. The D8 format pads it to
-            // eight digits, so 42 becomes "00000042". A repeating appointment builds MSH once and
-            // shares it across all instances, so those messages carry the same control ID.
+            // eight digits, so 42 becomes "00000042".
             Con.Sequence++;
 
             if (LogEvents)
@@ -1331,8 +1329,7 @@ namespace HL7Messaging
             if (String.IsNullOrEmpty(p.Ethnicity)) { p.Ethnicity = string.Empty; }
 
             // PID-2 is the chart number. The next two fields depend on the database provider. For
-            // a provider other than Quadero or eClinicalWorks, both fields are left out, which
-            // shifts every later PID field by two.
+            // a provider other than Quadero or eClinicalWorks, both are sent empty.
             segment.Append(p.PatientID + FLDSEP);           //First one uses Chart#
 
             if (Con.DBType == DatabaseProvider.Quadero)
@@ -1354,6 +1351,8 @@ namespace HL7Messaging
 
                 segment.Append(p.PatientID + FLDSEP);           //eCW required second field
             }
+            else
+                segment.Append(FLDSEP + FLDSEP);
 
             //Last^First^Middle^Suffix
             segment.Append(p.Last_Name + COMPSEP
@@ -1480,8 +1479,8 @@ namespace HL7Messaging
 
                 segment.Append("" + FLDSEP);
 
-                //Death Date
-                if (p.Death_Date < DateTime.Now)
+                //Death Date: an unset one (MinValue or MaxValue) is sent empty.
+                if (p.Death_Date > DateTime.MinValue && p.Death_Date < DateTime.Now)
                     segment.Append(Utils.HL7DateStamp(p.Death_Date) + FLDSEP);
                 else
                     segment.Append(FLDSEP);
@@ -1966,9 +1965,10 @@ namespace HL7Messaging
                         break;
                 }
 
-                // Unlike the plan dates, the insured birth date is stamped even when it is
-                // DateTime.MinValue.
-                segment.Append(Utils.HL7DateStamp(insrow.Insured_Birth_Date) + FLDSEP);
+                if (insrow.Insured_Birth_Date == DateTime.MinValue)
+                    segment.Append(FLDSEP);
+                else
+                    segment.Append(Utils.HL7DateStamp(insrow.Insured_Birth_Date) + FLDSEP);
 
                 address = insrow.Insured_Address_1;
                 address2 = insrow.Insured_Address_2;
@@ -2070,10 +2070,10 @@ namespace HL7Messaging
                 // event upper-cased and joined by COMPSEP.
                 if (msg.MessageData.Contains("SIU^S12"))
                 {
-                    // Cancellation reuses the text of earlier appointment messages and only swaps
-                    // the message type to S17. The order of the checks means only the first
-                    // matching event code in a message is replaced. Other segments, such as RGS
-                    // and AIP action codes, keep the values from the stored message.
+                    // Cancellation reuses the text of earlier appointment messages and swaps the
+                    // message type to S17, then the RGS and AIP action codes below. The order of
+                    // the checks means only the first matching event code in a message is
+                    // replaced.
                     msg.MessageData = msg.MessageData.Replace("SIU^S12", "SIU^S17");
                 }
                 else if (msg.MessageData.Contains("SIU^S13"))
@@ -2088,6 +2088,7 @@ namespace HL7Messaging
                 {
                     msg.MessageData = msg.MessageData.Replace("SIU^S15", "SIU^S17");
                 }
+                msg.MessageData = System.Text.RegularExpressions.Regex.Replace(msg.MessageData, "\r(RGS|AIP)\\|1\\|[^|\r]*", "\r$1|1|" + GetActionCode(eHL7EventType.S17));
 
                 msg.Connection = Con.ConnectionName;
                 msg.TriggerID = Trigger.ID;

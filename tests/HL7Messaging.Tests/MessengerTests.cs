@@ -54,11 +54,31 @@ namespace HL7Messaging.Tests
 			return ci;
 		}
 
+		static CTrigger Trigger(string id, eHL7MessageType type, eHL7EventType eventType, string chart, int intID)
+		{
+			CTrigger t = new CTrigger();
+			t.ID = id;
+			t.HL7MsgType = type;
+			t.EventType = eventType;
+			t.TableType = type == eHL7MessageType.ADT ? eTriggerTableType.PATIENT : eTriggerTableType.APPOINTMENT;
+			t.CharID = chart;
+			t.IntID = intID;
+			t.CaseID = -1;
+			t.CreatedBy = eTargetSystem.Quadero;
+			DLMain.GetDB().CreateTrigger(t);
+			return t;
+		}
+
+		int TriggerStatus(string id)
+		{
+			return db.Scalar("SELECT Status FROM HL7Trigger WHERE ID = '" + id + "'");
+		}
+
 		[Fact]
 		public void PatientAndAppointmentTriggersBecomeAdtAndSiuMessages()
 		{
 			db.RunOnPractice("INSERT INTO MWPAT ([Chart Number], [Last Name], [First Name], Sex, [Date of Birth], Inactive) VALUES ('ROEMA000', 'Roe', 'Mary', 'Female', '1975-03-02', 'False')");
-			db.RunOnPractice("INSERT INTO OHAPP (ID, Date, [Start Time], Length, Provider, [Chart Number], Note, Status) VALUES (4242, :p0, '09:30:00', 30, 'DR1', 'ROEMA000', 'Checkup', '0')", DateTime.Today.AddDays(2).ToString("yyyy-MM-dd"));
+			db.RunOnPractice("INSERT INTO OHAPP (ID, Date, [Start Time], Length, Provider, [Chart Number], Note, Status) VALUES (4242, :p0, '09:30:00', 30, 'DR1', 'ROEMA000', 'Checkup|fasting', '0')", DateTime.Today.AddDays(2).ToString("yyyy-MM-dd"));
 			CTrigger patient = new CTrigger();
 			patient.HL7MsgType = eHL7MessageType.ADT;
 			patient.EventType = eHL7EventType.A04;
@@ -81,40 +101,52 @@ namespace HL7Messaging.Tests
 			string adt = ((CMessage)messages[0]).MessageData;
 			string siu = ((CMessage)messages[1]).MessageData;
 			Assert.Equal("ADT^A04", adt.Split('|')[8]);
-			Assert.Contains("\rPID|1|ROEMA000|Roe^Mary^", adt);
+			Assert.Contains("\rPID|1|ROEMA000|||Roe^Mary^", adt);
+			// PID-29, the death date, is empty for a living patient.
+			Assert.Equal("", Array.Find(adt.Split('\r'), seg => seg.StartsWith("PID|")).Split('|')[29]);
 			Assert.Equal("SIU^S12", siu.Split('|')[8]);
 			Assert.Contains("\rSCH|4242A|", siu);
-			Assert.Contains("\rPID|1|ROEMA000|Roe^Mary^", siu);
+			Assert.Contains("\rNTE||Checkup\\F\\fasting|", siu);
+			Assert.Contains("\rPID|1|ROEMA000|||Roe^Mary^", siu);
 		}
 
 		[Fact]
-		public void FileTransmitterWritesWaitingMessagesToTheFolder()
+		public void FileTransmitterWritesEachConnectionsWaitingMessagesAndMarksTheirTriggers()
 		{
 			IHL7Data hl7 = DLMain.GetDB();
-			CTrigger trigger = new CTrigger();
-			trigger.ID = "FILEOUT0000000000000000000000001";
-			trigger.HL7MsgType = eHL7MessageType.ADT;
-			trigger.TableType = eTriggerTableType.PATIENT;
-			trigger.CharID = "ROEMA000";
-			trigger.CreatedBy = eTargetSystem.Quadero;
-			hl7.CreateTrigger(trigger);
-			CMessage message = new CMessage();
-			message.TriggerID = trigger.ID;
-			message.Connection = "FileOut";
-			message.Direction = eMessageDirection.Out;
-			message.Status = eMessageStatus.Working;
-			message.MessageData = "MSH|^~\\&|COMMUNICATIONS MANAGER|SEND FAC||RECV FAC|20260101||ADT^A04|00000001|P|2.4\rPID|1|ROEMA000|Roe^Mary\r";
-			hl7.CreateMessage(message);
-			CConnectionInfo con = Connection("FileOut", eTransportType.File);
-			con.FilePath = Path.Combine(db.Folder, "out");
+			CConnectionInfo[] cons = new CConnectionInfo[2];
+			CMessage[] messages = new CMessage[2];
+			for (int i = 0; i < 2; i++)
+			{
+				Trigger("FILEOUT000000000000000000000000" + i, eHL7MessageType.ADT, eHL7EventType.A04, "ROEMA000", -1);
+				cons[i] = Connection("FileOut" + i, eTransportType.File);
+				cons[i].FilePath = Path.Combine(db.Folder, "out" + i);
+				messages[i] = new CMessage();
+				messages[i].TriggerID = "FILEOUT000000000000000000000000" + i;
+				messages[i].Connection = cons[i].ConnectionName;
+				messages[i].Direction = eMessageDirection.Out;
+				messages[i].Status = eMessageStatus.Working;
+				messages[i].MessageData = "MSH|^~\\&|COMMUNICATIONS MANAGER|SEND FAC||RECV FAC|20260101||ADT^A04|0000000" + i + "|P|2.4\rPID|1|ROEMA000|Roe^Mary\r";
+				hl7.CreateMessage(messages[i]);
+			}
+			// As a cycle does: triggers up to now, one connection on the practice.
+			hl7.CurrentTriggerProcessDate = DateTime.Now;
+			hl7.ConnectionsInPractice = 1;
+			CTransmit transmit = new CTransmit();
 
-			new CTransmit().SendMessages(con, 1, 1, con.ConnectionName);
+			transmit.SendMessages(cons[0], 1, 1, cons[0].ConnectionName);
+			Assert.Equal(new[] { 1, 0 }, new[] { TriggerStatus(messages[0].TriggerID), TriggerStatus(messages[1].TriggerID) });
+			transmit.SendMessages(cons[1], 1, 1, cons[1].ConnectionName);
 
-			string file = Assert.Single(Directory.GetFiles(con.FilePath, "*.hl7"));
-			Assert.Equal(message.MessageData, File.ReadAllText(file));
-			ArrayList waiting = new ArrayList();
-			hl7.GetMessages(eMessageStatus.Working, eMessageDirection.Out, false, waiting, 1, con.ConnectionName);
-			Assert.Empty(waiting);
+			for (int i = 0; i < 2; i++)
+			{
+				string file = Assert.Single(Directory.GetFiles(cons[i].FilePath, "*.hl7"));
+				Assert.Equal(messages[i].MessageData, File.ReadAllText(file));
+				ArrayList waiting = new ArrayList();
+				hl7.GetMessages(eMessageStatus.Working, eMessageDirection.Out, false, waiting, 1, cons[i].ConnectionName);
+				Assert.Empty(waiting);
+			}
+			Assert.Equal(1, TriggerStatus(messages[1].TriggerID));
 		}
 
 		[Fact]

@@ -102,6 +102,7 @@ namespace HL7Messaging.Transmit
 								}
 								else
 								{
+									ErrorCount++;
 									m.Status = (eMessageStatus) eMessageStatus.Fault;					
 								}
 							}
@@ -114,8 +115,8 @@ namespace HL7Messaging.Transmit
 						} 
 						catch(Exception exc)
 						{
-							// Only exceptions are counted here. A false result from UploadFile
-							// sets Fault but is not counted and is not logged below.
+							// A false result from UploadFile is counted above, an exception here;
+							// both are logged below.
 							ErrorCount++;
 							m.Status = (eMessageStatus) eMessageStatus.Fault;					
 							m.ErrorMsg = exc.Message;

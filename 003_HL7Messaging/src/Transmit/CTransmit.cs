@@ -18,8 +18,7 @@ namespace HL7Messaging.Transmit
 	public class CTransmit
 	{
 		/// <summary>
-		/// This list is reused across SendMessages calls and is never cleared here, so messages
-		/// from an earlier connection stay in it.
+		/// The messages of the current SendMessages call; each call starts it afresh.
 		/// </summary>
 		ArrayList HL7Messages;
 		
@@ -51,8 +50,7 @@ namespace HL7Messaging.Transmit
 		public event SetUpdateMessageEvent UpdateMessageEvent;
 
 		/// <summary>
-		/// This counter is never reset, so the "Transfer Count" shown runs on across connections
-		/// and library syncs.
+		/// The "Transfer Count" shown; it starts at 0 for each connection and library sync.
 		/// </summary>
 		private int m_SessionTransferCount;
 		private int m_MessageCount;
@@ -114,6 +112,7 @@ namespace HL7Messaging.Transmit
                 
 				// Set things up for reporting the libraries transmitted to the log screen
 				m_MessageCount = 0;
+				m_SessionTransferCount = 0;
 				Transmitter.TransmitLibrarySyncResult += new TransmitLibrarySyncResultEvent(transmitter_TransmitLibrarySyncResult);
 
 				// Send!
@@ -142,9 +141,11 @@ namespace HL7Messaging.Transmit
 
             // A connection with no working outbound messages returns here, and its triggers are
             // not marked.
+            HL7Messages.Clear();
             GetHL7Messages(ci, HL7Messages, ConCount, Name);
             if (HL7Messages.Count == 0) return;
             m_MessageCount = HL7Messages.Count;
+            m_SessionTransferCount = 0;
 
             switch (ci.TransportType)
             {
@@ -212,13 +213,19 @@ namespace HL7Messaging.Transmit
                     var Triggers = new ArrayList();
                     IHL7Data dataBase = DLMain.GetDB();
 
-                    // Every New and Scheduled trigger is marked Transmitted, not only those for
-                    // this connection, and whatever the individual message results were.
+                    // Only the triggers of this connection's messages that were transmitted are
+                    // marked Transmitted.
+                    ArrayList SentTriggerIDs = new ArrayList();
+                    foreach (CMessage m in HL7Messages)
+                        if (m.Status == eMessageStatus.Transmitted)
+                            SentTriggerIDs.Add(m.TriggerID);
                     dataBase.GetTriggers(eTriggerStatus.New, Triggers, false);
                     dataBase.GetTriggers(eTriggerStatus.Scheduled, Triggers, false);
 
                     foreach (CTrigger trigger in Triggers)
                     {
+                        if (!SentTriggerIDs.Contains(trigger.ID))
+                            continue;
                         // A Schedule trigger is marked here only for S26. Schedule triggers with
                         // other event types keep their status.
                         if (trigger.HL7MsgType == eHL7MessageType.Schedule)
