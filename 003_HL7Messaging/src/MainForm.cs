@@ -216,6 +216,9 @@ namespace HL7Messaging {
 			Receive.CReceiveProcessor receiveProcessor = Receive.CReceiveProcessor.GetReceiveProcessor();
 			receiveProcessor.ProcessReceivedMessages();
 			receiveProcessor.KillListeners();
+			// The tray icon goes with the listeners; it does not exist before the first cycle.
+			if (m_notifyicon != null)
+				m_notifyicon.Dispose();
 		}
 
 		private void MainForm_Activated(object sender, System.EventArgs e) {
@@ -292,7 +295,8 @@ namespace HL7Messaging {
 				
 
 			// After the configuration screen the program always exits, and saved settings apply on
-			// the next start. m_JustConfigured, set when saving, lets Closing skip its prompt.
+			// the next start. m_JustConfigured, set when saving or cancelling, lets Closing skip its
+			// prompt.
 			if (ApplicationSettings.appSettings().Configured == false) {
 				ShowConfigurationScreen();
 				Logging.BelriBexLogging.WriteEventLogFile("Communication Manager HL7 Error: need to be configure. The application will exit at : " + System.DateTime.Now.ToString());
@@ -460,8 +464,8 @@ namespace HL7Messaging {
 			// The tick switches the timer off for its whole run because UpdateDisplayedMessage
 			// calls Application.DoEvents, and a pending tick could otherwise start inside this
 			// one. Only the last line turns it back on. Every return from inside the try below
-			// therefore leaves the heartbeat stopped, which is how a license limit, a failed
-			// synchronization or m_SessionEnding halts all later processing.
+			// therefore leaves the heartbeat stopped, which is how a license limit or
+			// m_SessionEnding halts all later processing.
 			HeartBeatTimer.Enabled = false;
 			
 			UpdateDisplayedMessage("Processing...");
@@ -524,13 +528,9 @@ namespace HL7Messaging {
 						Receive.CReceiveProcessor.GetReceiveProcessor().RefreshListeners();
 						UpdateDisplayedMessage("Processing Connection Synchronization");
 						VisualDelay(1.5);
-						try {
-							SynchronizeConnections();
-						} catch (Exception) {
-							// A failed synchronization returns without logging and leaves the
-							// timer off.
-							return;
-						}
+						// A failed synchronization is logged by the catch below, and the heartbeat
+						// goes on.
+						SynchronizeConnections();
 						if (m_SessionEnding)
 							return;
 						if (regSuccessful == true) {
@@ -710,6 +710,9 @@ namespace HL7Messaging {
 			// The state manager's connection list is rebuilt on every call from the enabled
 			// connections below.
 			stateMgr.ClearConnectionList();
+			// Events are processed when any connection is registered; a connection that is not
+			// registered is marked DISABLED in memory, so the later steps of this cycle skip it.
+			regSuccessful = false;
 			string sCoPara = "";
 			for (int j = 0; j < ConnCount; j++) {
 				CConnectionInfo Con = CConnections.GetCon()[j];
@@ -730,6 +733,7 @@ namespace HL7Messaging {
 					}
 
 					Registration reg = new Registration();
+					bool bRegistered = false;
 					eTargetSystem eTS = stateMgr.GetConnectionTarget(Con.ConnectionID);
 					string sConPara = stateMgr.Connection;
 					if (eTS == eTargetSystem.PRACTICE_CHOICE) {
@@ -737,22 +741,20 @@ namespace HL7Messaging {
 
 						if (!String.IsNullOrEmpty(Con.PracticeID) && !String.IsNullOrEmpty(Con.FilePath) && uint.TryParse(Con.PracticeID, out nRegisteredOrgID)) {
 							PracticeChoiceInterop.OrgIdVerifier oIdVerifier = new PracticeChoiceInterop.OrgIdVerifier(Con.FilePath);
-							// regSuccessful is one field shared by all connections and by
-							// HeartBeatTimer_Tick. Each enabled connection overwrites it, so the
-							// last one checked decides whether events are processed. For a
-							// PRACTICE_CHOICE target with an empty PracticeID or FilePath, or a
-							// PracticeID that is not a uint, it keeps its previous value.
-							regSuccessful = (oIdVerifier.OrgId == nRegisteredOrgID);
+							// A PRACTICE_CHOICE target with an empty PracticeID or FilePath, or a
+							// PracticeID that is not a uint, is not registered.
+							bRegistered = (oIdVerifier.OrgId == nRegisteredOrgID);
 						}
 						if (ApplicationSettings.appSettings().LogEvents)
-							Logging.BelriBexLogging.WriteEventLogFile("Organization Verify - Registration result: " + regSuccessful);
+							Logging.BelriBexLogging.WriteEventLogFile("Organization Verify - Registration result: " + bRegistered);
 					} else {
 						//individual check each cmdb
-						regSuccessful = reg.Invoke(stateMgr, eTS);
+						bRegistered = reg.Invoke(stateMgr, eTS);
 						if (ApplicationSettings.appSettings().LogEvents)
-							Logging.BelriBexLogging.WriteEventLogFile("Registration result: " + regSuccessful);
+							Logging.BelriBexLogging.WriteEventLogFile("Registration result: " + bRegistered);
 					}
-					if (regSuccessful) {
+					if (bRegistered) {
+						regSuccessful = true;
 						stateMgr.SetConnectionEnable(Con.ConnectionID, eConnectionStatus.ENABLED);
 						if (!Con.IsSynchronized) {
 							// Do some additional processing.
@@ -877,7 +879,8 @@ namespace HL7Messaging {
 								}
 							}
 						}
-					}
+					} else
+						Con.Status = eConnectionStatus.DISABLED;
 				}
 			}
 		}
@@ -918,7 +921,12 @@ namespace HL7Messaging {
 						ArrayList MessagesToWrite = new ArrayList();
 						Hashtable SharedMessages = new Hashtable();
 						int ConnCntr = 0;
-						int ConnInPrac = Cons.Count;
+						// Only the connections that send ADT or SIU are counted, so the last of them
+						// marks the group's triggers.
+						int ConnInPrac = 0;
+						foreach (CConnectionInfo Con in Cons)
+							if (Con.MessageTypesToSend.IndexOf("ADT") != -1 || Con.MessageTypesToSend.IndexOf("SIU") != -1)
+								ConnInPrac++;
 						// These flags are declared per group, not per connection, so by the last
 						// connection they record what any connection of the group sends. An SIU or
 						// ADT trigger that no connection in the group takes stays unmarked.
@@ -929,15 +937,15 @@ namespace HL7Messaging {
 						BatchSiu = false;
 						// With more than one connection on a practice, every connection of the
 						// group runs regardless of its schedule.
-						if (ConnInPrac > 1) {
+						if (Cons.Count > 1) {
 							BatchSiu = true;
 						}
 
 						foreach (CConnectionInfo Con in Cons) {
 
-							ConnCntr++;
-
 							if (Con.MessageTypesToSend.IndexOf("ADT") != -1 || Con.MessageTypesToSend.IndexOf("SIU") != -1) {
+
+								ConnCntr++;
 
 								CScheduler Scheduler = new CScheduler();
 								if (Scheduler.IsConnectionReady(Con) || m_ForceExportNow || synchronizing || BatchSiu) {
@@ -1010,12 +1018,12 @@ namespace HL7Messaging {
 									DB.GetTriggers(eTriggerStatus.WAITINGFORRELATEDDATA, Triggers2, BatchAdt);
 									DB.GetTriggers(eTriggerStatus.WAITING, Triggers2, BatchAdt);
 									// Triggers are marked READYTOPROCESS only while the last
-									// connection of the group is handled (ConnCntr == ConnInPrac).
-									// Each earlier connection on the same practice database
-									// therefore still reads them as waiting and builds its own
-									// messages. If that last connection is skipped by the ADT/SIU
-									// test or a continue, no trigger of the group is marked in
-									// this cycle.
+									// connection of the group that sends ADT or SIU is handled
+									// (ConnCntr == ConnInPrac). Each earlier connection on the same
+									// practice database therefore still reads them as waiting and
+									// builds its own messages. If the cleanup or the trigger read
+									// of that last connection fails (a continue above), no trigger
+									// of the group is marked in this cycle.
 									foreach (CTrigger t in Triggers2) {
 										if (t.TableType == eTriggerTableType.REPEAT_APPOINTMENT && t.EventType == eHL7EventType.DELETE && ApplicationSettings.appSettings().CoreProduct.ToLower() == "welnenix") {
 											if (ConnCntr == ConnInPrac && Con.MessageTypesToSend.IndexOf("SIU") != -1)
@@ -1173,11 +1181,10 @@ namespace HL7Messaging {
 				if (m_SessionEnding)
 					break;
 
-				// The activity record is refreshed after the 51st message and then after every
-				// 101st, because the counter is compared before it is decremented and restarts at
-				// 100. A long write thus keeps renewing the record that
+				// The activity record is refreshed after the 50th message and then after every
+				// 100th. A long write thus keeps renewing the record that
 				// AreOtherMessagingAppsRunning reads on other machines.
-				if (iSynchronizeBreak-- < 1) {
+				if (--iSynchronizeBreak < 1) {
 					iSynchronizeBreak = 100;
 					UpdateActivity();
 				}
@@ -1251,6 +1258,8 @@ namespace HL7Messaging {
 							Transmit.SetUpdateMessageCallBack(new HL7Messaging.Transmit.SetUpdateMessageEvent(UpdateDisplayedMessage));
 							UpdateDisplayedMessage("Transmitting");
 							Transmit.SendMessages(Con, CConnections.GetCon().EnabledConnectionCount, ConnCntr, Con.ConnectionName);
+							// Set only when the send did not throw, and saved with the connection.
+							Con.LastTransmission = DateTime.Now;
 
 							if (Con.TransportType == eTransportType.FILE) {
 								UpdateDisplayedMessage("Receiving file based messages for connection: " + Con.ConnectionName);
@@ -1264,9 +1273,6 @@ namespace HL7Messaging {
 							UpdateDisplayedMessage("Error: " + ex.Message);
 							Logging.BelriBexLogging.WriteErrorLogFile("Error: " + ex.Message + ex.StackTrace + "\r\n");
 						}
-						// Set after the send attempt even when it threw, and saved with the
-						// connection.
-						Con.LastTransmission = DateTime.Now;
 						try {
 							DLMain.GetDB().ConnectionType = Con.TargetSystemType;
 							DLMain.GetDB().EnableMapping = Con.EnableMapping;
@@ -1807,6 +1813,7 @@ namespace HL7Messaging {
 				DialogResult r = configForm.ShowDialog(this);
 				if (r == DialogResult.Cancel) {
 					HL7MessageBox.Show("The application will not run until configured.  Exiting.", "Required Action", MessageBoxButtons.OK);
+					m_JustConfigured = true;
 					bDone = true;
 				} else if (r == DialogResult.OK) {
 					// For ADVANTAGE the path must contain "SHAREDDATA.ADD", ignoring case;

@@ -22,13 +22,13 @@ namespace HL7Messaging
 
 	/// <summary>
 	/// The licence count check of a PERVASIVE installation. No licence key is present, so it
-	/// reports NoKey.
+	/// refuses: it reports AtLimit, which ends the Messenger's session.
 	/// </summary>
 	public class CConceptRegistration
 	{
 		public eRegistrationCount CheckRegistrationLimit()
 		{
-			return eRegistrationCount.NoKey;
+			return eRegistrationCount.AtLimit;
 		}
 	}
 }

@@ -3,6 +3,7 @@ using System.Collections;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading.Tasks;
 using BelriBex.Common;
@@ -72,6 +73,33 @@ namespace HL7Messaging.Tests
 		int TriggerStatus(string id)
 		{
 			return db.Scalar("SELECT Status FROM HL7Trigger WHERE ID = '" + id + "'");
+		}
+
+		/// <summary>
+		/// Stores a connection to the practice database, synchronized, and reads the stored
+		/// connections back as MainForm does.
+		/// </summary>
+		CConnectionInfo StoredConnection(string name, string folder, params string[] types)
+		{
+			CConnectionInfo ci = Connection(name, eTransportType.File);
+			ci.MessageTypesToSend.Clear();
+			ci.MessageTypesToSend.AddRange(types);
+			ci.Server = ci.Database = db.Practice.Server;
+			ci.FilePath = Path.Combine(db.Folder, folder);
+			DLMain.GetDB().CreateConnection(ci);
+			CConnections.GetCon().GetConnections();
+			for (int i = 0; i < CConnections.GetCon().ConnectionCount; i++)
+				if (CConnections.GetCon()[i].ConnectionName == name)
+					ci = CConnections.GetCon()[i];
+			ci.IsSynchronized = true;
+			ci.SynchronizedDt = DateTime.Now;
+			DLMain.GetDB().UpdateConnection(ci);
+			return ci;
+		}
+
+		static void Run(MainForm form, string method, params object[] args)
+		{
+			typeof(MainForm).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
 		}
 
 		[Fact]
@@ -257,10 +285,48 @@ namespace HL7Messaging.Tests
 		}
 
 		[Fact]
-		public void RegistrationChecksRefuse()
+		public void TriggerCycleMarksTheProcessedTriggersAndLeavesTheFaultedOnes()
 		{
-			Assert.False(new Registration().Invoke(CStateManager.GetStateMgr(), eTargetSystem.WelnenixMD));
-			Assert.NotEqual(eRegistrationCount.UnderLimit, new CConceptRegistration().CheckRegistrationLimit());
+			db.RunOnPractice("INSERT INTO MWPAT ([Chart Number], [Last Name], [First Name], Sex, [Date of Birth], Inactive) VALUES ('DOEJA000', 'Doe', 'Jane', 'Female', '1980-01-01', 'False')");
+			StoredConnection("Sender", "sender", "ADT", "SIU");
+			// The practice's last connection sends neither ADT nor SIU.
+			StoredConnection("Receiver", "receiver", "DFT");
+			for (int i = 0; i < CConnections.GetCon().ConnectionCount; i++)
+				if (!CConnections.GetCon()[i].ConnectionName.EndsWith("er"))
+					CConnections.GetCon()[i].Status = eConnectionStatus.DISABLED;
+			Trigger("CYCLEPATIENT", eHL7MessageType.ADT, eHL7EventType.A04, "DOEJA000", -1);
+			Trigger("CYCLEMISSING", eHL7MessageType.ADT, eHL7EventType.A04, "NOBODY00", -1);
+			Trigger("CYCLENOAPPT", eHL7MessageType.SIU, eHL7EventType.S14, "", 0);
+			DLMain.GetDB().CurrentTriggerProcessDate = DateTime.Now;
+
+			using (MainForm form = new MainForm())
+				Run(form, "ProcessAllTriggers", false);
+
+			Assert.Equal(new[] { (int)eTriggerStatus.READYTOPROCESS, (int)eTriggerStatus.Fault, (int)eTriggerStatus.Fault },
+				new[] { TriggerStatus("CYCLEPATIENT"), TriggerStatus("CYCLEMISSING"), TriggerStatus("CYCLENOAPPT") });
+		}
+
+		[Fact]
+		public void ConfiguredCycleSendsNothingWhileRegistrationRefuses()
+		{
+			CConnectionInfo con = StoredConnection("Gate", "gate", "ADT", "SIU");
+			Trigger("GATE", eHL7MessageType.ADT, eHL7EventType.A04, "ROEMA000", -1);
+			try
+			{
+				using (MainForm form = new MainForm())
+				{
+					// What the start-up has set before the first heartbeat.
+					typeof(MainForm).GetField("SharedLoginInfo", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, db.Shared);
+					Run(form, "HeartBeatTimer_Tick", null, null);
+				}
+			}
+			finally
+			{
+				CReceiveProcessor.GetReceiveProcessor().KillListeners();
+			}
+
+			Assert.False(Directory.Exists(con.FilePath));
+			Assert.Equal((int)eTriggerStatus.WAITING, TriggerStatus("GATE"));
 		}
 
 		static void WriteFrame(Stream stream, string text)

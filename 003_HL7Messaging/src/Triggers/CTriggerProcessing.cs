@@ -72,8 +72,8 @@ namespace HL7Messaging.Triggers
 						M = HL7ProMessageObj.CreatePatientMessage(Trigger, Con);
 						break;
 					case eHL7EventType.S14:
-						// An IntID of 0 or less gets only a warning, and the trigger status is
-						// left unchanged.
+						// An IntID of 0 or less gets a warning and the trigger is set to Fault,
+						// so it is not picked up again.
 						if (Trigger.IntID > 0)
 						{
 							UPDATE_RESOURCE = DLMain.GetDB().GetRecentChartIDFromMessageData(Trigger, Con.ConnectionName);
@@ -97,6 +97,8 @@ namespace HL7Messaging.Triggers
 						else
 						{
 							BelriBexLogging.WriteEventLogFile("Warning - eHL7EventType.S14 - Possible invalid Appointment ID: " + Trigger.IntID.ToString());
+							Trigger.ErrorMsg = "Possible invalid Appointment ID: " + Trigger.IntID.ToString();
+							SetTriggerToFailStatus(Trigger);
 						}
 						break;
 					case eHL7EventType.S12:

@@ -13,7 +13,8 @@ namespace BelriBex.Common
 
 	/// <summary>
 	/// HL7Trigger.Status: 0 waiting to be made into messages, 1 processed (messages made or sent),
-	/// 2 failed and picked up again; All (-1) is a query filter only.
+	/// 2 waiting for its related data and picked up again, 3 failed; All (-1) is a query filter
+	/// only.
 	/// </summary>
 	public enum eTriggerStatus
 	{
@@ -34,7 +35,8 @@ namespace BelriBex.Common
 
 		WaitForRetry = 2,
 		WAITINGFORRELATEDDATA = WaitForRetry,
-		Fault = WaitForRetry
+
+		Fault = 3
 	}
 
 	/// <summary>
