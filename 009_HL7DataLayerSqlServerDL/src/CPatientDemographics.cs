@@ -783,7 +783,7 @@ namespace HL7.DataLayer.SqlServerDL
                             irow.Address_2 = r.GetString((int)InsuranceColumns.Address_2);
                             irow.City = r.GetString((int)InsuranceColumns.City);
                             irow.State = r.GetString((int)InsuranceColumns.State);
-                            irow.Zip_Code = r.GetString((int)InsuranceColumns.Zip);
+                            irow.Zip_Code = r.GetString((int)InsuranceColumns.Zip_Code);
                             irow.Phone = Utils.HL7PhoneNumber(r.GetString((int)InsuranceColumns.Phone));
                             irow.Contact = "";
                             irow.Insured_Last_Name = "";
@@ -943,11 +943,11 @@ namespace HL7.DataLayer.SqlServerDL
                                 pi.Address2 = SQLUtilityFunctions.GetNullableStringSql(r, (int)ProviderColumns.Address_2);
                                 pi.City = SQLUtilityFunctions.GetNullableStringSql(r, (int)ProviderColumns.City);
                                 pi.State = SQLUtilityFunctions.GetNullableStringSql(r, (int)ProviderColumns.State);
-                                pi.ZipCode = SQLUtilityFunctions.GetNullableStringSql(r, (int)ProviderColumns.Zip);
+                                pi.ZipCode = SQLUtilityFunctions.GetNullableStringSql(r, (int)ProviderColumns.Zip_Code);
                                 pi.HomePhone = SQLUtilityFunctions.GetNullableStringSql(r, (int)ProviderColumns.Main_Phone);
                                 pi.WorkPhone = SQLUtilityFunctions.GetNullableStringSql(r, (int)ProviderColumns.Phone);
-                                pi.FaxNumber = SQLUtilityFunctions.GetNullableStringSql(r, (int)ProviderColumns.Fax_Number);
-                                pi.CellPhone = SQLUtilityFunctions.GetNullableStringSql(r, (int)ProviderColumns.Phone_Cell);
+                                pi.FaxNumber = SQLUtilityFunctions.GetNullableStringSql(r, (int)ProviderColumns.Fax);
+                                pi.CellPhone = SQLUtilityFunctions.GetNullableStringSql(r, (int)ProviderColumns.Mobile_Phone);
                                 pi.Email = SQLUtilityFunctions.GetNullableStringSql(r, (int)ProviderColumns.Email);
                             }
                             else
@@ -975,11 +975,11 @@ namespace HL7.DataLayer.SqlServerDL
                                     pi.Address2 = SQLUtilityFunctions.GetNullableStringSql(r, (int)AddressColumns.Address_2);
                                     pi.City = SQLUtilityFunctions.GetNullableStringSql(r, (int)AddressColumns.City);
                                     pi.State = SQLUtilityFunctions.GetNullableStringSql(r, (int)AddressColumns.State);
-                                    pi.ZipCode = SQLUtilityFunctions.GetNullableStringSql(r, (int)AddressColumns.Zip);
+                                    pi.ZipCode = SQLUtilityFunctions.GetNullableStringSql(r, (int)AddressColumns.Zip_Code);
                                     pi.HomePhone = SQLUtilityFunctions.GetNullableStringSql(r, (int)AddressColumns.Main_Phone);
                                     pi.WorkPhone = SQLUtilityFunctions.GetNullableStringSql(r, (int)AddressColumns.Phone);
-                                    pi.FaxNumber = SQLUtilityFunctions.GetNullableStringSql(r, (int)AddressColumns.Fax_Number);
-                                    pi.CellPhone = SQLUtilityFunctions.GetNullableStringSql(r, (int)AddressColumns.Phone_Cell);
+                                    pi.FaxNumber = SQLUtilityFunctions.GetNullableStringSql(r, (int)AddressColumns.Fax);
+                                    pi.CellPhone = SQLUtilityFunctions.GetNullableStringSql(r, (int)AddressColumns.Mobile_Phone);
                                     pi.Email = SQLUtilityFunctions.GetNullableStringSql(r, (int)AddressColumns.Email);
                                 }
                                 else

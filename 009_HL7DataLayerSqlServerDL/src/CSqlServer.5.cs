@@ -88,9 +88,6 @@ namespace HL7.DataLayer.SqlServerDL
         Last_Name,
         Middle_Name,
         Entity_Type,
-        Zip,
-        Fax_Number,
-        Phone_Cell,
         Email
     }
 
@@ -146,8 +143,7 @@ namespace HL7.DataLayer.SqlServerDL
         City,
         State,
         Zip_Code,
-        Phone,
-        Zip
+        Phone
     }
 
     /// <summary>
@@ -301,9 +297,6 @@ namespace HL7.DataLayer.SqlServerDL
         Mobile_Phone,
         Fax,
         Work_Email,
-        Zip,
-        Fax_Number,
-        Phone_Cell,
         Email,
         // SSN and NPI stay last: GetProviderInfo cuts them out of its SELECT list, so a
         // member after them would read the wrong position.
