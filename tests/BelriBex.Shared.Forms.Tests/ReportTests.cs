@@ -11,8 +11,8 @@ using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
 
 // Mono's WinForms serves one thread at a time, and the initializer is one per process: the tests
-// run one after another.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
+// run one after another, on one thread, as a host's windows do.
+[assembly: CollectionBehavior(DisableTestParallelization = true, MaxParallelThreads = 1)]
 
 namespace BelriBex.Shared.Forms.Tests
 {
@@ -306,6 +306,9 @@ namespace BelriBex.Shared.Forms.Tests
 			{
 				File.WriteAllText(Path.Combine(db.Folder, files[i]), texts[i]);
 			}
+			// Mono's open dialog starts in its last folder, or else on the desktop, which a fresh
+			// machine may not have.
+			Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", db.Folder);
 			manager.ShowReportViewer();
 			Form viewer = Application.OpenForms.OfType<ReportViewer>().Single();
 
@@ -316,8 +319,9 @@ namespace BelriBex.Shared.Forms.Tests
 				user.Interval = 50;
 				user.Tick += delegate
 				{
-					foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Text == "Find Report File(s)").ToList())
+					foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Text == "Find Report File(s)" && f.Visible).ToList())
 					{
+						user.Stop();
 						List<Control> controls = Descendants(dialog).ToList();
 						controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = string.Join(" ", files.Select(f => "\"" + Path.Combine(db.Folder, f) + "\""));
 						controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
