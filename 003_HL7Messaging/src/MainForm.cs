@@ -574,6 +574,10 @@ namespace HL7Messaging {
 					m_ForceExportNow = false;
 					if (m_SessionEnding)
 						UpdateDisplayedMessage("Session Ended. You can safely close Communication Manager.");
+					// Exit clicked during the cycle closed the form inside one of its DoEvents calls,
+					// which swallows the message loop's quit, so the program ends here (and below).
+					if (IsDisposed)
+						Environment.Exit(0);
 				}
 			}
 			// The counter cycles 0 to 6, so full processing runs on one tick in seven: about every
@@ -597,7 +601,10 @@ namespace HL7Messaging {
 				label1.Text = "...Idle\r\nLast Process Activity: " + TempCurrentTriggerProcessDate.ToString();
 
 			Application.DoEvents();
-			HeartBeatTimer.Enabled = true;
+			if (IsDisposed)
+				Environment.Exit(0);
+			else
+				HeartBeatTimer.Enabled = true;
 		}
 
 		private void ReprocessPreviousReceivedMessages() {
