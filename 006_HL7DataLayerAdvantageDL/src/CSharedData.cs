@@ -809,7 +809,7 @@ namespace HL7.DataLayer.AdvantageDL
         }
 		
         /// <summary>
-        /// Retrieves the smack value from the database, given the current library and core product.
+        /// Retrieves the smack values of the library from the database, whatever the core product.
         /// </summary>
         /// <param name="library"></param>
         /// <param name="coreProduct"></param>
@@ -823,7 +823,8 @@ namespace HL7.DataLayer.AdvantageDL
                 AdsCommand cmd = new AdsCommand(BelriBex.Common.Resource.GetSmackValue, adsSharedConnection);
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.Add(new AdsParameter("Library", library.ToString()));
-                cmd.Parameters.Add(new AdsParameter("CoreProduct", coreProduct.ToString()));
+                // Values are saved under CORE (SetSmackValue), so they are read under it too.
+                cmd.Parameters.Add(new AdsParameter("CoreProduct", EProducts.CORE.ToString()));
 
                 try
                 {

@@ -786,7 +786,7 @@ namespace HL7.DataLayer.SqlServerDL
         }
 
         /// <summary>
-        /// Retrieves the smack values of the library and core product. With mapping not enabled on
+        /// Retrieves the smack values of the library, whatever the core product. With mapping not enabled on
         /// the parent no query runs and null is returned.
         /// </summary>
         public HL7SmackDataTable GetSmackValue(eLibraries library, EProducts coreProduct)
@@ -797,7 +797,8 @@ namespace HL7.DataLayer.SqlServerDL
                 SqlCommand cmd = new SqlCommand(BelriBex.Common.Resource.GetSmackValue, sqlSharedConnection);
                 cmd.CommandType = CommandType.StoredProcedure;
                 AddParameter(cmd, "@Library", library.ToString());
-                AddParameter(cmd, "@CoreProduct", coreProduct.ToString());
+                // Values are saved under CORE (SetSmackValue), so they are read under it too.
+                AddParameter(cmd, "@CoreProduct", EProducts.CORE.ToString());
 
                 try
                 {

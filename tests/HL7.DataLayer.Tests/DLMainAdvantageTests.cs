@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Specialized;
+using System.Linq;
 using System.Threading;
 using BelriBex.Common;
 using BelriBex.Common.DataSets;
@@ -123,6 +124,37 @@ namespace HL7DataLayer.Tests
 			Assert.Equal("DOEJA000", appt.Chart_Number);
 			Assert.Equal(30, appt.Duration);
 			Assert.Equal("Checkup", appt.Comment);
+		}
+
+		[Fact]
+		public void MappedProviderCodesAreStoredAndReadBack()
+		{
+			Type columns = typeof(HL7.DataLayer.AdvantageDL.CAdvantage).Assembly.GetType("HL7.DataLayer.AdvantageDL.ProviderColumns");
+			db.RunOnPractice("CREATE TABLE MWPHY ([Code] CHAR(8), " + BelriBex.Common.Utilities.Utils.BuildColumnList(Enum.GetNames(columns)) + ")");
+			db.RunOnPractice("INSERT INTO MWPHY ([Code], [Last Name], [First Name]) VALUES ('DRWHIT01', 'White', 'Ann'), ('DRWHIT02', 'White', 'Bob')");
+			db.RunOnShared("INSERT INTO HL7SmackSettings ([Library], [QuaderoSize], [WelnenixSize], [PracticePartnerSize]) VALUES ('ResourceList', 5, 0, 0)");
+			string date = DateTime.Today.AddDays(1).ToString("yyyy-MM-dd");
+			db.RunOnPractice("INSERT INTO OHAPP (ID, Date, [Start Time], Length, Provider, [Chart Number], [Reason Code], Note, Status) VALUES (911, :p0, '09:00:00', 15, 'DRWHIT01', 'DOEJA000', '', '', '0'), (912, :p0, '10:00:00', 15, 'DRWHIT02', 'DOEJA000', '', '', '0')", date);
+
+			IHL7Data hl7 = DLMain.GetDB();
+			hl7.ConnectionType = eTargetSystem.QPR;
+			hl7.EnableMapping = true;
+			try
+			{
+				// Each provider's code, cut to the code size, stays unique: the first mapping is found.
+				foreach (int id in new[] { 911, 912 })
+				{
+					Appointment appointment = new Appointment();
+					Assert.True(((IScheduling)hl7).GetSingleAppointment(id, appointment));
+					Assert.Equal(id == 911 ? "DRWHI" : "DRWH1", appointment._Appointment.FindByAppointmentID(id).Resource_Code);
+				}
+				BelriBex.Common.DataSets.SharedDb.HL7SmackDataTable mapped = hl7.GetSmackValue(eLibraries.ResourceList, EProducts.QPR);
+				Assert.Contains(mapped.Rows.Cast<BelriBex.Common.DataSets.SharedDb.HL7SmackRow>(), r => r.CoreValue.Trim() == "DRWHIT01" && r.EMRValue.Trim() == "DRWHI");
+			}
+			finally
+			{
+				hl7.EnableMapping = null;
+			}
 		}
 
 		static CMessage Message(string connection, string triggerId)

@@ -60,11 +60,21 @@ namespace HL7DataLayer.Tests
 		}
 
 		/// <summary>
-		/// Runs SQL on the practice database, with :p0, :p1 ... for the values.
+		/// Runs SQL on the practice (or shared) database, with :p0, :p1 ... for the values.
 		/// </summary>
 		public void RunOnPractice(string sql, params object[] values)
 		{
-			using (AdsConnection cn = new AdsConnection("Data Source=" + Practice.Server))
+			Run(Practice, sql, values);
+		}
+
+		public void RunOnShared(string sql, params object[] values)
+		{
+			Run(Shared, sql, values);
+		}
+
+		static void Run(CLoginInfo database, string sql, object[] values)
+		{
+			using (AdsConnection cn = new AdsConnection("Data Source=" + database.Server))
 			{
 				cn.Open();
 				AdsCommand cmd = new AdsCommand(sql, cn);
