@@ -628,7 +628,7 @@ namespace HL7.DataLayer.SqlServerDL
             CPatientDemographics.GetPDem().GetProviderInfo(ProviderID, ref pi, true);
         }
 
-        //gets a list of all the appointments that start on or after the specified date
+        //gets a list of all the appointments from the specified date to the window's end
         //goes through the Appointment table for it
         public void GetSingleAppointmentList(DateTime StartDate, int WindowWidthDays, ArrayList AppointmentIDs)
         {
@@ -648,10 +648,12 @@ namespace HL7.DataLayer.SqlServerDL
             StringBuilder sb1 = new StringBuilder("SELECT ");
             sb1.Append(Utils.BuildColumnList(Enum.GetNames(typeof(AppointmentColumns))));
             sb1.Append(" from Appointment where [Appt Date] >= '" + sstr + "' ");
+            sb1.Append(" and [Appt Date] <= @WinEnd");
             sb1.Append(" and not Status=7");
             string GetCommand1 = sb1.ToString();
 
             SqlCommand sqlAppointmentsCommand = new SqlCommand(GetCommand1, sqlPracticeConnection);
+            sqlAppointmentsCommand.Parameters.AddWithValue("@WinEnd", EndDate.Date);
 
             try
             {
