@@ -105,6 +105,10 @@ namespace BelriBex.Shared.EdiProcessor.Tests
 			Assert.Contains("\nInactive" + new string(' ', 52) + "GOLD PPO\n", formatter.OutputGroupAsText(EligibilityBenefitGroup.EligibilityStatus));
 			Assert.Equal("1", formatter.GroupedBenefits.GetBenefitGroup(EligibilityBenefitGroup.EligibilityStatus)[0].InformationCode);
 			Assert.Equal("01/01/2024 to 12/31/2024", EdiFormatter.FormatValue("20240101-20241231", EdiInputFormat.Date_CCYYMMDD, EdiOutputFormat.DateRange_MMDDCCYY));
+
+			// Coverage whose range began before today and ends after it is still active.
+			response = Parse(Response271.Replace("DTP*357*D8*20991231", "DTP*357*RD8*20240101-20991231"));
+			Assert.Contains("\nActive Coverage", Formatter(response.Subscriber).OutputGroupAsText(EligibilityBenefitGroup.EligibilityStatus));
 		}
 
 		[Fact]

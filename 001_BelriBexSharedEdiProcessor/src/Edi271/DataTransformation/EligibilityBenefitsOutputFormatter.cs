@@ -93,12 +93,12 @@ namespace BelriBex.Shared.EdiProcessor.Edi271.DataTransformation
                 
                 foreach (ParsedEligibilityBenefit benefit in benefits)
                 {
-					// An entry with qualifier "357" whose date (the first of an RD8 range) has passed
+					// An entry with qualifier "357" whose date (the last of an RD8 range) has passed
 					// is described as information code "6"; the benefit itself keeps its code.
 					string informationCode = benefit.InformationCode;
 					if (benefit.DateQualifier == "357")
 					{
-						DateTime expirationDate = DateTime.ParseExact(benefit.DatePeriod.Substring(0, 8), "yyyyMMdd", new System.Globalization.CultureInfo("en-US"));
+						DateTime expirationDate = DateTime.ParseExact(benefit.DatePeriod.Substring(benefit.DatePeriod.Length - 8), "yyyyMMdd", new System.Globalization.CultureInfo("en-US"));
 						
 						if (DateTime.Now > expirationDate)
 						{
