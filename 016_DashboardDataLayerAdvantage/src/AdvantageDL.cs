@@ -375,30 +375,11 @@ namespace Dashboard.DataLayer.Advantage
                             char intervalType = Utils.GetIntervalType(option, from, to);
                             string query = string.Empty;
 
-                            // The literal string "null" means no filter: that argument is written
-                            // unquoted so the procedure receives SQL NULL. Any other value is
-                            // quoted, with embedded single quotes doubled by EscapeQuotedLiteral.
-                            if (parameters.Settings.Provider == "null")
-                                query += "EXECUTE PROCEDURE {0}({1},";
-                            else
-                                query += "EXECUTE PROCEDURE {0}('{1}',";
-
-                            if (parameters.Settings.ChartNumber == "null")
-                                query += "{2},";
-                            else
-                                query += "'{2}',";
-
-                            if (parameters.Settings.User == "null")
-                                query += "{3},";
-                            else
-                                query += "'{3}',";
-
-                            query += "'{4}','{5}',{6},{7},'{8}',{9});";
-
                             // The argument after the two dates is 1 here and 0 in
                             // GetTotalForPractice; the same procedure is called with this flag set
-                            // for a dated series and cleared for a single total.
-                            query = string.Format(CultureInfo.CurrentCulture, query, spToExecute, EscapeQuotedLiteral(parameters.Settings.Provider), EscapeQuotedLiteral(parameters.Settings.ChartNumber), EscapeQuotedLiteral(parameters.Settings.User), Utils.AdvDTString(from), Utils.AdvDTString(to), 1, 1, intervalType, "null");
+                            // for a dated series and cleared for a single total. A filter left
+                            // unset (null or "null") is sent as SQL NULL, as the totals do.
+                            query = string.Format(CultureInfo.CurrentCulture, "EXECUTE PROCEDURE {0}({1},{2},{3},'{4}','{5}',{6},{7},'{8}',{9});", spToExecute, FormatProcedureArgument(parameters.Settings.Provider), FormatProcedureArgument(parameters.Settings.ChartNumber), FormatProcedureArgument(parameters.Settings.User), Utils.AdvDTString(from), Utils.AdvDTString(to), 1, 1, intervalType, "null");
 
                             if (ApplicationSettings.appSettings().LogEvents)
                             {

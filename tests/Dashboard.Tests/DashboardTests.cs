@@ -254,9 +254,7 @@ namespace Dashboard.Tests
 			settings.DateOptionId = dateOptionId;
 			settings.DateFrom = from;
 			settings.DateTo = to;
-			settings.Provider = "null";
-			settings.User = "null";
-			settings.ChartNumber = "null";
+			// The provider, user and chart number filters stay unset (null): no filter.
 			settings.CalendarFilter = ECalendar.Calendar;
 			return settings;
 		}
