@@ -2551,7 +2551,7 @@ namespace HL7.DataLayer.AdvantageDL
             }
 
             // Same rule as in SetMessageAndTriggerStatus: a synchronization message is stamped
-            // with the full connection count, so it is not picked up again.
+            // with the full connection count.
             if (message.TriggerID.ToLower(System.Globalization.CultureInfo.CurrentCulture).Contains("synchronization"))
             {
                 query.Append("xferCount=" + this.ConnectionsInPractice + ", "); // TFS 9235
