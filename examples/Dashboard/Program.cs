@@ -42,7 +42,11 @@ namespace Examples.Dashboard
 			wizard.Profile.AddDashboardProfilesRow(profile);
 
 			DashboardAvailablePracticesRow practice = wizard.GetAvailablePractices()[0];
-			Console.WriteLine("Practice " + practice.DataSet_Name.Trim() + " logon: " + wizard.LoginToPractice(practice.DataSet_Name, practice.Data_Path, args[3], args[4]));
+			bool loggedOn = wizard.LoginToPractice(practice.DataSet_Name, practice.Data_Path, args[3], args[4]);
+			Console.WriteLine("Practice " + practice.DataSet_Name.Trim() + " logon: " + loggedOn);
+			// The wizard's window goes no further while the practice refuses the logon.
+			if (!loggedOn)
+				return 1;
 			TreeView tree = new TreeView();
 			TreeNode node = tree.Nodes.Add(practice.DataSet_Name);
 			node.Checked = true;

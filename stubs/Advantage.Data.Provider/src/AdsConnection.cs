@@ -12,9 +12,10 @@ namespace Advantage.Data.Provider
 	/// <summary>
 	/// A connection to an Advantage database, kept in one SQLite file.
 	/// The connection string is read like an ADS one: "Data Source" names the database and
-	/// "TrimTrailingSpaces=true" trims trailing blanks from text read back; every other keyword
-	/// (User ID, Password, ServerType, TableType, ...) is accepted and ignored, but for the User ID
-	/// that sp_mgGetTableUsers reports.
+	/// "TrimTrailingSpaces=true" trims trailing blanks from text read back; User ID and Password
+	/// are checked where the database lists its users (Admit), and the User ID is what
+	/// sp_mgGetTableUsers reports; every other keyword (ServerType, TableType, ...) is accepted and
+	/// ignored.
 	/// The data source is mapped to a SQLite file like this:
 	/// - a path ending in ".add" (a data dictionary) is the SQLite file itself, which must exist;
 	/// - any other path must be an existing folder (free tables), and the file is "ads.sqlite" in it.
@@ -25,6 +26,7 @@ namespace Advantage.Data.Provider
 	public sealed class AdsConnection : DbConnection
 	{
 		internal const string FolderFileName = "ads.sqlite";
+		internal const string UserTable = "__ads_users";
 
 		private static readonly List<AdsConnection> OpenConnections = new List<AdsConnection>();
 
@@ -136,11 +138,17 @@ namespace Advantage.Data.Provider
 			try
 			{
 				connection.Open();
+				Admit(connection, options);
 			}
 			catch (SqliteException e)
 			{
 				connection.Dispose();
 				throw AdsException.From(e);
+			}
+			catch (AdsException)
+			{
+				connection.Dispose();
+				throw;
 			}
 			inner = connection;
 			lock (OpenConnections)
@@ -148,6 +156,34 @@ namespace Advantage.Data.Provider
 				OpenConnections.Add(this);
 			}
 			OnStateChange(new StateChangeEventArgs(ConnectionState.Closed, ConnectionState.Open));
+		}
+
+		/// <summary>
+		/// A database that lists its users in __ads_users(name, password) admits only those, as the
+		/// server does: the connection's User ID (in any case) with its Password. A database without
+		/// that table admits everyone.
+		/// </summary>
+		private static void Admit(SqliteConnection connection, Dictionary<string, string> options)
+		{
+			using (SqliteCommand exists = new SqliteCommand("SELECT count(*) FROM sqlite_master WHERE type = 'table' AND name = '" + UserTable + "'", connection))
+			{
+				if (Convert.ToInt64(exists.ExecuteScalar()) == 0)
+				{
+					return;
+				}
+			}
+			string user, password;
+			options.TryGetValue("User ID", out user);
+			options.TryGetValue("Password", out password);
+			using (SqliteCommand find = new SqliteCommand("SELECT count(*) FROM " + UserTable + " WHERE name = :name COLLATE NOCASE AND password = :password", connection))
+			{
+				find.Parameters.Add(new SqliteParameter(":name", user ?? ""));
+				find.Parameters.Add(new SqliteParameter(":password", password ?? ""));
+				if (Convert.ToInt64(find.ExecuteScalar()) == 0)
+				{
+					throw new AdsException("The user name or password is not valid for " + options["Data Source"] + ".", AdsException.NotAuthorized, null);
+				}
+			}
 		}
 
 		public override void Close()

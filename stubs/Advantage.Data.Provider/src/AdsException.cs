@@ -8,7 +8,8 @@ namespace Advantage.Data.Provider
 {
 	/// <summary>
 	/// A database error. Number is the SQLite result code of the failure (1 for an SQL error,
-	/// 14 when the database file cannot be opened, 19 for a constraint, 20 for a type mismatch, ...);
+	/// 14 when the database file cannot be opened, 19 for a constraint, 20 for a type mismatch, 23 for
+	/// a user it does not admit, ...);
 	/// failures that the stand-in finds itself carry the code SQLite gives the same kind of failure.
 	/// </summary>
 	public class AdsException : DbException
@@ -16,6 +17,7 @@ namespace Advantage.Data.Provider
 		internal const int SqlError = 1;
 		internal const int CannotOpen = 14;
 		internal const int Mismatch = 20;
+		internal const int NotAuthorized = 23;
 
 		private readonly int number;
 
