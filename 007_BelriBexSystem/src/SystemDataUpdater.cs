@@ -213,7 +213,7 @@ namespace BelriBex.System
                     updateCodes = new string[] { "BelriBexPomis" };
                     break;
                 default:
-                    updateCodes = new string[] { "BelriBexPayers", "BelriBexEDIPayerTemplates" };
+                    updateCodes = new string[] { "BelriBexPomis" };
                     break;
 
             }
@@ -395,9 +395,10 @@ namespace BelriBex.System
                     UpdateStatus("Updating System Data...", 19);
                     rowCount = _dataAccess.UpdateBelriBexData(returnSet, _dbVersion);
                 }
-                // 100 is reported even when the service returned no data set.
+                // 100 is reported even when the service returned no data set, but only data
+                // counts as an update.
                 UpdateStatus("System Data Update Complete", 100);
-                result = true;
+                result = returnSet != null;
                 return result;
             }
             catch (Exception ex)

@@ -275,8 +275,8 @@ namespace BelriBex.System.Tests
 			Assert.StartsWith("Error performing BelriBex Pomis Data Update", unreachable.UpdateErrorMessage);
 			Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM BelriBexConfigurations WHERE ConfigurationKey LIKE '%LastDataUpdate'")));
 
-			// A release the update list does not name takes the payer and template updates.
-			BelriBexInitializer.GetInitializer().ApplicationVersion = "V19";
+			// A host that gives the release as "18" gets the full update; an empty answer is none.
+			BelriBexInitializer.GetInitializer().ApplicationVersion = "18";
 			bool answer = false;
 			List<string> calls = new List<string>();
 			using (SoapListener service = new SoapListener((action, request) =>
@@ -287,16 +287,15 @@ namespace BelriBex.System.Tests
 			}))
 			{
 				ApplicationSettings.appSettings().MetroWebServiceUrl = service.Url;
-				RunDataUpdate(verifier, 2);
-				Assert.Equal(new[] { "GetPayerUpdates", "GetEDIPayerTemplateUpdates" }, calls);
+				RunDataUpdate(verifier, 1);
+				Assert.Equal(new[] { "GetBelriBexDataUpdates" }, calls);
 				Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM BelriBexConfigurations WHERE ConfigurationKey LIKE '%LastDataUpdate'")));
 
 				answer = true;
 				Assert.Equal(string.Empty, RunDataUpdate(verifier, 1).UpdateErrorMessage);
 			}
-			Assert.Equal("RelayHealth", Scalar("SELECT Description FROM EDIReceivers WHERE ID = 3"));
-			Assert.Equal("<Request/>", Scalar("SELECT XmlTemplate FROM EDIMessageTemplates WHERE ID = 1"));
-			Assert.Equal(new[] { "BelriBexEDIPayerTemplatesLastDataUpdate", "BelriBexPayersLastDataUpdate" }, Keys("SELECT ConfigurationKey FROM BelriBexConfigurations WHERE ConfigurationKey LIKE '%LastDataUpdate' ORDER BY ConfigurationKey"));
+			Assert.Equal("207Q00000X", Scalar("SELECT Code FROM TaxonomyCodes WHERE ID = 1"));
+			Assert.Equal(new[] { "BelriBexPomisLastDataUpdate" }, Keys("SELECT ConfigurationKey FROM BelriBexConfigurations WHERE ConfigurationKey LIKE '%LastDataUpdate' ORDER BY ConfigurationKey"));
 		}
 
 		string[] Keys(string sql)
