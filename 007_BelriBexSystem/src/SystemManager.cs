@@ -252,8 +252,7 @@ namespace BelriBex.System
             {
                 global::System.Windows.MessageBox.Show($"Entering ValidateSystem; Update Database: {updateDatabase}");
             }
-            // The shared version is read before every run and stored in the field that
-            // ValidateDatabaseObjects later passes to the verifier.
+            // The shared version is read before every run.
             sharedDBVersion = GetCurrentDBVersion();
             if (ApplicationSettings.appSettings().LogEvents)
             {
@@ -627,10 +626,9 @@ namespace BelriBex.System
                     if (ValidSystemComponentName)
                     {
                         _sysDbVerifier = new SystemDbVerifier(this.SystemComponentType);
-                        // This uses the sharedDBVersion field, which is set by
-                        // ValidateSystem(Boolean). If this method is called on its own before
-                        // that, the field is still 0 and the verifier is told that no version
-                        // exists.
+                        // Read here, as the practice version is below, so a direct call gets the
+                        // shared database's version too.
+                        sharedDBVersion = GetCurrentDBVersion();
                         _sysDbVerifier.CurrentDBVersion = sharedDBVersion;
                         if (ApplicationSettings.appSettings().LogEvents)
                         {
