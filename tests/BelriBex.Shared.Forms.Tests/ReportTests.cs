@@ -278,13 +278,16 @@ namespace BelriBex.Shared.Forms.Tests
 			payerReport.Save();
 			db.Add(manager, "report0105.txt", "CLAIMS ACCEPTED: 2");
 			db.Add(manager, "remit0105.ERA", "ISA*00~BPR*I*150.00*C*ACH~");
+			db.Add(manager, "PAYER0105.txt", "PAYER LIST");
 			manager.ShowReportViewer();
 			Form viewer = Application.OpenForms.OfType<ReportViewer>().Single();
 			ComboBox types = Find<ComboBox>(viewer, "cboReportTypes");
 
 			Assert.Single(types.Items.Cast<string>(), t => t == "Show All Report Types");
+			Assert.Single(types.Items.Cast<string>(), t => t.StartsWith("PR-"));
 			Assert.Contains("PR-Payer Report", types.Items.Cast<string>());
-			Assert.False(manager.GetReportTypes().ContainsKey("PR"));
+			// The grid names a local type's reports by it too.
+			Assert.Equal("PR - Payer Report", Find<DataGridView>(viewer, "dataGrid").Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["RName"].Value == "PAYER0105.txt").Cells["RType"].Value);
 
 			types.SelectedItem = "ERA-Electronic Remittance Advice";
 			using (MessageBoxes boxes = new MessageBoxes())

@@ -299,8 +299,9 @@ namespace BelriBex.Shared.Forms.Reports
             //get the report types defined by EDI
             Hashtable allTypes;
 
-            // A copy, so the local types are not added to the manager's cached table.
-            allTypes = new Hashtable(_reportManager.GetReportTypes());
+            // The local types go into the manager's table too, which names each report's type
+            // in the grid.
+            allTypes = _reportManager.GetReportTypes();
             List<LocalReportType> localReportTypes = _reportManager.GetLocalReportTypes();
 
             foreach (LocalReportType item in localReportTypes)
