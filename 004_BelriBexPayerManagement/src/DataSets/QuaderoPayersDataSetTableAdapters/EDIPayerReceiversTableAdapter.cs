@@ -138,10 +138,10 @@ namespace BelriBex.PayerManagement.DataSets.QuaderoPayersDataSetTableAdapters {
             // because NULL never equals a parameter. For example, with IsNull_PayerID = 1 and
             // Original_PayerID = DBNull, only rows whose PayerID IS NULL match.
             this._adapter.DeleteCommand.CommandText = "DELETE FROM [EDIPayerReceivers] WHERE (((:IsNull_PayerReceiverID = 1 AND [PayerRe" +
-                "ceiverID] IS NULL) OR ([PayerReceiverID] = :Original_PayerReceiverID)) AND ((:I" +
-                "sNull_PayerID = 1 AND [PayerID] IS NULL) OR ([PayerID] = :Original_PayerID)) AN" +
-                "D ((:IsNull_ReceiverID = 1 AND [ReceiverID] IS NULL) OR ([ReceiverID] = :Origina" +
-                "l_ReceiverID)))";
+				"ceiverID] IS NULL) OR ([PayerReceiverID] = :Original_PayerReceiverID)) AND ((:I" +
+				"sNull_PayerID = 1 AND [PayerID] IS NULL) OR ([PayerID] = :Original_PayerID)) AN" +
+				"D ((:IsNull_ReceiverID = 1 AND [ReceiverID] IS NULL) OR ([ReceiverID] = :Origina" +
+				"l_ReceiverID)))";
             this._adapter.DeleteCommand.CommandType = global::System.Data.CommandType.Text;
             // The six parameters alternate between the IsNull flag and the original value for each
             // column. Delete writes them by index 0 to 5, so their order must match.
@@ -156,7 +156,7 @@ namespace BelriBex.PayerManagement.DataSets.QuaderoPayersDataSetTableAdapters {
             // PayerReceiverID is inserted from the supplied value and not generated here. Passing
             // null writes NULL into that column.
             this._adapter.InsertCommand.CommandText = "INSERT INTO [EDIPayerReceivers] ([PayerReceiverID], [PayerID], [ReceiverID]) VAL" +
-                "UES (:PayerReceiverID, :PayerID, :ReceiverID)";
+				"UES (:PayerReceiverID, :PayerID, :ReceiverID)";
             this._adapter.InsertCommand.CommandType = global::System.Data.CommandType.Text;
             this._adapter.InsertCommand.Parameters.Add(CreateParameter("PayerReceiverID", global::System.Data.DbType.Int32, 0, "PayerReceiverID", global::System.Data.DataRowVersion.Current, false));
             this._adapter.InsertCommand.Parameters.Add(CreateParameter("PayerID", null, 0, "PayerID", global::System.Data.DataRowVersion.Current, false));
@@ -166,11 +166,11 @@ namespace BelriBex.PayerManagement.DataSets.QuaderoPayersDataSetTableAdapters {
             // The SET clause includes PayerReceiverID, so the key itself can be changed. The WHERE
             // clause uses the original values and the same IsNull_ scheme as the delete.
             this._adapter.UpdateCommand.CommandText = "UPDATE [EDIPayerReceivers] SET [PayerReceiverID] = :PayerReceiverID, [PayerID] =" +
-                " :PayerID, [ReceiverID] = :ReceiverID WHERE (((:IsNull_PayerReceiverID = 1 AND" +
-                " [PayerReceiverID] IS NULL) OR ([PayerReceiverID] = :Original_PayerReceiverID))" +
-                " AND ((:IsNull_PayerID = 1 AND [PayerID] IS NULL) OR ([PayerID] = :Original_Paye" +
-                "rID)) AND ((:IsNull_ReceiverID = 1 AND [ReceiverID] IS NULL) OR ([ReceiverID] =" +
-                " :Original_ReceiverID)))";
+				" :PayerID, [ReceiverID] = :ReceiverID WHERE (((:IsNull_PayerReceiverID = 1 AND" +
+				" [PayerReceiverID] IS NULL) OR ([PayerReceiverID] = :Original_PayerReceiverID))" +
+				" AND ((:IsNull_PayerID = 1 AND [PayerID] IS NULL) OR ([PayerID] = :Original_Paye" +
+				"rID)) AND ((:IsNull_ReceiverID = 1 AND [ReceiverID] IS NULL) OR ([ReceiverID] =" +
+				" :Original_ReceiverID)))";
             this._adapter.UpdateCommand.CommandType = global::System.Data.CommandType.Text;
             // The new values fill indexes 0 to 2, and the IsNull and original pairs fill indexes 3
             // to 8. The typed Update overload relies on this order.
