@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Data.Common;
 using System.Globalization;
 using System.Reflection;
 using Advantage.Data.Provider;
@@ -124,7 +125,9 @@ namespace Dashboard.DataLayer.Advantage
             }
             catch (AdsException e)
             {
-                BelriBexLogging.WriteErrorLogFile("Error " + e.Number + " connecting to " + connectionString + ": " + e.Message);
+                // The data source and user only: the password never goes to the log file.
+                DbConnectionStringBuilder logon = new DbConnectionStringBuilder { ConnectionString = connectionString };
+                BelriBexLogging.WriteErrorLogFile("Error " + e.Number + " connecting to " + logon["Data Source"] + " as " + logon["User ID"] + ": " + e.Message);
                 return false;
             }
         }
