@@ -24,6 +24,8 @@ namespace Examples.Dashboard
 				Console.Error.WriteLine("usage: Dashboard.exe wizard PROFILE PASSWORD USER USERPASSWORD | show PROFILE PASSWORD");
 				return 2;
 			}
+			// The host's part: the example's version stands in for DashboardUI.exe's in the Dashboard's log.
+			Logging.ProductVersion = Application.ProductVersion;
 			// The splash screen: the data layer, the shared connection and the shared tables.
 			SplashScreenProcessing splash = new SplashScreenProcessing();
 			Console.WriteLine("Started: " + splash.LoadDataLayer(AppDomain.CurrentDomain.BaseDirectory));
@@ -84,7 +86,20 @@ namespace Examples.Dashboard
 			DashboardFormProcessing form = new DashboardFormProcessing();
 			foreach (DashboardPracticeWindowMappingRow mapping in form.GetPracticeWindowMappingForProfileId(profile.ID))
 			{
-				Console.WriteLine("Practice " + mapping.PracticeName.Trim() + ": " + (form.LoadPracticeConnection(mapping.ID) ? "open" : "not open"));
+				bool open;
+				try
+				{
+					open = form.LoadPracticeConnection(mapping.ID);
+				}
+				catch (DashboardException e)
+				{
+					// A practice that refuses its logon is passed over; the next one is shown.
+					Console.WriteLine("Practice " + mapping.PracticeName.Trim() + ": not open (" + e.Message + ")");
+					continue;
+				}
+				Console.WriteLine("Practice " + mapping.PracticeName.Trim() + ": " + (open ? "open" : "not open"));
+				if (!open)
+					continue;
 				foreach (DashboardSelectedTotalsRow total in form.GetSelectedTotalsForProfileId(profile.ID))
 				{
 					QueryParameterSettings settings = new QueryParameterSettings();
