@@ -1282,11 +1282,12 @@ namespace BelriBex.Shared.Forms.Reports
             if (d == DialogResult.OK)
             {
                 // Both cached type lists are cleared before reloading so the combo picks up the
-                // types just edited in the dialog.
+                // types just edited in the dialog; "Show All Report Types" is selected again, as on load.
                 _reportManager.ClearLocalReportTypes();
                 _reportManager.ClearReportTypes();
                 cboReportTypes.Items.Clear();
                 LoadReportTypes();
+                cboReportTypes.SelectedIndex = 0;
             }
             
         }
