@@ -93,7 +93,7 @@ namespace Examples.Dashboard
 				}
 				catch (DashboardException e)
 				{
-					// A practice that refuses its logon is passed over; the next one is shown.
+					// A practice that can't be loaded is passed over; the next one is shown.
 					Console.WriteLine("Practice " + mapping.PracticeName.Trim() + ": not open (" + e.Message + ")");
 					continue;
 				}
