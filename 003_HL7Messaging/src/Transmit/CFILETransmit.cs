@@ -50,19 +50,27 @@ namespace HL7Messaging.Transmit
 		/// <summary>
 		/// Writes each requested library to "&lt;library&gt;.txt" in the connection's
 		/// SyncFileLocation (FilePath when that is empty), one item a line with its fields
-		/// separated by '|'.
+		/// separated by '|'. Each item written is reported against the number of items of all the
+		/// libraries being sent.
 		/// </summary>
 		public void Transmit(Libraries librariesToTransmit, CConnectionInfo con)
 		{
 			string dir = PathEnd(String.IsNullOrEmpty(con.SyncFileLocation) ? con.FilePath : con.SyncFileLocation);
 			Directory.CreateDirectory(dir);
-			WriteLibrary(dir, Resource.Providers, librariesToTransmit.Providers, con);
-			WriteLibrary(dir, Resource.Facilities, librariesToTransmit.Facilities, con);
-			WriteLibrary(dir, Resource.ProcedureCodes, librariesToTransmit.ProcedureCodes, con);
-			WriteLibrary(dir, Resource.DiagnosisCodes, librariesToTransmit.DiagnosisCodes, con);
+			int totalCount = CountOf(librariesToTransmit.Providers) + CountOf(librariesToTransmit.Facilities) +
+				CountOf(librariesToTransmit.ProcedureCodes) + CountOf(librariesToTransmit.DiagnosisCodes);
+			WriteLibrary(dir, Resource.Providers, librariesToTransmit.Providers, con, totalCount);
+			WriteLibrary(dir, Resource.Facilities, librariesToTransmit.Facilities, con, totalCount);
+			WriteLibrary(dir, Resource.ProcedureCodes, librariesToTransmit.ProcedureCodes, con, totalCount);
+			WriteLibrary(dir, Resource.DiagnosisCodes, librariesToTransmit.DiagnosisCodes, con, totalCount);
 		}
 
-		private void WriteLibrary<T>(string dir, string libraryType, List<T> items, CConnectionInfo con)
+		private static int CountOf(ICollection items)
+		{
+			return items == null ? 0 : items.Count;
+		}
+
+		private void WriteLibrary<T>(string dir, string libraryType, List<T> items, CConnectionInfo con, int totalCount)
 		{
 			if (items == null)
 			{
@@ -81,7 +89,7 @@ namespace HL7Messaging.Transmit
 					writer.WriteLine(String.Join("|", values));
 					if (TransmitLibrarySyncResult != null)
 					{
-						TransmitLibrarySyncResult(libraryType, con.ConnectionName, items.Count);
+						TransmitLibrarySyncResult(libraryType, con.ConnectionName, totalCount);
 					}
 				}
 			}
