@@ -68,7 +68,9 @@ namespace Examples.BelriBexHost
 					return Eligibility(args[3], int.Parse(args[4]), int.Parse(args[5]));
 				case "reports":
 					ReportManager reports = new ReportManager();
-					reports.ReportsDownloadDirectory = reports.PracticeDataDirectory = reports.ProgramPath = args[3];
+					reports.ReportsDownloadDirectory = reports.PracticeDataDirectory = args[3];
+					// The host's program folder, where RELAYH.exe and era.exe stand: this example's own.
+					reports.ProgramPath = Application.StartupPath;
 					reports.ERADownloadDirectory = System.IO.Path.Combine(args[3], "ERA");
 					reports.EDIReceiverName = "RELAYHEALTH";
 					Console.WriteLine("Reports loaded: " + reports.LoadReports());
