@@ -85,6 +85,7 @@ namespace BelriBex.Shared.EdiProcessor.Edi270
                     string configurationValue = dr.GetNullableString("ConfigurationValue");
                     belriBexConfiguration.SetConfigurationValue(configurationType, configurationKey, configurationValue);
                 }
+                dr.Close();
 
                 //get the next interchange control number.
                 dr = _dataAccess.SelectNextInterchangeControlNumber();
@@ -97,6 +98,10 @@ namespace BelriBex.Shared.EdiProcessor.Edi270
             }
             finally
             {
+                if (dr != null)
+                {
+                    dr.Close();
+                }
                 dr = null;
             }
             return belriBexConfiguration;
@@ -160,6 +165,10 @@ namespace BelriBex.Shared.EdiProcessor.Edi270
             }
             finally
             {
+                if (dr != null)
+                {
+                    dr.Close();
+                }
                 dr = null;
             }
             return ediMessageTemplateFieldMappings;
@@ -240,6 +249,10 @@ namespace BelriBex.Shared.EdiProcessor.Edi270
             }
             finally
             {
+                if (dr != null)
+                {
+                    dr.Close();
+                }
                 dr = null;
             }
             return ediReceiver;
@@ -272,6 +285,10 @@ namespace BelriBex.Shared.EdiProcessor.Edi270
             }
             finally
             {
+                if (dr != null)
+                {
+                    dr.Close();
+                }
                 dr = null;
             }
             return practiceSettings;
@@ -308,6 +325,10 @@ namespace BelriBex.Shared.EdiProcessor.Edi270
             }
             finally
             {
+                if (dr != null)
+                {
+                    dr.Close();
+                }
                 dr = null;
             }
             return ediTransaction;
@@ -335,6 +356,10 @@ namespace BelriBex.Shared.EdiProcessor.Edi270
             }
             finally
             {
+                if (dr != null)
+                {
+                    dr.Close();
+                }
                 dr = null;
             }
             return appointment;
@@ -405,6 +430,10 @@ namespace BelriBex.Shared.EdiProcessor.Edi270
             }
             finally
             {
+                if (dr != null)
+                {
+                    dr.Close();
+                }
                 dr = null;
             }
 
@@ -450,6 +479,10 @@ namespace BelriBex.Shared.EdiProcessor.Edi270
             }
             finally
             {
+                if (dr != null)
+                {
+                    dr.Close();
+                }
                 dr = null;
             }
             return practice;
@@ -483,6 +516,10 @@ namespace BelriBex.Shared.EdiProcessor.Edi270
             }
             finally
             {
+                if (dr != null)
+                {
+                    dr.Close();
+                }
                 dr = null;
             }
             return patientProvider;
@@ -610,6 +647,10 @@ namespace BelriBex.Shared.EdiProcessor.Edi270
             }
             finally
             {
+                if (dr != null)
+                {
+                    dr.Close();
+                }
                 dr = null;
             }
             return patientPayersProviderEligibility;
@@ -769,6 +810,10 @@ namespace BelriBex.Shared.EdiProcessor.Edi270
             }
             finally
             {
+                if (dr != null)
+                {
+                    dr.Close();
+                }
                 dr = null;
             }
             return patientPayers;
@@ -858,6 +903,10 @@ namespace BelriBex.Shared.EdiProcessor.Edi270
             }
             finally
             {
+                if (dr != null)
+                {
+                    dr.Close();
+                }
                 dr = null;
             }
             return patientInsuranceGuarantors;
@@ -902,6 +951,10 @@ namespace BelriBex.Shared.EdiProcessor.Edi270
             }
             finally
             {
+                if (dr != null)
+                {
+                    dr.Close();
+                }
                 dr = null;
             }
         }
@@ -934,6 +987,10 @@ namespace BelriBex.Shared.EdiProcessor.Edi270
             }
             finally
             {
+                if (dr != null)
+                {
+                    dr.Close();
+                }
                 dr = null;
             }
         }
