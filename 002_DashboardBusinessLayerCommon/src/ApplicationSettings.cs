@@ -356,9 +356,10 @@ namespace Dashboard.BusinessLayer.Common
                     readStream = file.OpenRead();
                     ApplicationSettings appSettings = (ApplicationSettings)serializer.Deserialize(readStream);
 
-                    // Server, install path, default directory and network type are not taken from
+                    // Server, install path and network type are not taken from
                     // the file; those are derived below or left as they are.
                     upToDate = appSettings.upToDate;
+                    defaultDirectory = appSettings.DefaultDirectory;
                     settingsSaved = appSettings.SettingsSaved;
                     coreProduct = appSettings.CoreProduct;
                     lastProfile = appSettings.LastProfile;
