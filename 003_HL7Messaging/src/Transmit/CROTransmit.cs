@@ -47,7 +47,7 @@ namespace HL7Messaging.Transmit
 					// message writes the file again.
 					File.WriteAllText(path, m.MessageData);
 
-					using (FileStream stream = new FileStream(path, FileMode.Open))
+					using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
 					{
 						try
 						{
