@@ -393,7 +393,7 @@ public class DbStmt : IDisposable {
         if (Reader.GetFieldType(ix) == typeof(double)) {
             return Reader.GetDouble(ix);
         }
-        return double.Parse(Reader[ix].ToString(), CultureInfo.InvariantCulture);
+        return Convert.ToDouble(Reader[ix], CultureInfo.InvariantCulture);
     }
     public double F(string fldName, double nullValue) {
         int ix = Reader.GetOrdinal(fldName);
@@ -401,7 +401,7 @@ public class DbStmt : IDisposable {
         if (Reader.GetFieldType(ix) == typeof(double)) {
             return Reader.GetDouble(ix);
         }
-        return double.Parse(Reader[ix].ToString(), CultureInfo.InvariantCulture);
+        return Convert.ToDouble(Reader[ix], CultureInfo.InvariantCulture);
     }
 
     // decimal
@@ -410,7 +410,7 @@ public class DbStmt : IDisposable {
         if (Reader.GetFieldType(ix) == typeof(decimal)) {
             return Reader.GetDecimal(ix);
         }
-        return decimal.Parse(Reader[ix].ToString(), CultureInfo.InvariantCulture);
+        return Convert.ToDecimal(Reader[ix], CultureInfo.InvariantCulture);
     }
     public decimal D(string fldName, decimal nullValue) {
         int ix = Reader.GetOrdinal(fldName);
@@ -418,7 +418,7 @@ public class DbStmt : IDisposable {
         if (Reader.GetFieldType(ix) == typeof(decimal)) {
             return Reader.GetDecimal(ix);
         }
-        return decimal.Parse(Reader[ix].ToString(), CultureInfo.InvariantCulture);
+        return Convert.ToDecimal(Reader[ix], CultureInfo.InvariantCulture);
     }
 
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using Xunit;
 
@@ -37,6 +38,17 @@ namespace ZalveRen.Tests
                     Assert.Equal(3, q.I("len"));
                     Assert.Equal(2.5, q.F("price"));
                     Assert.Equal(2.5m, q.D("price"));
+                    // A locale with a decimal comma reads the same value.
+                    CultureInfo culture = CultureInfo.CurrentCulture;
+                    CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                    try
+                    {
+                        Assert.Equal(2.5m, q.D("price"));
+                    }
+                    finally
+                    {
+                        CultureInfo.CurrentCulture = culture;
+                    }
                     Assert.False(q.Read());
                     Assert.True(q.IsEof);
                 }
