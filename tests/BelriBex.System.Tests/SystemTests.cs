@@ -342,6 +342,8 @@ namespace BelriBex.System.Tests
 			string encrypted = cipher.EncryptText("Acme Health 60054", "0123456789abcdef", "TripleDES");
 			Assert.NotEqual("Acme Health 60054", encrypted);
 			Assert.Equal("Acme Health 60054", cipher.DecryptText(encrypted, "0123456789abcdef", "TripleDES"));
+			encrypted = cipher.EncryptText("M\u00fcller Clinic", "0123456789abcdef", "TripleDES");
+			Assert.Equal("M\u00fcller Clinic", cipher.DecryptText(encrypted, "0123456789abcdef", "TripleDES"));
 		}
 	}
 }

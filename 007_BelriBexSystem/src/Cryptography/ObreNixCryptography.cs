@@ -147,7 +147,7 @@ namespace BelriBex.System.Cryptography
 
             alg = GetEncryptionProviderObject(encryptionMode);
 
-            byte[] pt = Encoding.ASCII.GetBytes(text);
+            byte[] pt = Encoding.UTF8.GetBytes(text);
             var ms = new MemoryStream();
 
             alg.Key = GetLegalKey(key, encryptionMode); ;
