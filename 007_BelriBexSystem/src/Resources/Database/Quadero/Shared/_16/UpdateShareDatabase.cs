@@ -470,7 +470,7 @@ namespace BelriBex.System.Resources.Database.Quadero.Shared._17
             get
             {
                 if (resourceMan == null)
-                    resourceMan = new ResourceManager("BelriBex.System.Resources.Database.Quadero.Shared._17.SharedTablesQuaderoV16", typeof(SharedTablesQuaderoV17).Assembly);
+                    resourceMan = new ResourceManager("BelriBex.System.Resources.Database.Quadero.Shared._17.SharedTablesQuaderoV17", typeof(SharedTablesQuaderoV17).Assembly);
                 return resourceMan;
             }
         }
