@@ -237,7 +237,7 @@ namespace BelriBex.System
 
                     var _with8 = new AdsParameter();
                     _with8.Direction = ParameterDirection.Input;
-                    _with8.DbType = DbType.AnsiString;
+                    _with8.DbType = DbType.Int32;
                     _with8.ParameterName = "IsProduction";
                     _with8.Size = 0;
                     _with8.Value = intIsProduction;
