@@ -479,7 +479,7 @@ namespace HL7.DataLayer.SqlServerDL
             this.sqlDeleteMessagesByTriggerID.CommandText = resources.GetString("sqlDeleteMessagesByTriggerID.CommandText");
             this.sqlDeleteMessagesByTriggerID.Connection = this.sqlPracticeConnection;
             this.sqlDeleteMessagesByTriggerID.Parameters.AddRange(new System.Data.SqlClient.SqlParameter[] {
-            new System.Data.SqlClient.SqlParameter("@TriggerID", System.Data.SqlDbType.Char, 32, System.Data.ParameterDirection.Input, false, 0, 0, "ID", System.Data.DataRowVersion.Original, null)});
+            new System.Data.SqlClient.SqlParameter("@TriggerID", System.Data.SqlDbType.Char, 32, System.Data.ParameterDirection.Input, false, 0, 0, "TriggerID", System.Data.DataRowVersion.Original, null)});
             // 
             // sqlSelectMessagesByTriggerID
             // 
