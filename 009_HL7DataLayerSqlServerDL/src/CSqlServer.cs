@@ -366,6 +366,7 @@ namespace HL7.DataLayer.SqlServerDL
                     // An A40 merge trigger records its merge reference, so later rows whose CharID
                     // matches it are treated as part of that merge.
                     sMergeRefCharID = tmpTrigRow.Merge_Reference;
+                    bSkipTrigger = false;
                 }
                 else //check if we have a continuous db cycle
                   if (tmpTrigRow.CharID == sMergeRefCharID && tmpTrigRow.CharID.Length > 0 && sMergeRefCharID.Length > 0)
