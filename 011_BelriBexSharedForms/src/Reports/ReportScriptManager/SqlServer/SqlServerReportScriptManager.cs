@@ -100,6 +100,7 @@ namespace BelriBex.Shared.Forms.Reports.ReportScriptManager.SqlServer
                 keyPair = BelriBex.Common.WelnenixDecrypt.GetDBCredentials(BelriBex.Common.Utilities.ApplicationSettings.appSettings().InstallPath);
                 sqlConnSB.UserID = keyPair.Key;
                 sqlConnSB.Password = keyPair.Value;
+                strSystemUserConnectionString = sqlConnSB.ConnectionString;
             }
             catch (Exception)
             {
