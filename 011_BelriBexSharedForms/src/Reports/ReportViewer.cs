@@ -1287,7 +1287,7 @@ namespace BelriBex.Shared.Forms.Reports
                 _reportManager.ClearReportTypes();
                 cboReportTypes.Items.Clear();
                 LoadReportTypes();
-                cboReportTypes.SelectedIndex = 0;
+                cboReportTypes.SelectedIndex = SHOW_ANY_REPORT_TYPE;
             }
             
         }
