@@ -113,6 +113,10 @@ namespace BelriBex.Shared.Forms
         {
             // Set before Close so an Activated event during closing cannot start the task again.
             _tasksCompleted = true;
+            if (e.Error != null)
+            {
+                MessageBox.Show(this, e.Error.Message, StatusTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             Close();
         }
 
