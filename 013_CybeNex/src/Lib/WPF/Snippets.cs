@@ -43,14 +43,18 @@ namespace CybeNex.Lib.WPF
             if (wpfWindow != null)
             {
                 // Cursor.Position is in screen pixels, while Left, Top, Width and Height are WPF
-                // device-independent units. The two agree only at 96 DPI.
+                // device-independent units, so the cursor is converted to those units first.
                 var currentCursorPos = System.Windows.Forms.Cursor.Position;
+                var cursorPoint = new Point(currentCursorPos.X, currentCursorPos.Y);
+                var presentationSource = PresentationSource.FromVisual(wpfWindow);
+                if (presentationSource != null && presentationSource.CompositionTarget != null)
+                    cursorPoint = presentationSource.CompositionTarget.TransformFromDevice.Transform(cursorPoint);
                 var topLeft = new Point(wpfWindow.Left, wpfWindow.Top);
-                // Width and Height are NaN on a window sized to its content; a NaN rectangle then
-                // contains no point.
-                Size size = new Size(wpfWindow.Width, wpfWindow.Height);
+                // Width and Height are NaN on a window sized to its content, so the rendered
+                // ActualWidth and ActualHeight are used instead.
+                Size size = new Size(wpfWindow.ActualWidth, wpfWindow.ActualHeight);
                 var wpfWindowRectangle = new Rect(topLeft, size);
-                return wpfWindowRectangle.Contains(currentCursorPos.X,currentCursorPos.Y);
+                return wpfWindowRectangle.Contains(cursorPoint);
             }
             return false;
         }
