@@ -127,10 +127,15 @@ namespace CybeNex.Lib.Win32
 
         /// <summary>
         /// The return and new value are declared as long, which is 64 bits in .NET, while the
-        /// native value is a 32-bit LONG. Callers should read only the low 32 bits.
+        /// native value is a 32-bit LONG, so the native calls take and return an int.
         /// </summary>
+        public static long GetWindowLong(IntPtr hWnd, int nIndex)
+        {
+            return GetWindowLongNative(hWnd, nIndex);
+        }
+
         [DllImport("user32.dll", EntryPoint = "GetWindowLong")]
-        public static extern long GetWindowLong(IntPtr hWnd, int nIndex);
+        private static extern int GetWindowLongNative(IntPtr hWnd, int nIndex);
 
         [DllImport("user32.dll", EntryPoint = "GetWindowRect")]
         public static extern bool GetWindowRect(IntPtr hWnd, out Win32.Structures.RECT rect);
@@ -156,12 +161,19 @@ namespace CybeNex.Lib.Win32
         public static extern IntPtr MonitorFromRect(ref Win32.Structures.RECT rect, int dwFlags);
 
         /// <summary>
-        /// The count parameters are declared as long (64-bit), so their layout depends on how the
-        /// marshaller passes them to the native function.
+        /// The count parameters are declared as long (64-bit) and are narrowed to the native
+        /// widths before being passed to the native function.
         /// </summary>
+        public static void mouse_event(
+            Win32.Definitions.MouseEvent dwMouseEventFlags, long dx, long dy, long cButtons, long dwExtraInfo)
+        {
+            IntPtr extraInfo = IntPtr.Size == 8 ? new IntPtr(dwExtraInfo) : new IntPtr(unchecked((int)dwExtraInfo));
+            mouse_event_native(dwMouseEventFlags, unchecked((int)dx), unchecked((int)dy), unchecked((int)cButtons), extraInfo);
+        }
+
         [DllImport("user32.dll", EntryPoint = "mouse_event")]
-        public static extern void mouse_event(
-            Win32.Definitions.MouseEvent dwMouseEventFlags, long dx, long dy, long cButtons, long dwExtraInfo);
+        private static extern void mouse_event_native(
+            Win32.Definitions.MouseEvent dwMouseEventFlags, int dx, int dy, int cButtons, IntPtr dwExtraInfo);
 
         [DllImport("user32.dll", EntryPoint = "IsWindow")]
         public static extern bool IsWindow(IntPtr hwnd);
@@ -230,8 +242,13 @@ namespace CybeNex.Lib.Win32
         [DllImport("user32.dll", EntryPoint = "SetWindowsHookEx")]
         public static extern int SetWindowsHookEx(int idHook, WindowsHookProc lpfn, IntPtr hInstance, int threadId);
 
+        public static long SetWindowLong(IntPtr hWnd, int nIndex, long dwNewLong)
+        {
+            return SetWindowLongNative(hWnd, nIndex, unchecked((int)dwNewLong));
+        }
+
         [DllImport("user32.dll", EntryPoint = "SetWindowLong")]
-        public static extern long SetWindowLong(IntPtr hWnd, int nIndex, long dwNewLong);
+        private static extern int SetWindowLongNative(IntPtr hWnd, int nIndex, int dwNewLong);
 
         [DllImport("user32.dll", EntryPoint = "SetWindowPos")]
         public static extern bool SetWindowPos(
@@ -249,11 +266,11 @@ namespace CybeNex.Lib.Win32
         /// <summary>
         /// Finds the first child of hwndParent with class lpszClass. Searching starts from the
         /// first child because hwndChildAfter is IntPtr.Zero, and the window name passed is
-        /// string.Empty rather than null.
+        /// null so any title matches.
         /// </summary>
         public static IntPtr FW(IntPtr hwndParent, string lpszClass)
         {
-            return FindWindowEx(hwndParent, IntPtr.Zero, lpszClass, string.Empty);
+            return FindWindowEx(hwndParent, IntPtr.Zero, lpszClass, null);
         }
 
         #endregion Public Methods and Operators
