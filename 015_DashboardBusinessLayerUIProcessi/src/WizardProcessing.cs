@@ -1416,10 +1416,10 @@ namespace Dashboard.BusinessLayer.UIProcessing
                     {
                         profileID = (Guid)profile[0]["ID"];
                     }
-                    // Existing mappings are read again from the database for the current profile
-                    // ID. They are compared with the in-memory table only by practice name.
+                    // Existing mappings are taken from the in-memory table, so rows added by an
+                    // earlier pass are found. They are matched by practice name.
                     DashboardPracticeWindowMappingDataTable existingMappings
-                        = GetPracticeMappingsForProfileId(profileID);
+                        = practiceMapping;
                     if (existingMappings != null && existingMappings.Rows.Count > 0)
                     {
                         DashboardPracticeWindowMappingRow practiceMappingRow = null;
@@ -1429,11 +1429,9 @@ namespace Dashboard.BusinessLayer.UIProcessing
                             {
                                 if (row.PracticeName == name)
                                 {
-                                    // The database row is matched by name, but the row that gets
-                                    // edited or removed is the one in the in-memory
-                                    // practiceMapping table with the same ID. If only the database
-                                    // holds that ID, the result is null and a new row is added
-                                    // instead.
+                                    // The row is matched by name, and the row that gets edited or
+                                    // removed is the one in the in-memory practiceMapping table
+                                    // with the same ID.
                                     practiceMappingRow = GetPracticeMappingRowById(row.ID);
                                 }
                             }
@@ -1464,7 +1462,7 @@ namespace Dashboard.BusinessLayer.UIProcessing
                             }
                         }
                         // The row doesn't exist, so we need to add it.
-                        else
+                        else if (node.Checked)
                         {
                             DashboardPracticeWindowMappingRow row = practiceMapping.NewDashboardPracticeWindowMappingRow();
                             row.ID = Guid.NewGuid();
@@ -1483,7 +1481,7 @@ namespace Dashboard.BusinessLayer.UIProcessing
                         }
                     }
                     // Just insert a new row since there are no existing mappings.
-                    else
+                    else if (node.Checked)
                     {
                         DashboardPracticeWindowMappingRow row = practiceMapping.NewDashboardPracticeWindowMappingRow();
                         row.ID = Guid.NewGuid();

@@ -114,6 +114,34 @@ namespace Dashboard.Tests
 			Assert.Equal("The given practice window mapping is empty.", e.Message);
 		}
 
+		/// <summary>
+		/// Going back to the practice step and on again maps the checked practice once; a practice
+		/// logged on to but left unchecked is not mapped.
+		/// </summary>
+		[Fact]
+		public void PracticeStepMapsEachCheckedPracticeOnce()
+		{
+			db.Start();
+			WizardProcessing wizard = new WizardProcessing(Guid.Empty);
+			wizard.Init();
+			DashboardProfilesRow profile = wizard.Profile.NewDashboardProfilesRow();
+			profile.ID = Guid.NewGuid();
+			profile.ProfileName = "Back and forth";
+			wizard.Profile.AddDashboardProfilesRow(profile);
+			DashboardAvailablePracticesRow practice = wizard.GetAvailablePractices()[0];
+			Assert.True(wizard.LoginToPractice(practice.DataSet_Name, practice.Data_Path, "clerk", "secret"));
+			TreeView tree = new TreeView();
+			TreeNode node = tree.Nodes.Add(practice.DataSet_Name);
+			foreach (string window in new[] { "Totals", "Trends", "Warnings" })
+				node.Nodes.Add(window).Checked = true;
+
+			Assert.False(wizard.AddSelectedPractices(tree));
+			node.Checked = true;
+			wizard.AddSelectedPractices(tree);
+			Assert.True(wizard.AddSelectedPractices(tree));
+			Assert.Single(wizard.PracticeMappings);
+		}
+
 		[Fact]
 		public void ProfileLogonChecksThePasswordAndLetsTheDefaultProfileIn()
 		{
