@@ -238,12 +238,13 @@ namespace HL7.DataLayer.PervasiveDL
             OdbcCommand updCmd = null;
             if (sharedOrPractice == false)
             {
-                // Use the shared object
+                // Use the shared object on a connection of its own
+                pvPracticeConnection = new OdbcConnection();
                 SetPracticeConnectionString(conn);
                 updCmd = new OdbcCommand(strSQL, pvPracticeConnection);
             }
 
-            // The query runs on the practice connection whichever value sharedOrPractice has. The
+            // The query runs on the connection selected above. The
             // result is only type-checked and discarded; true is returned unless an exception is
             // thrown.
             updCmd = new OdbcCommand(strSQL, pvPracticeConnection);
@@ -251,6 +252,10 @@ namespace HL7.DataLayer.PervasiveDL
             {
                 Object obj = new object();
 
+                if (pvPracticeConnection != tmpCon)
+                {
+                    pvPracticeConnection.Open();
+                }
                 obj = updCmd.ExecuteScalar();
                 if (obj.GetType() != typeof(System.DBNull))
                 {
@@ -272,6 +277,13 @@ namespace HL7.DataLayer.PervasiveDL
             finally
             {
                 updCmd.Dispose();
+                if (pvPracticeConnection != tmpCon)
+                {
+                    pvPracticeConnection.Dispose();
+                    CPatientDemographics.GetPDem().SetConnection(tmpCon.ConnectionString);
+                    CScheduling.GetSch().SetConnection(tmpCon.ConnectionString);
+                    CReports.GetReports().SetConnection(tmpCon.ConnectionString);
+                }
                 pvPracticeConnection = tmpCon;
             }
 
