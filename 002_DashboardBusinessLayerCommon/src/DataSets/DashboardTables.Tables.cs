@@ -461,7 +461,7 @@ namespace Dashboard.BusinessLayer.Common.DataSets {
         }
         
         /// <summary>
-        ///The rest of ProvidersRow, whose head is in DashboardTables.4.Designer.cs.
+        ///The rest of ProvidersRow, whose head is in DashboardTables.WarningAndDisplayRows.Designer.cs.
         ///</summary>
         public partial class ProvidersRow {
             public string Code {
