@@ -98,18 +98,18 @@ namespace HL7Messaging.Transmit
 
 								if (result)
 								{
-									m.Status = (eMessageStatus)eMessageStatus.Transmitted;
+									m.Status = eMessageStatus.Transmitted;
 								}
 								else
 								{
 									ErrorCount++;
-									m.Status = (eMessageStatus) eMessageStatus.Fault;					
+									m.Status = eMessageStatus.Fault;					
 								}
 							}
 							else
 							{
 								// Not sending the file, fabricate a success code
-								m.Status = (eMessageStatus)eMessageStatus.Transmitted;					
+								m.Status = eMessageStatus.Transmitted;					
 							}
 
 						} 
@@ -118,7 +118,7 @@ namespace HL7Messaging.Transmit
 							// A false result from UploadFile is counted above, an exception here;
 							// both are logged below.
 							ErrorCount++;
-							m.Status = (eMessageStatus) eMessageStatus.Fault;					
+							m.Status = eMessageStatus.Fault;					
 							m.ErrorMsg = exc.Message;
 							LastErrorMessage=exc.Message;
 						}

@@ -90,11 +90,11 @@ namespace BelriBex.Shared.Forms.Reports.ReportScriptManager.SqlServer
             string strSystemUserConnectionString = connString;
             try
             {
-                string strDecUrInreConnectionString = BelriBex.Common.Cryptography.Cryptography.DecryptConnectionString(connString);
-                strDecUrInreConnectionString = BelriBex.Shared.DataAccess.DataAccessTasks.CleanUpConnectionString(strDecUrInreConnectionString,
+                string strDecryptedConnectionString = BelriBex.Common.Cryptography.Cryptography.DecryptConnectionString(connString);
+                strDecryptedConnectionString = BelriBex.Shared.DataAccess.DataAccessTasks.CleanUpConnectionString(strDecryptedConnectionString,
                                                                                                                     BelriBexInitializer.GetInitializer().GetDatabaseProvider());
                 // Throws if the cleaned string is not valid SQL Server connection syntax.
-                System.Data.SqlClient.SqlConnectionStringBuilder sqlConnSB = new System.Data.SqlClient.SqlConnectionStringBuilder(strDecUrInreConnectionString);
+                System.Data.SqlClient.SqlConnectionStringBuilder sqlConnSB = new System.Data.SqlClient.SqlConnectionStringBuilder(strDecryptedConnectionString);
 
                 System.Collections.Generic.KeyValuePair<string, string> keyPair = new System.Collections.Generic.KeyValuePair<string, string>();
                 keyPair = BelriBex.Common.WelnenixDecrypt.GetDBCredentials(BelriBex.Common.Utilities.ApplicationSettings.appSettings().InstallPath);
