@@ -215,13 +215,13 @@ namespace BelriBex.Shared.Forms.Reports
 
         private void SetSearchCriteria_Uploaded()
         {
-            cboReportTypes.SelectedIndex = 0;
+            cboReportTypes.SelectedIndex = SHOW_ANY_REPORT_TYPE;
             cboProcessedStatus.SelectedIndex = SHOW_STATUS_UPLOADED;
         }
 
         private void SetSearchCriteria_Unprocessed_Today()
         {
-            cboReportTypes.SelectedIndex = 0;
+            cboReportTypes.SelectedIndex = SHOW_ANY_REPORT_TYPE;
             cboProcessedStatus.SelectedIndex = SHOW_STATUS_UNPROCESSED;
             // Setting the date-range index first fires cboDateRange_SelectedIndexChanged, which
             // enables the pickers; the dates can then be filled in and are read by
@@ -285,7 +285,7 @@ namespace BelriBex.Shared.Forms.Reports
 
         private void InitDefaultControlState()
         {
-            cboReportTypes.SelectedIndex = 0;
+            cboReportTypes.SelectedIndex = SHOW_ANY_REPORT_TYPE;
             cboProcessedStatus.SelectedIndex = SHOW_STATUS_UNPROCESSED;
             // Index 0 ("Show All Dates") fires the date-range handler, which disables and clears
             // the pickers.
