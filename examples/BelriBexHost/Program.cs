@@ -15,10 +15,10 @@ namespace Examples.BelriBexHost
 	/// <summary>
 	/// What the practice-management program does with the BelriBex components, on a QUADERO 18 shared
 	/// database and a practice database on the Advantage stand-in:
-	///   BelriBexHost.exe SHARED.ADD PRACTICE.ADD system                 007: ValidateSystem
-	///   BelriBexHost.exe SHARED.ADD PRACTICE.ADD payers                 004: the payer cursor
-	///   BelriBexHost.exe SHARED.ADD PRACTICE.ADD 270 PATIENT CASE APPT  001 and 012: a 270 sent, its 271 read
-	///   BelriBexHost.exe SHARED.ADD PRACTICE.ADD reports FOLDER         011: the report viewer on a folder
+	///   BelriBexHost.exe SHARED.ADD PRACTICE.ADD system                 BelriBex.System: ValidateSystem
+	///   BelriBexHost.exe SHARED.ADD PRACTICE.ADD payers                 BelriBex.PayerManagement: the payer cursor
+	///   BelriBexHost.exe SHARED.ADD PRACTICE.ADD 270 PATIENT CASE APPT  BelriBex.Shared.EdiProcessor and BelriBex.Shared.Web: a 270 sent, its 271 read
+	///   BelriBexHost.exe SHARED.ADD PRACTICE.ADD reports FOLDER         BelriBex.Shared.Forms: the report viewer on a folder
 	/// </summary>
 	static class Program
 	{

@@ -1,4 +1,4 @@
--- What the METRO data update delivers to a QUADERO 18 shared database made by 007's scripts: the
+-- What the METRO data update delivers to a QUADERO 18 shared database made by BelriBex.System's scripts: the
 -- submitter, a clearinghouse at a loopback address, two payers, and one payer's 270 templates and
 -- field mappings.
 INSERT INTO BelriBexConfigurationTypes VALUES (1, 'Eligibility', 'Eligibility settings');

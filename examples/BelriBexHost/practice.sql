@@ -1,5 +1,5 @@
 -- The host practice program's side of a 270 (its practice database is not in this code base): the
--- procedures 001 calls on it, answering for one practice, provider and patient with one case,
+-- procedures BelriBex.Shared.EdiProcessor calls on it, answering for one practice, provider and patient with one case,
 -- appointment and primary payer (60054).
 CREATE TABLE IF NOT EXISTS __ads_procedures (name TEXT PRIMARY KEY, body TEXT);
 INSERT OR REPLACE INTO __ads_procedures VALUES

@@ -11,7 +11,7 @@ using HL7.DataLayer.DLMain;
 namespace Examples.HL7Administration
 {
 	/// <summary>
-	/// The HL7 administration program's part for 010:
+	/// The HL7 administration program's part for HL7.Administration.Forms:
 	///   HL7Administration.exe SHAREDDATA.ADD PRACTICE
 	/// opens the shared database on the Advantage stand-in as the Messenger does (making its shared
 	/// HL7 tables), reads the practice's connections, and shows a window whose panel is

@@ -6,9 +6,9 @@ namespace Examples.Libraries
 {
 	/// <summary>
 	/// What a caller of the small libraries does:
-	///   dbcon PROVIDER CONNECTIONSTRING TABLE   005: DbCon reads a table and prints its rows
-	///   time                                    013: RealDateTime asks the daytime servers of App.config
-	///   settings ALLUSERSPATH PRODUCT [WEEKS]   019: the update client's settings loaded, changed and saved
+	///   dbcon PROVIDER CONNECTIONSTRING TABLE   ZalveRen: DbCon reads a table and prints its rows
+	///   time                                    CybeNex: RealDateTime asks the daytime servers of App.config
+	///   settings ALLUSERSPATH PRODUCT [WEEKS]   Common: the update client's settings loaded, changed and saved
 	/// </summary>
 	static class Program
 	{
