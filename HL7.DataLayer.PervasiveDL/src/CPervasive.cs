@@ -884,10 +884,8 @@ namespace HL7.DataLayer.PervasiveDL
                     t.ErrorMsg = dr.GetString((int)HL7TriggerColumns.ErrorMsg).TrimEnd(trim);
                     t.CaseID = dr.GetInt32((int)HL7TriggerColumns.CaseID);
                     t.CharID = dr.GetString((int)HL7TriggerColumns.CharID).TrimEnd(trim);
-                    DateTime dt = new DateTime();
-                    dt = dr.GetDate((int)HL7TriggerColumns.CreateDt);
-                    TimeSpan ts = new TimeSpan();
-                    ts = dr.GetTime((int)HL7TriggerColumns.CreateTm);
+                    DateTime dt = dr.GetDate((int)HL7TriggerColumns.CreateDt);
+                    TimeSpan ts = dr.GetTime((int)HL7TriggerColumns.CreateTm);
                     t.CreateDt = dt.Add(ts);
                     t.EventType = (eHL7EventType)dr.GetInt32((int)HL7TriggerColumns.EventType);
                     t.HL7MsgType = (eHL7MessageType)dr.GetInt32((int)HL7TriggerColumns.HL7MsgType);
@@ -1215,10 +1213,8 @@ namespace HL7.DataLayer.PervasiveDL
                     msg.Status = (HL7.Common.eMessageStatus)dr.GetInt32((int)HL7MessagesColumns.Status);
                     msg.TriggerID = dr.GetString((int)HL7MessagesColumns.TriggerID);
                     msg.xferCount = dr.GetInt32((int)HL7MessagesColumns.xferCount);
-                    DateTime dt = new DateTime();
-                    dt = dr.GetDate((int)HL7MessagesColumns.xferDt);
-                    TimeSpan ts = new TimeSpan();
-                    ts = dr.GetTime((int)HL7MessagesColumns.xferTm);
+                    DateTime dt = dr.GetDate((int)HL7MessagesColumns.xferDt);
+                    TimeSpan ts = dr.GetTime((int)HL7MessagesColumns.xferTm);
                     msg.xferDate = dt.Add(ts);
 
                     msg.CompressedMessageData = dr.GetString((int)HL7MessagesColumns.Message).TrimEnd(charsToTrim);

@@ -96,8 +96,7 @@ namespace BelriBex.Shared.Forms.Reports.ReportScriptManager.SqlServer
                 // Throws if the cleaned string is not valid SQL Server connection syntax.
                 System.Data.SqlClient.SqlConnectionStringBuilder sqlConnSB = new System.Data.SqlClient.SqlConnectionStringBuilder(strDecryptedConnectionString);
 
-                System.Collections.Generic.KeyValuePair<string, string> keyPair = new System.Collections.Generic.KeyValuePair<string, string>();
-                keyPair = BelriBex.Common.WelnenixDecrypt.GetDBCredentials(BelriBex.Common.Utilities.ApplicationSettings.appSettings().InstallPath);
+                System.Collections.Generic.KeyValuePair<string, string> keyPair = BelriBex.Common.WelnenixDecrypt.GetDBCredentials(BelriBex.Common.Utilities.ApplicationSettings.appSettings().InstallPath);
                 sqlConnSB.UserID = keyPair.Key;
                 sqlConnSB.Password = keyPair.Value;
                 strSystemUserConnectionString = sqlConnSB.ConnectionString;
