@@ -1470,7 +1470,7 @@ namespace HL7.DataLayer.AdvantageDL
             
             adsPracticeConnection.ConnectionString =
                 QuaderoLogin.FindADSSYSConn(adsPracticeConnection.ConnectionString);
-            AdsCommand cmdPatRegNoPre = new AdsCommand(Resource.UpdateAppointment, this.adsPracticeConnection);
+            AdsCommand cmdUpdateAppointment = new AdsCommand(Resource.UpdateAppointment, this.adsPracticeConnection);
             try
             {
                 if (Appointmentds._Appointment != null && Appointmentds._Appointment.Rows.Count > 0)
@@ -1497,7 +1497,7 @@ namespace HL7.DataLayer.AdvantageDL
                         param21.ParameterName = "AppointmentID";
                         param21.Size = 0;
                         param21.Value = sID;
-                        cmdPatRegNoPre.Parameters.Add(param21);
+                        cmdUpdateAppointment.Parameters.Add(param21);
 
                         AdsParameter param22 = new AdsParameter();
                         param22.Direction = System.Data.ParameterDirection.Input;
@@ -1507,7 +1507,7 @@ namespace HL7.DataLayer.AdvantageDL
                         // every code produced is a single digit from 2 to 6.
                         param22.Size = 1;
                         param22.Value = status.ToString();
-                        cmdPatRegNoPre.Parameters.Add(param22);
+                        cmdUpdateAppointment.Parameters.Add(param22);
 
                         AdsParameter param23 = new AdsParameter();
                         param23.Direction = System.Data.ParameterDirection.Input;
@@ -1515,7 +1515,7 @@ namespace HL7.DataLayer.AdvantageDL
                         param23.ParameterName = "UpdateTime";
                         param23.Size = 0;
                         param23.Value = AppointmentTime;
-                        cmdPatRegNoPre.Parameters.Add(param23);
+                        cmdUpdateAppointment.Parameters.Add(param23);
 
                         AdsParameter param24 = new AdsParameter();
                         param24.Direction = System.Data.ParameterDirection.Input;
@@ -1523,11 +1523,11 @@ namespace HL7.DataLayer.AdvantageDL
                         param24.ParameterName = "IsIn";
                         param24.Size = 1;
                         param24.Value = isIn;
-                        cmdPatRegNoPre.Parameters.Add(param24);
+                        cmdUpdateAppointment.Parameters.Add(param24);
 
-                        cmdPatRegNoPre.CommandType = System.Data.CommandType.StoredProcedure;
-                        cmdPatRegNoPre.Connection.Open();
-                        cmdPatRegNoPre.ExecuteNonQuery();
+                        cmdUpdateAppointment.CommandType = System.Data.CommandType.StoredProcedure;
+                        cmdUpdateAppointment.Connection.Open();
+                        cmdUpdateAppointment.ExecuteNonQuery();
 
                         // The update itself runs on the system connection. A fresh connection on
                         // the saved string is set before the trigger is raised, so that later
@@ -1568,13 +1568,13 @@ namespace HL7.DataLayer.AdvantageDL
             }
             finally
             {
-                if (cmdPatRegNoPre != null)
+                if (cmdUpdateAppointment != null)
                 {
                     // Connection here is the system connection the command was built with, not the
                     // connection restored above.
-                    cmdPatRegNoPre.Connection.Close();
-                    cmdPatRegNoPre.Dispose();
-                    cmdPatRegNoPre = null;
+                    cmdUpdateAppointment.Connection.Close();
+                    cmdUpdateAppointment.Dispose();
+                    cmdUpdateAppointment = null;
                 }
             }
         } // end of UpdateAppointment()

@@ -815,14 +815,14 @@ namespace HL7.DataLayer.SqlServerDL
             // The function receives dates only. The time limits are applied by the checks below.
             sb1.Append("('" + sstr + "', '" + estr + "')");
             sb1.Append(" where [Unique ID]=" + (RptApptID) + " order by [Appt Date]");
-            string FathaCommand = sb1.ToString();
+            string selectSql = sb1.ToString();
 
-            SqlCommand sqlFathaCommand = new SqlCommand(FathaCommand, sqlPracticeConnection);
+            SqlCommand sqlSelectCommand = new SqlCommand(selectSql, sqlPracticeConnection);
 
             try
             {
-                sqlFathaCommand.Connection.Open();
-                sqlReader = sqlFathaCommand.ExecuteReader();
+                sqlSelectCommand.Connection.Open();
+                sqlReader = sqlSelectCommand.ExecuteReader();
 
                 while (sqlReader.Read())
                 {
@@ -851,7 +851,7 @@ namespace HL7.DataLayer.SqlServerDL
             finally
             {
                 if (sqlReader != null) sqlReader.Close();
-                sqlFathaCommand.Connection.Close();
+                sqlSelectCommand.Connection.Close();
             }
             return true;
         }
@@ -866,14 +866,14 @@ namespace HL7.DataLayer.SqlServerDL
             sb1.Append(Utils.BuildColumnList(Enum.GetNames(typeof(RepeatAppointmentColumns))));
             sb1.Append("FROM [Repeat Appointment] ");
             sb1.Append("where [Unique ID] = " + RptApptID);
-            string FathaCommand = sb1.ToString();
+            string selectSql = sb1.ToString();
             
-            SqlCommand sqlFathaCommand = new SqlCommand(FathaCommand, sqlPracticeConnection);
+            SqlCommand sqlSelectCommand = new SqlCommand(selectSql, sqlPracticeConnection);
 
             try
             {
-                sqlFathaCommand.Connection.Open();
-                sqlReader = sqlFathaCommand.ExecuteReader();
+                sqlSelectCommand.Connection.Open();
+                sqlReader = sqlSelectCommand.ExecuteReader();
 
                 if (sqlReader.Read())
                 {
@@ -900,7 +900,7 @@ namespace HL7.DataLayer.SqlServerDL
             finally
             {
                 if (sqlReader != null) sqlReader.Close();
-                sqlFathaCommand.Connection.Close();
+                sqlSelectCommand.Connection.Close();
             }
 
             return true;
@@ -1108,14 +1108,14 @@ namespace HL7.DataLayer.SqlServerDL
             StringBuilder sb1 = new StringBuilder("SELECT [Ending Date]");
             sb1.Append("FROM [Repeat Appointment] ");
             sb1.Append("where [Unique ID] = " + ApptID);
-            string FathaCommand = sb1.ToString();
+            string selectSql = sb1.ToString();
 
-            SqlCommand sqlFathaCommand = new SqlCommand(FathaCommand, sqlPracticeConnection);
+            SqlCommand sqlSelectCommand = new SqlCommand(selectSql, sqlPracticeConnection);
 
             try
             {
-                sqlFathaCommand.Connection.Open();
-                sqlReader = sqlFathaCommand.ExecuteReader();
+                sqlSelectCommand.Connection.Open();
+                sqlReader = sqlSelectCommand.ExecuteReader();
 
                 if (sqlReader.Read())
                 {
@@ -1141,7 +1141,7 @@ namespace HL7.DataLayer.SqlServerDL
             finally
             {
                 if (sqlReader != null) sqlReader.Close();
-                sqlFathaCommand.Connection.Close();
+                sqlSelectCommand.Connection.Close();
             }
             return false;
         }

@@ -138,8 +138,8 @@ namespace HL7.DataLayer.SqlServerDL
             sqlMessageRecordsCount.Append(" WHERE [Connection]='" + (ConnectionName ?? "").Replace("'", "''") + "'");
             // Any status above 1 counts as failed here.
             sqlMessageRecordsCount.Append(" AND [Status]>1");
-            string messagesCount = sqlMessageRecordsCount.ToString();
-            return RunScalar(messagesCount);
+            string countSql = sqlMessageRecordsCount.ToString();
+            return RunScalar(countSql);
         }
 
         //This function will pull/store all messages with Status = 2 thru 10, and will return messages that have

@@ -861,7 +861,7 @@ namespace HL7Messaging
             {
                 //maybe its not a time, like with specialty patients
             }
-            TimeSpan yest2 = new TimeSpan(hour, minute, 0);
+            TimeSpan apptTime = new TimeSpan(hour, minute, 0);
 
             foreach (Appointment.InstanceTblRow row in ds.InstanceTbl.Rows)
             {
@@ -885,7 +885,7 @@ namespace HL7Messaging
                 HL7Message.MessageData = message.ToString();
                 // LastInstanceDate ends up as the start of the last instance processed, date plus
                 // appointment time. Rows are taken in the order the data layer returns them.
-                LastInstanceDate = HL7Message.AptRepeatDate.AddHours(yest2.Hours).AddMinutes(yest2.Minutes);
+                LastInstanceDate = HL7Message.AptRepeatDate.AddHours(apptTime.Hours).AddMinutes(apptTime.Minutes);
                 cnt++;
                 HL7Messages.Add(HL7Message);
                 if (LogMessageData)

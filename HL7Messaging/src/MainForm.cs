@@ -720,7 +720,7 @@ namespace HL7Messaging {
 			// Events are processed when any connection is registered; a connection that is not
 			// registered is marked DISABLED in memory, so the later steps of this cycle skip it.
 			regSuccessful = false;
-			string sCoPara = "";
+			string sPPServerDirectory = "";
 			for (int j = 0; j < ConnCount; j++) {
 				CConnectionInfo Con = CConnections.GetCon()[j];
 				if (Con.Status == eConnectionStatus.ENABLED) {
@@ -824,17 +824,17 @@ namespace HL7Messaging {
 										// "D:\pp " becomes "D:\pp\". Its first character is shown
 										// as the drive being searched.
 										if ((sPPServiceDirectory.Length == 0) || (sPPServiceDirectory == "")) {
-											sCoPara = "P:\\ppart\\";
+											sPPServerDirectory = "P:\\ppart\\";
 										} else {
-											sCoPara = Con.PPServiceDirectory.Trim() + "\\";
+											sPPServerDirectory = Con.PPServiceDirectory.Trim() + "\\";
 										}
-										ApplicationSettings.appSettings().PPServerDirectory = sCoPara.Trim();
+										ApplicationSettings.appSettings().PPServerDirectory = sPPServerDirectory.Trim();
 										
 										SynchronizeLibraries(Con);
 										
-										UpdateDisplayedMessage("Finding CrossFire application..." + Environment.NewLine + "Searching " + sCoPara[0].ToString() + " drive...");
+										UpdateDisplayedMessage("Finding CrossFire application..." + Environment.NewLine + "Searching " + sPPServerDirectory[0].ToString() + " drive...");
 										FileUtilities fileutil = new FileUtilities();
-										fileutil.GetLocationOfFile(sCoPara, "XFire.exe");
+										fileutil.GetLocationOfFile(sPPServerDirectory, "XFire.exe");
 										List<string> fileLocation = fileutil.FilesFound;
 										// Could be more than one instance of XFire found.
 										if (fileLocation.Count <= 0) {
@@ -1157,14 +1157,14 @@ namespace HL7Messaging {
 
 		private void WriteMessages(ArrayList HL7Messages, eTargetSystem ConnectionType) {
 			int iSynchronizeBreak = 50;
-			bool TsSameAsPrev = false;
+			bool bDuplicateInBatch = false;
 			IHL7Data DB = DLMain.GetDB();
 			Hashtable onlyStoreOnce = new Hashtable();
 			int x = 0;
 			foreach (CMessage TheMessage in HL7Messages) {
 				x++;
 
-				TsSameAsPrev = false;
+				bDuplicateInBatch = false;
 				//Check to see if this message is the same as the last one.
 				//Hash check to see if in list
 				string msgKey = TheMessage.MessageData;
@@ -1173,14 +1173,14 @@ namespace HL7Messaging {
 				// that ID before CreateMessage. The key is the whole message text, so any
 				// difference gives a new entry.
 				if (onlyStoreOnce.ContainsKey(msgKey)) {
-					TsSameAsPrev = true;
+					bDuplicateInBatch = true;
 					TheMessage.MessageDataID = (String)(onlyStoreOnce[msgKey]);
 				}
 
 				UpdateDisplayedMessage("Saving Message " + x.ToString() + " to Database for connection: " + TheMessage.Connection);
 				DB.ConnectionType = ConnectionType;
 				DB.CreateMessage(TheMessage);
-				if (!TsSameAsPrev) {
+				if (!bDuplicateInBatch) {
 					onlyStoreOnce.Add(msgKey, TheMessage.MessageDataID);
 				}
 
@@ -1202,8 +1202,8 @@ namespace HL7Messaging {
 			// Waits in whole 100 ms steps and truncates: 1.5 gives 15 steps, 0.05 gives none.
 			// Thread.Sleep blocks the UI thread without pumping messages, so the window does not
 			// repaint during the wait.
-			int WaitMiliSec = (int)(Seconds * 10);
-			for (int i = 0; i < WaitMiliSec; i++)
+			int WaitSteps = (int)(Seconds * 10);
+			for (int i = 0; i < WaitSteps; i++)
 				System.Threading.Thread.Sleep(100);
 		}
 
@@ -1592,7 +1592,7 @@ namespace HL7Messaging {
 			if (m_logEvents)
 				Logging.BelriBexLogging.WriteEventLogFile("Beginning writing messages: " + System.DateTime.Now.ToLongTimeString());
 
-			bool bTransferedToCrossFire = false;
+			bool bBulkFileUploaded = false;
 			bool bHasMessages = false;
 
 			bool bTransferAsBulkFile = Yaulw.Registry.RegKey.GetKey<bool>("CommMgr", "Choice_SendBulkFile", true);
@@ -1600,16 +1600,16 @@ namespace HL7Messaging {
 			string orgID = Con.PracticeID;
 			// Write out to local directory.
 			string tempDirectory = Yaulw.Tools.PathNaming.PathEndsWithNoSlash(System.IO.Path.GetTempPath());
-			string sysFileName = string.Format("Bulk_Demographics_Data_for_Org_{0}", orgID);
-			string sysFileExt = "txt";
+			string bulkFileName = string.Format("Bulk_Demographics_Data_for_Org_{0}", orgID);
+			string bulkFileExt = "txt";
 			// Example: PracticeID "123" gives "<temp>\Bulk_Demographics_Data_for_Org_123.txt",
 			// with one message per line.
-			string sysFile = string.Format(@"{0}\{1}.{2}", tempDirectory, sysFileName, sysFileExt);
-			var pbtc_file_writer = new Yaulw.File.FileWriter(sysFileName, sysFileExt, tempDirectory, true);
+			string bulkFile = string.Format(@"{0}\{1}.{2}", tempDirectory, bulkFileName, bulkFileExt);
+			var bulkFileWriter = new Yaulw.File.FileWriter(bulkFileName, bulkFileExt, tempDirectory, true);
 			// Write Each Patient
-			foreach (var htmlUtilityAsHL7 in MessagesToWrite) {
+			foreach (var message in MessagesToWrite) {
 				bHasMessages = true;
-				pbtc_file_writer.WriteLineA(htmlUtilityAsHL7.MessageData);
+				bulkFileWriter.WriteLineA(message.MessageData);
 			}
 
 			// Keep a copy of the file when a bulk path is configured.
@@ -1624,7 +1624,7 @@ namespace HL7Messaging {
 						System.IO.Directory.CreateDirectory(filecp);
 					// The copy overwrites an earlier file of the same name. Copy errors are
 					// ignored so the upload still runs.
-					System.IO.File.Copy(sysFile, filecp + sysFileName + "." + sysFileExt, true);
+					System.IO.File.Copy(bulkFile, filecp + bulkFileName + "." + bulkFileExt, true);
 				}
 			}
 			catch (Exception)
@@ -1638,7 +1638,7 @@ namespace HL7Messaging {
 						int nPort = ApplicationSettings.appSettings().Choice_Port;
 						string url = ApplicationSettings.appSettings().Choice_Url;
 						CommMgrFileTransferClient.API.SetNetworkSettings(url, (uint)nPort);
-						bTransferedToCrossFire = CommMgrFileTransferClient.API.UploadBulkFile(sysFile);
+						bBulkFileUploaded = CommMgrFileTransferClient.API.UploadBulkFile(bulkFile);
 					}
 				}
 			}
@@ -1650,11 +1650,11 @@ namespace HL7Messaging {
 			}
 
 			// Delete the local file
-			if (System.IO.File.Exists(sysFile))
-				System.IO.File.Delete(sysFile);
+			if (System.IO.File.Exists(bulkFile))
+				System.IO.File.Delete(bulkFile);
 
 			if (m_logEvents) {
-				if (bTransferedToCrossFire)
+				if (bBulkFileUploaded)
 					Logging.BelriBexLogging.WriteEventLogFile("Finished writing messages: " + System.DateTime.Now.ToLongTimeString());
 			}
 
@@ -1662,7 +1662,7 @@ namespace HL7Messaging {
 			// succeeded, or when bulk upload is off and at least one patient message was built.
 			// With no messages it stays unsynchronized, so SynchronizeConnections tries this
 			// connection again on a later full cycle.
-			if (bTransferedToCrossFire || !bTransferAsBulkFile && bHasMessages) {
+			if (bBulkFileUploaded || !bTransferAsBulkFile && bHasMessages) {
 				Con.IsSynchronized = true;
 				Con.Sequence = MessagesToWrite.Count;
 				Con.SynchronizedDt = DateTime.Now;

@@ -55,7 +55,7 @@ namespace HL7Messaging.Triggers
 
 			CHL7Create HL7ProMessageObj;
 			CMessage M = null;
-			CMessage UPDATE_RESOURCE = null;
+			CMessage recentChartIDMessage = null;
 			ArrayList messages = new ArrayList();
 			try
 			{
@@ -76,12 +76,12 @@ namespace HL7Messaging.Triggers
 						// so it is not picked up again.
 						if (Trigger.IntID > 0)
 						{
-							UPDATE_RESOURCE = DLMain.GetDB().GetRecentChartIDFromMessageData(Trigger, Con.ConnectionName);
+							recentChartIDMessage = DLMain.GetDB().GetRecentChartIDFromMessageData(Trigger, Con.ConnectionName);
 							// The recent chart-ID message is queued before the appointment
 							// message, so it is sent first.
-							if (UPDATE_RESOURCE != null && UPDATE_RESOURCE.MessageData.Length > 0)
+							if (recentChartIDMessage != null && recentChartIDMessage.MessageData.Length > 0)
 							{
-								HL7Messages.Add(UPDATE_RESOURCE);
+								HL7Messages.Add(recentChartIDMessage);
 							}
 							this.CTriggerProcessing_UpdateMessageEvent("Creating appointment message for appt. Id: " + Trigger.IntID);
 							M = HL7ProMessageObj.CreateAppointmentMessage(Trigger, Con, 0);
