@@ -17,7 +17,7 @@ using ApplicationSettings = BelriBex.Common.Utilities.ApplicationSettings;
 using Logger = BelriBex.Common.Logging.BelriBexLogging;
 
 using Resource = BelriBex.Common.Resource;
-using ServiceReceiver = BelriBex.Common.eServiceType;
+using ServiceType = BelriBex.Common.eServiceType;
 
 namespace BelriBex.Shared.Forms
 {
@@ -34,7 +34,7 @@ namespace BelriBex.Shared.Forms
         public event EventHandler Close;
 
         #region PROPERTY ServiceType
-        public ServiceReceiver ServiceType
+        public ServiceType ServiceType
         {
             get{ return this._serviceType;}
             set{ this._serviceType = value; }
@@ -70,7 +70,7 @@ namespace BelriBex.Shared.Forms
         private PayerDataTable payers;
         private string selectedCellValue = String.Empty;
         private BelriBex.PayerManagement.Payer payer = new BelriBex.PayerManagement.Payer();
-        private ServiceReceiver _serviceType;
+        private ServiceType _serviceType;
         private System.Windows.Forms.Button _parentAddButton = null;
         private bool editingSystem = false;
         private bool _hasData = false;
@@ -87,7 +87,7 @@ namespace BelriBex.Shared.Forms
         #region === EVENT HANDLERS / METHODS ======
 
         #region METHOD Initialize
-        public void Initialize(ServiceReceiver serviceType)
+        public void Initialize(ServiceType serviceType)
         {
             Logger.ErrorLogFile = Resource.EligibilityErrorLog;
             Logger.MessageLogFile = Resource.EligibilityMessageLog;

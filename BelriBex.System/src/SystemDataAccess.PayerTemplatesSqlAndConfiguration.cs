@@ -91,7 +91,7 @@ namespace BelriBex.System
 			foreach(DataRow row in table.Rows)
 			{
 				int iD = GetNullableInteger(row,"ID");
-				int editypeDataMappingID = GetNullableInteger(row,"EDIMessageDataMappingID");
+				int ediMessageDataMappingID = GetNullableInteger(row,"EDIMessageDataMappingID");
 				string templateField = GetNullableString(row,"TemplateField");
 				string dataSource = GetNullableString(row,"DataSource");
 				string dataField = GetNullableString(row,"DataField");
@@ -102,7 +102,7 @@ namespace BelriBex.System
 				nonQueryCommand = new NonQueryCommand(command);
 				nonQueryCommand.CommandType = CommandType.StoredProcedure;
 				nonQueryCommand.AddParameters(new IDbDataParameter[] {nonQueryCommand.CreateParameter(ParameterDirection.Input, BelriBexDbType.Int, "ID", iD), 
-																		 nonQueryCommand.CreateParameter(ParameterDirection.Input, BelriBexDbType.Int, "EdiMessageDataMappingID", editypeDataMappingID),
+																		 nonQueryCommand.CreateParameter(ParameterDirection.Input, BelriBexDbType.Int, "EdiMessageDataMappingID", ediMessageDataMappingID),
 																		 nonQueryCommand.CreateParameter(ParameterDirection.Input, BelriBexDbType.String, "TemplateField", templateField.Trim(), 50),
 																		 nonQueryCommand.CreateParameter(ParameterDirection.Input, BelriBexDbType.String, "DataSource", dataSource.Trim(), 50),
 																		 nonQueryCommand.CreateParameter(ParameterDirection.Input, BelriBexDbType.String, "DataField", dataField.Trim(), 50)
@@ -133,7 +133,7 @@ namespace BelriBex.System
 			{
 				int iD = GetNullableInteger(row,"ID");
 				string payerID = GetNullableString(row,"PayerID");
-				int editypeDatamappingID = GetNullableInteger(row,"EDIMessageDataMappingID");
+				int ediMessageDataMappingID = GetNullableInteger(row,"EDIMessageDataMappingID");
 
 				//update spUpdateEDIMessagePayerDataMappings t-sql
 				sql = "spUpdateEDIMessagePayerDataMappings";
@@ -144,7 +144,7 @@ namespace BelriBex.System
 				// short text fields.
 				nonQueryCommand.AddParameters(new IDbDataParameter[] {nonQueryCommand.CreateParameter(ParameterDirection.Input, BelriBexDbType.Int, "ID", iD), 
 																		 nonQueryCommand.CreateParameter(ParameterDirection.Input, BelriBexDbType.String, "PayerID", payerID.Trim(), 20),
-																		 nonQueryCommand.CreateParameter(ParameterDirection.Input, BelriBexDbType.Int, "EDIMessageDataMappingID", editypeDatamappingID)
+																		 nonQueryCommand.CreateParameter(ParameterDirection.Input, BelriBexDbType.Int, "EDIMessageDataMappingID", ediMessageDataMappingID)
 																	 });
 				
 
@@ -215,7 +215,7 @@ namespace BelriBex.System
 			{
 				int iD = GetNullableInteger(row,"ID");
 				int editypeID = GetNullableInteger(row,"EDIMessageTypeID");
-				int edittIPID = GetNullableInteger(row,"EDITemplateTypeID");
+				int ediTemplateTypeID = GetNullableInteger(row,"EDITemplateTypeID");
 				string xmlTemplate = GetNullableString(row,"XmlTemplate");
 				string description = GetNullableString(row,"Description");
 
@@ -228,7 +228,7 @@ namespace BelriBex.System
 				// unlike the other text fields, which go as String with a size.
 				nonQueryCommand.AddParameters(new IDbDataParameter[] {nonQueryCommand.CreateParameter(ParameterDirection.Input, BelriBexDbType.Int, "ID", iD), 
 																		 nonQueryCommand.CreateParameter(ParameterDirection.Input, BelriBexDbType.Int, "EdiMessageTypeID", editypeID),
-																		 nonQueryCommand.CreateParameter(ParameterDirection.Input, BelriBexDbType.Int, "EdiTemplateTypeID", edittIPID),
+																		 nonQueryCommand.CreateParameter(ParameterDirection.Input, BelriBexDbType.Int, "EdiTemplateTypeID", ediTemplateTypeID),
 																		 nonQueryCommand.CreateParameter(ParameterDirection.Input, BelriBexDbType.Binary, "XmlTemplate", xmlTemplate.Trim()),
 											 							 nonQueryCommand.CreateParameter(ParameterDirection.Input, BelriBexDbType.String, "Description", description.Trim(), 255)
 																	 });

@@ -554,56 +554,56 @@ namespace HL7.Administration.Forms
         /// normal layout. Visibility and Opacity are set together. With false, partner and practice
         /// visibility are left alone so the target-specific code decides them.
         /// </summary>
-        private void EnableChoiceConnectionControlsAndSettings(bool btrue)
+        private void EnableChoiceConnectionControlsAndSettings(bool isChoiceConnection)
         {
-            lblTargetIP.Visibility = (btrue) ? Visibility.Hidden : Visibility.Visible;
-            lblTargetIP.Opacity = (btrue) ? 0.0 : 1.0;
+            lblTargetIP.Visibility = (isChoiceConnection) ? Visibility.Hidden : Visibility.Visible;
+            lblTargetIP.Opacity = (isChoiceConnection) ? 0.0 : 1.0;
 
-            ConfigureLnk.Visibility = (btrue) ? Visibility.Hidden : Visibility.Visible;
-            ConfigureLnk.Opacity = (btrue) ? 0.0 : 1.0;
+            ConfigureLnk.Visibility = (isChoiceConnection) ? Visibility.Hidden : Visibility.Visible;
+            ConfigureLnk.Opacity = (isChoiceConnection) ? 0.0 : 1.0;
 
-            lblComputer.Visibility = (btrue) ? Visibility.Hidden : Visibility.Visible;
-            lblComputer.Opacity = (btrue) ? 0.0 : 1.0;
+            lblComputer.Visibility = (isChoiceConnection) ? Visibility.Hidden : Visibility.Visible;
+            lblComputer.Opacity = (isChoiceConnection) ? 0.0 : 1.0;
 
-            ComputerEb.IsEnabled = (btrue) ? false : true;
-            ComputerEb.Text = (btrue) ? "" : ComputerEb.Text;
-            ComputerEb.Visibility = (btrue) ? Visibility.Hidden : Visibility.Visible;
-            ComputerEb.Opacity = (btrue) ? 0.0 : 1.0;
-            ComputerEb.HasText = (btrue) ? true : ComputerEb.HasText;
+            ComputerEb.IsEnabled = (isChoiceConnection) ? false : true;
+            ComputerEb.Text = (isChoiceConnection) ? "" : ComputerEb.Text;
+            ComputerEb.Visibility = (isChoiceConnection) ? Visibility.Hidden : Visibility.Visible;
+            ComputerEb.Opacity = (isChoiceConnection) ? 0.0 : 1.0;
+            ComputerEb.HasText = (isChoiceConnection) ? true : ComputerEb.HasText;
 
-            lblPartner_Id.Visibility = (btrue) ? Visibility.Hidden : lblPartner_Id.Visibility;  // Otherwise, loading IDs may control the visibility
-            lblPartner_Id.Opacity = (btrue) ? 0.0 : 1.0;
+            lblPartner_Id.Visibility = (isChoiceConnection) ? Visibility.Hidden : lblPartner_Id.Visibility;  // Otherwise, loading IDs may control the visibility
+            lblPartner_Id.Opacity = (isChoiceConnection) ? 0.0 : 1.0;
 
-            tbPartnerId.IsEnabled = (btrue) ? false : true;
-            tbPartnerId.Text = (btrue) ? "" : tbPartnerId.Text;
-            tbPartnerId.Visibility = (btrue) ? Visibility.Hidden : tbPartnerId.Visibility;  // Otherwise, loading IDs may control the visibility
-            tbPartnerId.Opacity = (btrue) ? 0.0 : 1.0;
-            tbPartnerId.HasText = (btrue) ? true : tbPartnerId.HasText;
+            tbPartnerId.IsEnabled = (isChoiceConnection) ? false : true;
+            tbPartnerId.Text = (isChoiceConnection) ? "" : tbPartnerId.Text;
+            tbPartnerId.Visibility = (isChoiceConnection) ? Visibility.Hidden : tbPartnerId.Visibility;  // Otherwise, loading IDs may control the visibility
+            tbPartnerId.Opacity = (isChoiceConnection) ? 0.0 : 1.0;
+            tbPartnerId.HasText = (isChoiceConnection) ? true : tbPartnerId.HasText;
 
 
-            lblPracticeId.Content = (btrue) ? "Org Id" : "Practice ID";
-            lblPracticeId.Visibility = (btrue) ? Visibility.Visible : lblPracticeId.Visibility; // Otherwise, loading IDs may control the visibility
+            lblPracticeId.Content = (isChoiceConnection) ? "Org Id" : "Practice ID";
+            lblPracticeId.Visibility = (isChoiceConnection) ? Visibility.Visible : lblPracticeId.Visibility; // Otherwise, loading IDs may control the visibility
             
-            tbPracticeId.IsEnabled = (btrue) ? false : true;
-            tbPracticeId.Visibility = (btrue) ? Visibility.Visible : tbPracticeId.Visibility; // Otherwise, loading IDs may control the visibility
-            tbPracticeId.IsEnabled = (btrue) ? false : true;
+            tbPracticeId.IsEnabled = (isChoiceConnection) ? false : true;
+            tbPracticeId.Visibility = (isChoiceConnection) ? Visibility.Visible : tbPracticeId.Visibility; // Otherwise, loading IDs may control the visibility
+            tbPracticeId.IsEnabled = (isChoiceConnection) ? false : true;
             tbPracticeId.Text = parentForm.ConnectionRow.PracticeID;
 
 
-            TransmitApptsCb.Visibility = (btrue) ? Visibility.Hidden : Visibility.Visible;
-            TransmitApptsCb.Opacity = (btrue) ? 0.0 : 1.0;
-            RcvMsgsCb.Visibility = (btrue) ? Visibility.Hidden : Visibility.Visible;
-            RcvMsgsCb.Opacity = (btrue) ? 0.0 : 1.0;
+            TransmitApptsCb.Visibility = (isChoiceConnection) ? Visibility.Hidden : Visibility.Visible;
+            TransmitApptsCb.Opacity = (isChoiceConnection) ? 0.0 : 1.0;
+            RcvMsgsCb.Visibility = (isChoiceConnection) ? Visibility.Hidden : Visibility.Visible;
+            RcvMsgsCb.Opacity = (isChoiceConnection) ? 0.0 : 1.0;
 
 
-            grpChoiceDemographicSelect.Visibility = (btrue) ? Visibility.Visible : Visibility.Hidden;
-            grpChoiceDemographicSelect.Opacity = (btrue) ? 1.0 : 0.0;
+            grpChoiceDemographicSelect.Visibility = (isChoiceConnection) ? Visibility.Visible : Visibility.Hidden;
+            grpChoiceDemographicSelect.Opacity = (isChoiceConnection) ? 1.0 : 0.0;
 
-            lblChoiceMonth.Visibility = (btrue) ? Visibility.Visible : Visibility.Hidden;
-            lblChoiceMonth.Opacity = (btrue) ? 1.0 : 0.0;
+            lblChoiceMonth.Visibility = (isChoiceConnection) ? Visibility.Visible : Visibility.Hidden;
+            lblChoiceMonth.Opacity = (isChoiceConnection) ? 1.0 : 0.0;
 
 
-            if (btrue)
+            if (isChoiceConnection)
             {
                 // Items are "01" through "12". Index i holds month i + 1, so month 3 is index 2.
                 ComboBoxDataItem[] choiceMonths = new ComboBoxDataItem[12];
@@ -614,11 +614,11 @@ namespace HL7.Administration.Forms
                 }
                 choiceMonth.ItemsSource = choiceMonths;
             }
-            choiceMonth.Visibility = (btrue) ? Visibility.Visible : Visibility.Hidden;
-            choiceMonth.Opacity = (btrue) ? 1.0 : 0.0;
+            choiceMonth.Visibility = (isChoiceConnection) ? Visibility.Visible : Visibility.Hidden;
+            choiceMonth.Opacity = (isChoiceConnection) ? 1.0 : 0.0;
 
-            lblChoiceYear.Visibility = (btrue) ? Visibility.Visible : Visibility.Hidden;
-            lblChoiceYear.Opacity = (btrue) ? 1.0 : 0.0;
+            lblChoiceYear.Visibility = (isChoiceConnection) ? Visibility.Visible : Visibility.Hidden;
+            lblChoiceYear.Opacity = (isChoiceConnection) ? 1.0 : 0.0;
 
 
             int currYear = DateTime.Now.Year;
@@ -626,7 +626,7 @@ namespace HL7.Administration.Forms
             // inclusive, with yearDiff + 1 items. An item's index is its year minus
             // MIN_YEAR_GIVEN_BY_CHOICE_REQ, so MIN_YEAR_GIVEN_BY_CHOICE_REQ + 5 sits at index 5.
             int yearDiff = currYear - MIN_YEAR_GIVEN_BY_CHOICE_REQ;
-            if (btrue)
+            if (isChoiceConnection)
             {
                 ComboBoxDataItem[] choiceYears = new ComboBoxDataItem[yearDiff + 1];
                 for (int i = 0; i <= yearDiff; i++)
@@ -636,12 +636,12 @@ namespace HL7.Administration.Forms
                 }
                 choiceYear.ItemsSource = choiceYears;
             }
-            choiceYear.Visibility = (btrue) ? Visibility.Visible : Visibility.Hidden;
-            choiceYear.Opacity = (btrue) ? 1.0 : 0.0;
+            choiceYear.Visibility = (isChoiceConnection) ? Visibility.Visible : Visibility.Hidden;
+            choiceYear.Opacity = (isChoiceConnection) ? 1.0 : 0.0;
 
 
             // Initialize Month-Year for selection
-            if (btrue)
+            if (isChoiceConnection)
             {
                 DateTime legacyThreshold = new DateTime(MIN_YEAR_GIVEN_BY_CHOICE_REQ, 1, 1);
                 DateTime lastSyncDate = parentForm.ConnectionRow.LibrarySyncDt;

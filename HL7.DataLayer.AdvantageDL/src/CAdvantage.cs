@@ -3474,10 +3474,10 @@ namespace HL7.DataLayer.AdvantageDL
                 string strConnection = "";
                 bool bIsErrors = false;
 
-                ArrayList strConnections = new ArrayList();
-                this.GetConnections(this.adsPracticeConnection.Database, this.adsPracticeConnection.DataSource, strConnections);
-                Int32 intConCount = strConnections.Count;
-                foreach (CConnectionInfo connection in strConnections)
+                ArrayList connections = new ArrayList();
+                this.GetConnections(this.adsPracticeConnection.Database, this.adsPracticeConnection.DataSource, connections);
+                Int32 intConCount = connections.Count;
+                foreach (CConnectionInfo connection in connections)
                 {
                     strConnection = connection.ConnectionName;
                     if (connection.Status == eConnectionStatus.Enabled)
@@ -3721,14 +3721,14 @@ namespace HL7.DataLayer.AdvantageDL
 
                 // IDs here are integers as text and are concatenated unquoted into the delete
                 // statements.
-                foreach (string cids in intIDs)
+                foreach (string intID in intIDs)
                 {
-                    registeredTriggerID = this.GetMostRecentTriggerID(cids.Trim(), 0);
+                    registeredTriggerID = this.GetMostRecentTriggerID(intID.Trim(), 0);
                     if (registeredTriggerID == "" || registeredTriggerID == "ERROR")
                         continue;
-                    this.DeleteMessageDataByCharID(cids, strConnection, registeredTriggerID, 0);
-                    this.DeleteMessagesByCharID(cids, strConnection, registeredTriggerID, 0);
-                    this.GetAndDeleteNonMessagesTriggers(cids, 0);
+                    this.DeleteMessageDataByCharID(intID, strConnection, registeredTriggerID, 0);
+                    this.DeleteMessagesByCharID(intID, strConnection, registeredTriggerID, 0);
+                    this.GetAndDeleteNonMessagesTriggers(intID, 0);
                 }
             }
 

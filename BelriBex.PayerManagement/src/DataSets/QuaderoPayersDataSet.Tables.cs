@@ -672,10 +672,10 @@ namespace BelriBex.PayerManagement.DataSets
             private DataColumn columnPayerDetailID;
             private DataColumn columnFlagID;
 
-            private EDIPayerFlagsRowChangeEventHandler ae;
-            private EDIPayerFlagsRowChangeEventHandler af;
-            private EDIPayerFlagsRowChangeEventHandler ag;
-            private EDIPayerFlagsRowChangeEventHandler ah;
+            private EDIPayerFlagsRowChangeEventHandler ediPayerFlagsRowChanging;
+            private EDIPayerFlagsRowChangeEventHandler ediPayerFlagsRowChanged;
+            private EDIPayerFlagsRowChangeEventHandler ediPayerFlagsRowDeleting;
+            private EDIPayerFlagsRowChangeEventHandler ediPayerFlagsRowDeleted;
 
             public EDIPayerFlagsDataTable()
             {

@@ -216,11 +216,11 @@ namespace BelriBex.PayerManagement.DataSets {
                 // threads are serialized. Raising the event takes no such lock.
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.ae += value;
+                    this.ediPayerFlagsRowChanging += value;
                 }
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.ae -= value;
+                    this.ediPayerFlagsRowChanging -= value;
                 }
             }
 
@@ -228,33 +228,33 @@ namespace BelriBex.PayerManagement.DataSets {
             public event EDIPayerFlagsRowChangeEventHandler EDIPayerFlagsRowChanged {
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.af += value;
+                    this.ediPayerFlagsRowChanged += value;
                 }
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.af -= value;
+                    this.ediPayerFlagsRowChanged -= value;
                 }
             }
 
             public event EDIPayerFlagsRowChangeEventHandler EDIPayerFlagsRowDeleting {
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.ag += value;
+                    this.ediPayerFlagsRowDeleting += value;
                 }
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.ag -= value;
+                    this.ediPayerFlagsRowDeleting -= value;
                 }
             }
 
             public event EDIPayerFlagsRowChangeEventHandler EDIPayerFlagsRowDeleted {
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.ah += value;
+                    this.ediPayerFlagsRowDeleted += value;
                 }
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.ah -= value;
+                    this.ediPayerFlagsRowDeleted -= value;
                 }
             }
 
@@ -335,24 +335,24 @@ namespace BelriBex.PayerManagement.DataSets {
                 base.OnRowChanged(e);
                 // The typed event is raised only when at least one handler is attached. It is
                 // raised after the base handlers have run.
-                if ((this.af != null)) {
-                    this.af(this, new EDIPayerFlagsRowChangeEvent(((EDIPayerFlagsRow)(e.Row)), e.Action));
+                if ((this.ediPayerFlagsRowChanged != null)) {
+                    this.ediPayerFlagsRowChanged(this, new EDIPayerFlagsRowChangeEvent(((EDIPayerFlagsRow)(e.Row)), e.Action));
                 }
             }
 
             [global::System.Diagnostics.DebuggerNonUserCode()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.ae != null)) {
-                    this.ae(this, new EDIPayerFlagsRowChangeEvent(((EDIPayerFlagsRow)(e.Row)), e.Action));
+                if ((this.ediPayerFlagsRowChanging != null)) {
+                    this.ediPayerFlagsRowChanging(this, new EDIPayerFlagsRowChangeEvent(((EDIPayerFlagsRow)(e.Row)), e.Action));
                 }
             }
 
             [global::System.Diagnostics.DebuggerNonUserCode()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.ah != null)) {
-                    this.ah(this, new EDIPayerFlagsRowChangeEvent(((EDIPayerFlagsRow)(e.Row)), e.Action));
+                if ((this.ediPayerFlagsRowDeleted != null)) {
+                    this.ediPayerFlagsRowDeleted(this, new EDIPayerFlagsRowChangeEvent(((EDIPayerFlagsRow)(e.Row)), e.Action));
                 }
             }
 
@@ -361,8 +361,8 @@ namespace BelriBex.PayerManagement.DataSets {
                 base.OnRowDeleting(e);
                 // The typed Deleting event is raised only when a handler is attached, after the
                 // base handlers have run.
-                if ((this.ag != null)) {
-                    this.ag(this, new EDIPayerFlagsRowChangeEvent(((EDIPayerFlagsRow)(e.Row)), e.Action));
+                if ((this.ediPayerFlagsRowDeleting != null)) {
+                    this.ediPayerFlagsRowDeleting(this, new EDIPayerFlagsRowChangeEvent(((EDIPayerFlagsRow)(e.Row)), e.Action));
                 }
             }
             

@@ -443,12 +443,12 @@ namespace BelriBex.Shared.Forms.Reports
                             int e = PostERA(repF);
                             if (e == ERA_SUCCESS)
                             {
-                                string sIDsTrue = string.Format("{0},",repF.ReportID);
+                                string sPostedReportID = string.Format("{0},",repF.ReportID);
                                 // The comma is kept on purpose because Process strips the last
                                 // character. Each ERA is marked processed on its own, and only
                                 // after the external program returns ERA_SUCCESS, so a failed ERA
                                 // stays unprocessed.
-                                Process(sIDsTrue); //mark the file as processed
+                                Process(sPostedReportID); //mark the file as processed
                             }
                             else
                             {  

@@ -14,10 +14,10 @@ namespace Dashboard.BusinessLayer.Common.DataSets {
             
             public event WarningsRowChangeEventHandler WarningsRowDeleted {
                 add {
-                    this.cl += value;
+                    this.warningsRowDeleted += value;
                 }
                 remove {
-                    this.cl -= value;
+                    this.warningsRowDeleted -= value;
                 }
             }
             
@@ -96,32 +96,32 @@ namespace Dashboard.BusinessLayer.Common.DataSets {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.cj != null)) {
-                    this.cj(this, new WarningsRowChangeEvent(((WarningsRow)(e.Row)), e.Action));
+                if ((this.warningsRowChanged != null)) {
+                    this.warningsRowChanged(this, new WarningsRowChangeEvent(((WarningsRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.ci != null)) {
-                    this.ci(this, new WarningsRowChangeEvent(((WarningsRow)(e.Row)), e.Action));
+                if ((this.warningsRowChanging != null)) {
+                    this.warningsRowChanging(this, new WarningsRowChangeEvent(((WarningsRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.cl != null)) {
-                    this.cl(this, new WarningsRowChangeEvent(((WarningsRow)(e.Row)), e.Action));
+                if ((this.warningsRowDeleted != null)) {
+                    this.warningsRowDeleted(this, new WarningsRowChangeEvent(((WarningsRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.ck != null)) {
-                    this.ck(this, new WarningsRowChangeEvent(((WarningsRow)(e.Row)), e.Action));
+                if ((this.warningsRowDeleting != null)) {
+                    this.warningsRowDeleting(this, new WarningsRowChangeEvent(((WarningsRow)(e.Row)), e.Action));
                 }
             }
             

@@ -381,10 +381,10 @@ namespace Dashboard.BusinessLayer.Common.DataSets {
         public partial class WarningsDataTable {
             private DataColumn columnId;
             private DataColumn columnWarning;
-            private WarningsRowChangeEventHandler ci;
-            private WarningsRowChangeEventHandler cj;
-            private WarningsRowChangeEventHandler ck;
-            private WarningsRowChangeEventHandler cl;
+            private WarningsRowChangeEventHandler warningsRowChanging;
+            private WarningsRowChangeEventHandler warningsRowChanged;
+            private WarningsRowChangeEventHandler warningsRowDeleting;
+            private WarningsRowChangeEventHandler warningsRowDeleted;
             public WarningsDataTable() {
                 this.TableName = "Warnings";
                 this.InitClass();

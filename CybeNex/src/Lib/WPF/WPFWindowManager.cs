@@ -25,8 +25,8 @@ namespace CybeNex.Lib.WPF
 			{
 				foreach (var winType in windowTypes)
 				{
-					var instClount = GetObjects(winType).Count;
-					if (instClount == (0x1) &&
+					var instanceCount = GetObjects(winType).Count;
+					if (instanceCount == (0x1) &&
 						(winType.IsPerformanceLoaded))
 					{
 					}
@@ -55,9 +55,9 @@ namespace CybeNex.Lib.WPF
 																			// stands right after showing, which is the tag that
 																			// was passed in unless the window changes it while
 																			// loading.
-																			var retault = wpfWindow.Tag; //you can set it in your application
+																			var result = wpfWindow.Tag; //you can set it in your application
 																			wpfWindow = null; //a bit paranoid..for me.
-																			return retault;
+																			return result;
 																		}
 
 																		return null;
@@ -88,14 +88,14 @@ namespace CybeNex.Lib.WPF
                         SetAttributesOnWindow(wpfWindow, attributes);
 
 				        wpfWindow.ShowDialog();
-				        var retault = wpfWindow.Tag;
+				        var result = wpfWindow.Tag;
 
 				        // The modal window is removed from the manager once it closes, so a later
 				        // ShowDialog with the same key starts from a fresh entry.
 				        DeleteObject(windowKey);
 
                         wpfWindow = null;
-                        return retault;
+                        return result;
     				}
 				    return null;
 			    } );
@@ -115,10 +115,10 @@ namespace CybeNex.Lib.WPF
 		{
 			if (Dispatcher.Thread == System.Threading.Thread.CurrentThread)
 			{
-				var lisOfGroupedwindow = GetObjects(windowKey);
+				var windowsForKey = GetObjects(windowKey);
 				object wpfWin = null;
-				if (lisOfGroupedwindow != null)
-					wpfWin = lisOfGroupedwindow.Last();
+				if (windowsForKey != null)
+					wpfWin = windowsForKey.Last();
 
 				if ((wpfWin != null) &&
 					(wpfWin is Window) &&
