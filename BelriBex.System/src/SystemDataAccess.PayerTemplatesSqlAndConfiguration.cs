@@ -1,15 +1,15 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using wss = BelriBex.Shared.DataAccess;
-using cpc = BelriBex.Common;
 using System.Runtime.InteropServices;
 using BelriBex.Shared.DataAccess;
 using BelriBex.Common;
+using BelriBex.Common.Logging;
+using BelriBex.Common.Utilities;
 
 namespace BelriBex.System
 {
-	public partial class SystemDataAccess : wss.BelriBexDataAccess
+	public partial class SystemDataAccess : BelriBexDataAccess
 	{
 		/// <summary>
 		/// Writes each EDI payer template table back through one stored procedure call per row, in
@@ -24,11 +24,11 @@ namespace BelriBex.System
 		{
 			// The row count is logged only when logging is on and the table is non-empty. With an
 			// empty table, nothing is logged and the loop below runs zero times.
-			if(cpc.Utilities.ApplicationSettings.appSettings().LogEvents)
+			if(ApplicationSettings.appSettings().LogEvents)
 			{
 				if(table != null)
 					if(table.Rows.Count > 0)
-						cpc.Logging.BelriBexLogging.WriteEventLogFile("Updating EDIMessageDataMappings table. Number of Rows to update: " + table.Rows.Count);
+						BelriBexLogging.WriteEventLogFile("Updating EDIMessageDataMappings table. Number of Rows to update: " + table.Rows.Count);
 			}
 
 			string sql;
@@ -73,13 +73,13 @@ namespace BelriBex.System
 
 
 			// LogFile
-			if(cpc.Utilities.ApplicationSettings.appSettings().LogEvents)
+			if(ApplicationSettings.appSettings().LogEvents)
 			{
 				// The logging block and the loop each look the table up by name. A name changed in
 				// one place must also be changed in the other.
 				if(payerTemplateData.Tables["EDIMessageFieldMappings"] != null)
 					if(payerTemplateData.Tables["EDIMessageFieldMappings"].Rows.Count > 0)
-					cpc.Logging.BelriBexLogging.WriteEventLogFile("Updating EdiMessageFieldMappings table. Number of Rows to update: " + payerTemplateData.Tables["EDIMessageFieldMappings"].Rows.Count);
+					BelriBexLogging.WriteEventLogFile("Updating EdiMessageFieldMappings table. Number of Rows to update: " + payerTemplateData.Tables["EDIMessageFieldMappings"].Rows.Count);
 			}
 
 			// Update Status
@@ -116,11 +116,11 @@ namespace BelriBex.System
 
 
 			// LogFile
-			if(cpc.Utilities.ApplicationSettings.appSettings().LogEvents)
+			if(ApplicationSettings.appSettings().LogEvents)
 			{
 				if(payerTemplateData.Tables["EDIMessagePayerDataMappings"] != null)
 					if(payerTemplateData.Tables["EDIMessagePayerDataMappings"].Rows.Count > 0)
-					cpc.Logging.BelriBexLogging.WriteEventLogFile("Updating Edi MessagePayerDataMappings table. Number of Rows to update: " + payerTemplateData.Tables["EDIMessagePayerDataMappings"].Rows.Count);
+					BelriBexLogging.WriteEventLogFile("Updating Edi MessagePayerDataMappings table. Number of Rows to update: " + payerTemplateData.Tables["EDIMessagePayerDataMappings"].Rows.Count);
 			}
 
 			// Update Status
@@ -159,11 +159,11 @@ namespace BelriBex.System
 
 
 			// LogFile
-			if(cpc.Utilities.ApplicationSettings.appSettings().LogEvents)
+			if(ApplicationSettings.appSettings().LogEvents)
 			{
 				if(payerTemplateData.Tables["EDIMessagePayerTemplates"] != null)
 					if(payerTemplateData.Tables["EDIMessagePayerTemplates"].Rows.Count > 0)
-					cpc.Logging.BelriBexLogging.WriteEventLogFile("Updating EdiMessagePayerTemplates table. Number of Rows to update: " + payerTemplateData.Tables["EDIMessagePayerTemplates"].Rows.Count);
+					BelriBexLogging.WriteEventLogFile("Updating EdiMessagePayerTemplates table. Number of Rows to update: " + payerTemplateData.Tables["EDIMessagePayerTemplates"].Rows.Count);
 			}
 
 			// Update Status
@@ -198,11 +198,11 @@ namespace BelriBex.System
 			
 
 			// LogFile
-			if(cpc.Utilities.ApplicationSettings.appSettings().LogEvents)
+			if(ApplicationSettings.appSettings().LogEvents)
 			{
 				if(payerTemplateData.Tables["EDIMessageTemplates"] != null)
 					if(payerTemplateData.Tables["EDIMessageTemplates"].Rows.Count > 0)
-					cpc.Logging.BelriBexLogging.WriteEventLogFile("Updating EdiMessageTemplates table. Number of Rows to update: " + payerTemplateData.Tables["EDIMessageTemplates"].Rows.Count);
+					BelriBexLogging.WriteEventLogFile("Updating EdiMessageTemplates table. Number of Rows to update: " + payerTemplateData.Tables["EDIMessageTemplates"].Rows.Count);
 			}
 
 			// Update Status
@@ -245,11 +245,11 @@ namespace BelriBex.System
 
 
 			// LogFile
-			if(cpc.Utilities.ApplicationSettings.appSettings().LogEvents)
+			if(ApplicationSettings.appSettings().LogEvents)
 			{
 				if(payerTemplateData.Tables["EDIMessageTemplateTypes"] != null)
 					if(payerTemplateData.Tables["EDIMessageTemplateTypes"].Rows.Count > 0)
-					cpc.Logging.BelriBexLogging.WriteEventLogFile("Updating EDIMessageTemplateTypes table. Number of Rows to update: " + payerTemplateData.Tables["EDIMessageTemplateTypes"].Rows.Count);
+					BelriBexLogging.WriteEventLogFile("Updating EDIMessageTemplateTypes table. Number of Rows to update: " + payerTemplateData.Tables["EDIMessageTemplateTypes"].Rows.Count);
 			}
 
 			// Update Status
@@ -285,11 +285,11 @@ namespace BelriBex.System
 
 
 			// LogFile
-			if(cpc.Utilities.ApplicationSettings.appSettings().LogEvents)
+			if(ApplicationSettings.appSettings().LogEvents)
 			{
 				if(payerTemplateData.Tables["EDIMessageTypes"] != null)
 					if(payerTemplateData.Tables["EDIMessageTypes"].Rows.Count > 0)
-					cpc.Logging.BelriBexLogging.WriteEventLogFile("Updating EDIMessageTypes table. Number of Rows to update: " + payerTemplateData.Tables["EDIMessageTypes"].Rows.Count);
+					BelriBexLogging.WriteEventLogFile("Updating EDIMessageTypes table. Number of Rows to update: " + payerTemplateData.Tables["EDIMessageTypes"].Rows.Count);
 			}
 
 			// Update Status
@@ -322,11 +322,11 @@ namespace BelriBex.System
 			}
 
 			// LogFile
-			if(cpc.Utilities.ApplicationSettings.appSettings().LogEvents)
+			if(ApplicationSettings.appSettings().LogEvents)
 			{
 				if(payerTemplateData.Tables["EDICodeDescriptions"] != null)
 					if(payerTemplateData.Tables["EDICodeDescriptions"].Rows.Count > 0)
-					cpc.Logging.BelriBexLogging.WriteEventLogFile("Updating EdiCodeDescriptions table. Number of Rows to update: " + payerTemplateData.Tables["EDICodeDescriptions"].Rows.Count);
+					BelriBexLogging.WriteEventLogFile("Updating EdiCodeDescriptions table. Number of Rows to update: " + payerTemplateData.Tables["EDICodeDescriptions"].Rows.Count);
 			}
 
 			// Update Status
@@ -381,12 +381,12 @@ namespace BelriBex.System
 
 				// The connection string and engine both come from _dataAccessInitializer. Every
 				// command below runs on this one connection.
-				cn = wss.DataAccessTasks.CreateDbConnection(connectString, connectionType);
+				cn = DataAccessTasks.CreateDbConnection(connectString, connectionType);
 
 				// LogFile
-				if(cpc.Utilities.ApplicationSettings.appSettings().LogEvents)
+				if(ApplicationSettings.appSettings().LogEvents)
 				{
-					cpc.Logging.BelriBexLogging.WriteEventLogFile("Updating BelriBexConfiguration table.");
+					BelriBexLogging.WriteEventLogFile("Updating BelriBexConfiguration table.");
 				}
 
 				// Update Status
@@ -406,7 +406,7 @@ namespace BelriBex.System
 					string configurationValue =      GetNullableString(row,"ConfigurationValue");
 
 					string sql = "spUpdateBelriBexConfiguration";
-					IDbCommand command = wss.DataAccessTasks.CreateDbCommand(sql, cn);
+					IDbCommand command = DataAccessTasks.CreateDbCommand(sql, cn);
 					NonQueryCommand nonQueryCommand = new NonQueryCommand(command);
 					nonQueryCommand.CommandType = CommandType.StoredProcedure;
 
@@ -425,9 +425,9 @@ namespace BelriBex.System
 				}
 
 				// LogFile
-				if(cpc.Utilities.ApplicationSettings.appSettings().LogEvents)
+				if(ApplicationSettings.appSettings().LogEvents)
 				{
-					cpc.Logging.BelriBexLogging.WriteEventLogFile("Updating BelriBexConfigurationTypes table.");
+					BelriBexLogging.WriteEventLogFile("Updating BelriBexConfigurationTypes table.");
 				}
 
 				// Update Status
@@ -445,7 +445,7 @@ namespace BelriBex.System
 					string description = GetNullableString(row,"Description");
 
                     string sql = "spUpdateBelriBexConfigurationTypes";
-					IDbCommand command = wss.DataAccessTasks.CreateDbCommand(sql, cn);
+					IDbCommand command = DataAccessTasks.CreateDbCommand(sql, cn);
 					NonQueryCommand nonQueryCommand = new NonQueryCommand(command);
 					nonQueryCommand.CommandType = CommandType.StoredProcedure;
 
@@ -485,7 +485,7 @@ namespace BelriBex.System
 				string connectString = _dataAccessInitializer.SharedDBConnectionString;
 				DatabaseProvider connectionType = _dataAccessInitializer.DatabaseProvider;
 
-				cn = wss.DataAccessTasks.CreateDbConnection(connectString, connectionType);
+				cn = DataAccessTasks.CreateDbConnection(connectString, connectionType);
 							
 				// Update Status
 				UpdateStatus("Updating BelriBexConfigurations table");
