@@ -184,75 +184,75 @@ namespace BelriBex.System
                     cmd.CommandText = strSQL;
                     cmd.CommandType = CommandType.StoredProcedure;
 
-                    var _with1 = new AdsParameter();
-                    _with1.Direction = ParameterDirection.Input;
-                    _with1.DbType = DbType.Int32;
-                    _with1.ParameterName = "ID";
-                    _with1.Size = 0;
-                    _with1.Value = intID;
+                    var paramID = new AdsParameter();
+                    paramID.Direction = ParameterDirection.Input;
+                    paramID.DbType = DbType.Int32;
+                    paramID.ParameterName = "ID";
+                    paramID.Size = 0;
+                    paramID.Value = intID;
 
-                    var _with2 = new AdsParameter();
-                    _with2.Direction = ParameterDirection.Input;
-                    _with2.DbType = DbType.AnsiString;
-                    _with2.ParameterName = "Description";
+                    var paramDescription = new AdsParameter();
+                    paramDescription.Direction = ParameterDirection.Input;
+                    paramDescription.DbType = DbType.AnsiString;
+                    paramDescription.ParameterName = "Description";
                     // The EDIReceivers Description is sized 255, while the EDIFlags, EDIServices
                     // and Regions descriptions are sized 50.
-                    _with2.Size = 255;
-                    _with2.Value = strDescription.Trim();
+                    paramDescription.Size = 255;
+                    paramDescription.Value = strDescription.Trim();
 
-                    var _with3 = new AdsParameter();
-                    _with3.Direction = ParameterDirection.Input;
-                    _with3.DbType = DbType.AnsiString;
-                    _with3.ParameterName = "ServerURL";
-                    _with3.Size = 255;
-                    _with3.Value = strServerURL.Trim();
+                    var paramServerURL = new AdsParameter();
+                    paramServerURL.Direction = ParameterDirection.Input;
+                    paramServerURL.DbType = DbType.AnsiString;
+                    paramServerURL.ParameterName = "ServerURL";
+                    paramServerURL.Size = 255;
+                    paramServerURL.Value = strServerURL.Trim();
 
-                    var _with4 = new AdsParameter();
-                    _with4.Direction = ParameterDirection.Input;
-                    _with4.DbType = DbType.AnsiString;
-                    _with4.ParameterName = "CertificateFile";
-                    _with4.Size = 100;
-                    _with4.Value = strCertificateFile.Trim();
+                    var paramCertificateFile = new AdsParameter();
+                    paramCertificateFile.Direction = ParameterDirection.Input;
+                    paramCertificateFile.DbType = DbType.AnsiString;
+                    paramCertificateFile.ParameterName = "CertificateFile";
+                    paramCertificateFile.Size = 100;
+                    paramCertificateFile.Value = strCertificateFile.Trim();
 
-                    var _with5 = new AdsParameter();
-                    _with5.Direction = ParameterDirection.Input;
-                    _with5.DbType = DbType.AnsiString;
-                    _with5.ParameterName = "LoginUsername";
-                    _with5.Size = 50;
-                    _with5.Value = strLoginUsername.Trim();
+                    var paramLoginUsername = new AdsParameter();
+                    paramLoginUsername.Direction = ParameterDirection.Input;
+                    paramLoginUsername.DbType = DbType.AnsiString;
+                    paramLoginUsername.ParameterName = "LoginUsername";
+                    paramLoginUsername.Size = 50;
+                    paramLoginUsername.Value = strLoginUsername.Trim();
 
-                    var _with6 = new AdsParameter();
-                    _with6.Direction = ParameterDirection.Input;
-                    _with6.DbType = DbType.AnsiString;
-                    _with6.ParameterName = "LoginPassword";
-                    _with6.Size = 50;
-                    _with6.Value = strLoginPassword.Trim();
+                    var paramLoginPassword = new AdsParameter();
+                    paramLoginPassword.Direction = ParameterDirection.Input;
+                    paramLoginPassword.DbType = DbType.AnsiString;
+                    paramLoginPassword.ParameterName = "LoginPassword";
+                    paramLoginPassword.Size = 50;
+                    paramLoginPassword.Value = strLoginPassword.Trim();
 
-                    var _with7 = new AdsParameter();
-                    _with7.Direction = ParameterDirection.Input;
-                    _with7.DbType = DbType.AnsiString;
-                    _with7.ParameterName = "ReceiverCode";
-                    _with7.Size = 50;
-                    _with7.Value = strReceiverCode.Trim();
+                    var paramReceiverCode = new AdsParameter();
+                    paramReceiverCode.Direction = ParameterDirection.Input;
+                    paramReceiverCode.DbType = DbType.AnsiString;
+                    paramReceiverCode.ParameterName = "ReceiverCode";
+                    paramReceiverCode.Size = 50;
+                    paramReceiverCode.Value = strReceiverCode.Trim();
 
-                    var _with8 = new AdsParameter();
-                    _with8.Direction = ParameterDirection.Input;
-                    _with8.DbType = DbType.Int32;
-                    _with8.ParameterName = "IsProduction";
-                    _with8.Size = 0;
-                    _with8.Value = intIsProduction;
+                    var paramIsProduction = new AdsParameter();
+                    paramIsProduction.Direction = ParameterDirection.Input;
+                    paramIsProduction.DbType = DbType.Int32;
+                    paramIsProduction.ParameterName = "IsProduction";
+                    paramIsProduction.Size = 0;
+                    paramIsProduction.Value = intIsProduction;
 
 
                     // Parameters are added only after all of them are fully configured. Each one
                     // is matched by its ParameterName to the procedure's input of the same name.
-                    cmd.Parameters.Add(_with1);
-                    cmd.Parameters.Add(_with2);
-                    cmd.Parameters.Add(_with3);
-                    cmd.Parameters.Add(_with4);
-                    cmd.Parameters.Add(_with5);
-                    cmd.Parameters.Add(_with6);
-                    cmd.Parameters.Add(_with7);
-                    cmd.Parameters.Add(_with8);
+                    cmd.Parameters.Add(paramID);
+                    cmd.Parameters.Add(paramDescription);
+                    cmd.Parameters.Add(paramServerURL);
+                    cmd.Parameters.Add(paramCertificateFile);
+                    cmd.Parameters.Add(paramLoginUsername);
+                    cmd.Parameters.Add(paramLoginPassword);
+                    cmd.Parameters.Add(paramReceiverCode);
+                    cmd.Parameters.Add(paramIsProduction);
 
                     cn.Open();
                     cmd.ExecuteNonQuery();
@@ -286,31 +286,31 @@ namespace BelriBex.System
                     cmd.CommandText = strSQL;
                     cmd.CommandType = CommandType.StoredProcedure;
 
-                    var _with9 = new AdsParameter();
-                    _with9.Direction = ParameterDirection.Input;
-                    _with9.DbType = DbType.Int32;
-                    _with9.ParameterName = "ID";
-                    _with9.Size = 0;
-                    _with9.Value = intID;
+                    var paramID = new AdsParameter();
+                    paramID.Direction = ParameterDirection.Input;
+                    paramID.DbType = DbType.Int32;
+                    paramID.ParameterName = "ID";
+                    paramID.Size = 0;
+                    paramID.Value = intID;
 
-                    var _with10 = new AdsParameter();
-                    _with10.Direction = ParameterDirection.Input;
-                    _with10.DbType = DbType.AnsiString;
-                    _with10.ParameterName = "Description";
-                    _with10.Size = 50;
-                    _with10.Value = strDescription.Trim();
+                    var paramDescription = new AdsParameter();
+                    paramDescription.Direction = ParameterDirection.Input;
+                    paramDescription.DbType = DbType.AnsiString;
+                    paramDescription.ParameterName = "Description";
+                    paramDescription.Size = 50;
+                    paramDescription.Value = strDescription.Trim();
 
-                    var _with11 = new AdsParameter();
-                    _with11.Direction = ParameterDirection.Input;
-                    _with11.DbType = DbType.AnsiString;
-                    _with11.ParameterName = "Code";
+                    var paramCode = new AdsParameter();
+                    paramCode.Direction = ParameterDirection.Input;
+                    paramCode.DbType = DbType.AnsiString;
+                    paramCode.ParameterName = "Code";
                     // The Code parameter is sized 3, so a trimmed code such as "ABC" fits exactly.
-                    _with11.Size = 3;
-                    _with11.Value = strCode.Trim();
+                    paramCode.Size = 3;
+                    paramCode.Value = strCode.Trim();
 
-                    cmd.Parameters.Add(_with9);
-                    cmd.Parameters.Add(_with10);
-                    cmd.Parameters.Add(_with11);
+                    cmd.Parameters.Add(paramID);
+                    cmd.Parameters.Add(paramDescription);
+                    cmd.Parameters.Add(paramCode);
 
                     cn.Open();
                     cmd.ExecuteNonQuery();
@@ -342,22 +342,22 @@ namespace BelriBex.System
                     cmd.CommandText = strSQL;
                     cmd.CommandType = CommandType.StoredProcedure;
 
-                    var _with12 = new AdsParameter();
-                    _with12.Direction = ParameterDirection.Input;
-                    _with12.DbType = DbType.Int32;
-                    _with12.ParameterName = "ID";
-                    _with12.Size = 0;
-                    _with12.Value = intID;
+                    var paramID = new AdsParameter();
+                    paramID.Direction = ParameterDirection.Input;
+                    paramID.DbType = DbType.Int32;
+                    paramID.ParameterName = "ID";
+                    paramID.Size = 0;
+                    paramID.Value = intID;
 
-                    var _with13 = new AdsParameter();
-                    _with13.Direction = ParameterDirection.Input;
-                    _with13.DbType = DbType.AnsiString;
-                    _with13.ParameterName = "Name";
-                    _with13.Size = 255;
-                    _with13.Value = strName.Trim();
+                    var paramName = new AdsParameter();
+                    paramName.Direction = ParameterDirection.Input;
+                    paramName.DbType = DbType.AnsiString;
+                    paramName.ParameterName = "Name";
+                    paramName.Size = 255;
+                    paramName.Value = strName.Trim();
 
-                    cmd.Parameters.Add(_with12);
-                    cmd.Parameters.Add(_with13);
+                    cmd.Parameters.Add(paramID);
+                    cmd.Parameters.Add(paramName);
 
                     cn.Open();
                     cmd.ExecuteNonQuery();
@@ -395,40 +395,40 @@ namespace BelriBex.System
                     cmd.CommandText = strSQL;
                     cmd.CommandType = CommandType.StoredProcedure;
 
-                    var _with14 = new AdsParameter();
-                    _with14.Direction = ParameterDirection.Input;
-                    _with14.DbType = DbType.Int32;
-                    _with14.ParameterName = "PomisApplicationID";
-                    _with14.Size = 0;
-                    _with14.Value = intPomisApplicationID;
+                    var paramPomisApplicationID = new AdsParameter();
+                    paramPomisApplicationID.Direction = ParameterDirection.Input;
+                    paramPomisApplicationID.DbType = DbType.Int32;
+                    paramPomisApplicationID.ParameterName = "PomisApplicationID";
+                    paramPomisApplicationID.Size = 0;
+                    paramPomisApplicationID.Value = intPomisApplicationID;
 
-                    var _with15 = new AdsParameter();
-                    _with15.Direction = ParameterDirection.Input;
-                    _with15.DbType = DbType.Int32;
-                    _with15.ParameterName = "PayerTypeID";
-                    _with15.Size = 0;
-                    _with15.Value = intPayerTypeID;
+                    var paramPayerTypeID = new AdsParameter();
+                    paramPayerTypeID.Direction = ParameterDirection.Input;
+                    paramPayerTypeID.DbType = DbType.Int32;
+                    paramPayerTypeID.ParameterName = "PayerTypeID";
+                    paramPayerTypeID.Size = 0;
+                    paramPayerTypeID.Value = intPayerTypeID;
 
-                    var _with16 = new AdsParameter();
-                    _with16.Direction = ParameterDirection.Input;
-                    _with16.DbType = DbType.AnsiString;
-                    _with16.ParameterName = "Code";
+                    var paramCode = new AdsParameter();
+                    paramCode.Direction = ParameterDirection.Input;
+                    paramCode.DbType = DbType.AnsiString;
+                    paramCode.ParameterName = "Code";
                     // The payer type Code is sized 20, unlike the EDIServices Code, which is sized
                     // 3. These sizes belong to different procedures and are not interchangeable.
-                    _with16.Size = 20;
-                    _with16.Value = strPayerTypeCode.Trim();
+                    paramCode.Size = 20;
+                    paramCode.Value = strPayerTypeCode.Trim();
 
-                    var _with17 = new AdsParameter();
-                    _with17.Direction = ParameterDirection.Input;
-                    _with17.DbType = DbType.AnsiString;
-                    _with17.ParameterName = "Description";
-                    _with17.Size = 255;
-                    _with17.Value = strDescription.Trim();
+                    var paramDescription = new AdsParameter();
+                    paramDescription.Direction = ParameterDirection.Input;
+                    paramDescription.DbType = DbType.AnsiString;
+                    paramDescription.ParameterName = "Description";
+                    paramDescription.Size = 255;
+                    paramDescription.Value = strDescription.Trim();
 
-                    cmd.Parameters.Add(_with14);
-                    cmd.Parameters.Add(_with15);
-                    cmd.Parameters.Add(_with16);
-                    cmd.Parameters.Add(_with17);
+                    cmd.Parameters.Add(paramPomisApplicationID);
+                    cmd.Parameters.Add(paramPayerTypeID);
+                    cmd.Parameters.Add(paramCode);
+                    cmd.Parameters.Add(paramDescription);
 
                     cn.Open();
                     cmd.ExecuteNonQuery();
@@ -464,41 +464,41 @@ namespace BelriBex.System
                     cmd.CommandText = strSQL;
                     cmd.CommandType = CommandType.StoredProcedure;
 
-                    var _with18 = new AdsParameter();
-                    _with18.Direction = ParameterDirection.Input;
-                    _with18.DbType = DbType.Int32;
-                    _with18.ParameterName = "ID";
-                    _with18.Size = 0;
-                    _with18.Value = intID;
+                    var paramID = new AdsParameter();
+                    paramID.Direction = ParameterDirection.Input;
+                    paramID.DbType = DbType.Int32;
+                    paramID.ParameterName = "ID";
+                    paramID.Size = 0;
+                    paramID.Value = intID;
 
-                    var _with19 = new AdsParameter();
-                    _with19.Direction = ParameterDirection.Input;
-                    _with19.DbType = DbType.AnsiString;
-                    _with19.ParameterName = "Description";
-                    _with19.Size = 50;
-                    _with19.Value = strDescription.Trim();
+                    var paramDescription = new AdsParameter();
+                    paramDescription.Direction = ParameterDirection.Input;
+                    paramDescription.DbType = DbType.AnsiString;
+                    paramDescription.ParameterName = "Description";
+                    paramDescription.Size = 50;
+                    paramDescription.Value = strDescription.Trim();
 
-                    var _with20 = new AdsParameter();
-                    _with20.Direction = ParameterDirection.Input;
-                    _with20.DbType = DbType.AnsiString;
-                    _with20.ParameterName = "Abbreviation";
+                    var paramAbbreviation = new AdsParameter();
+                    paramAbbreviation.Direction = ParameterDirection.Input;
+                    paramAbbreviation.DbType = DbType.AnsiString;
+                    paramAbbreviation.ParameterName = "Abbreviation";
                     // The Abbreviation parameter is sized 5, the smallest string width in this
                     // method. A trimmed value like "NY" fits within it.
-                    _with20.Size = 5;
-                    _with20.Value = strAbbreviation.Trim();
+                    paramAbbreviation.Size = 5;
+                    paramAbbreviation.Value = strAbbreviation.Trim();
 
-                    var _with21 = new AdsParameter();
-                    _with21.Direction = ParameterDirection.Input;
-                    _with21.DbType = DbType.Int32;
-                    _with21.ParameterName = "IsState";
-                    _with21.Size = 0;
-                    _with21.Value = intIsState;
+                    var paramIsState = new AdsParameter();
+                    paramIsState.Direction = ParameterDirection.Input;
+                    paramIsState.DbType = DbType.Int32;
+                    paramIsState.ParameterName = "IsState";
+                    paramIsState.Size = 0;
+                    paramIsState.Value = intIsState;
 
 
-                    cmd.Parameters.Add(_with18);
-                    cmd.Parameters.Add(_with19);
-                    cmd.Parameters.Add(_with20);
-                    cmd.Parameters.Add(_with21);
+                    cmd.Parameters.Add(paramID);
+                    cmd.Parameters.Add(paramDescription);
+                    cmd.Parameters.Add(paramAbbreviation);
+                    cmd.Parameters.Add(paramIsState);
 
                     cn.Open();
                     cmd.ExecuteNonQuery();
@@ -531,31 +531,31 @@ namespace BelriBex.System
                     cmd.CommandText = strSQL;
                     cmd.CommandType = CommandType.StoredProcedure;
 
-                    var _with22 = new AdsParameter();
-                    _with22.Direction = ParameterDirection.Input;
-                    _with22.DbType = DbType.Int32;
-                    _with22.ParameterName = "ID";
-                    _with22.Size = 0;
-                    _with22.Value = intID;
+                    var paramID = new AdsParameter();
+                    paramID.Direction = ParameterDirection.Input;
+                    paramID.DbType = DbType.Int32;
+                    paramID.ParameterName = "ID";
+                    paramID.Size = 0;
+                    paramID.Value = intID;
 
-                    var _with23 = new AdsParameter();
-                    _with23.Direction = ParameterDirection.Input;
-                    _with23.DbType = DbType.AnsiString;
-                    _with23.ParameterName = "Name";
-                    _with23.Size = 255;
-                    _with23.Value = strName.Trim();
+                    var paramName = new AdsParameter();
+                    paramName.Direction = ParameterDirection.Input;
+                    paramName.DbType = DbType.AnsiString;
+                    paramName.ParameterName = "Name";
+                    paramName.Size = 255;
+                    paramName.Value = strName.Trim();
 
-                    var _with24 = new AdsParameter();
-                    _with24.Direction = ParameterDirection.Input;
-                    _with24.DbType = DbType.Int32;
-                    _with24.ParameterName = "MasterPayerID";
-                    _with24.Size = 0;
-                    _with24.Value = intMasterPayerID;
+                    var paramMasterPayerID = new AdsParameter();
+                    paramMasterPayerID.Direction = ParameterDirection.Input;
+                    paramMasterPayerID.DbType = DbType.Int32;
+                    paramMasterPayerID.ParameterName = "MasterPayerID";
+                    paramMasterPayerID.Size = 0;
+                    paramMasterPayerID.Value = intMasterPayerID;
 
 
-                    cmd.Parameters.Add(_with22);
-                    cmd.Parameters.Add(_with23);
-                    cmd.Parameters.Add(_with24);
+                    cmd.Parameters.Add(paramID);
+                    cmd.Parameters.Add(paramName);
+                    cmd.Parameters.Add(paramMasterPayerID);
 
                     cn.Open();
                     cmd.ExecuteNonQuery();
@@ -595,64 +595,64 @@ namespace BelriBex.System
                     cmd.CommandText = strSQL;
                     cmd.CommandType = CommandType.StoredProcedure;
 
-                    var _with25 = new AdsParameter();
-                    _with25.Direction = ParameterDirection.Input;
-                    _with25.DbType = DbType.Int32;
-                    _with25.ParameterName = "ID";
-                    _with25.Size = 0;
-                    _with25.Value = intID;
+                    var paramID = new AdsParameter();
+                    paramID.Direction = ParameterDirection.Input;
+                    paramID.DbType = DbType.Int32;
+                    paramID.ParameterName = "ID";
+                    paramID.Size = 0;
+                    paramID.Value = intID;
 
-                    var _with26 = new AdsParameter();
-                    _with26.Direction = ParameterDirection.Input;
-                    _with26.DbType = DbType.Int32;
-                    _with26.ParameterName = "SubsidiaryID";
-                    _with26.Size = 0;
-                    _with26.Value = intSubsidiaryID;
+                    var paramSubsidiaryID = new AdsParameter();
+                    paramSubsidiaryID.Direction = ParameterDirection.Input;
+                    paramSubsidiaryID.DbType = DbType.Int32;
+                    paramSubsidiaryID.ParameterName = "SubsidiaryID";
+                    paramSubsidiaryID.Size = 0;
+                    paramSubsidiaryID.Value = intSubsidiaryID;
 
-                    var _with27 = new AdsParameter();
-                    _with27.Direction = ParameterDirection.Input;
-                    _with27.DbType = DbType.AnsiString;
-                    _with27.ParameterName = "PayerID";
+                    var paramPayerID = new AdsParameter();
+                    paramPayerID.Direction = ParameterDirection.Input;
+                    paramPayerID.DbType = DbType.AnsiString;
+                    paramPayerID.ParameterName = "PayerID";
                     // PayerID is a string of up to 20 characters here, not an integer key like the
                     // other IDs on this row.
-                    _with27.Size = 20;
-                    _with27.Value = strPayerID.Trim();
+                    paramPayerID.Size = 20;
+                    paramPayerID.Value = strPayerID.Trim();
 
-                    var _with28 = new AdsParameter();
-                    _with28.Direction = ParameterDirection.Input;
-                    _with28.DbType = DbType.Int32;
-                    _with28.ParameterName = "EDIReceiverID";
-                    _with28.Size = 0;
-                    _with28.Value = intEDIReceiverID;
+                    var paramEDIReceiverID = new AdsParameter();
+                    paramEDIReceiverID.Direction = ParameterDirection.Input;
+                    paramEDIReceiverID.DbType = DbType.Int32;
+                    paramEDIReceiverID.ParameterName = "EDIReceiverID";
+                    paramEDIReceiverID.Size = 0;
+                    paramEDIReceiverID.Value = intEDIReceiverID;
 
-                    var _with29 = new AdsParameter();
-                    _with29.Direction = ParameterDirection.Input;
-                    _with29.DbType = DbType.Int32;
-                    _with29.ParameterName = "EDIServiceID";
-                    _with29.Size = 0;
-                    _with29.Value = intEDIServiceID;
+                    var paramEDIServiceID = new AdsParameter();
+                    paramEDIServiceID.Direction = ParameterDirection.Input;
+                    paramEDIServiceID.DbType = DbType.Int32;
+                    paramEDIServiceID.ParameterName = "EDIServiceID";
+                    paramEDIServiceID.Size = 0;
+                    paramEDIServiceID.Value = intEDIServiceID;
 
-                    var _with30 = new AdsParameter();
-                    _with30.Direction = ParameterDirection.Input;
-                    _with30.DbType = DbType.Int32;
-                    _with30.ParameterName = "PayerTypeID";
-                    _with30.Size = 0;
-                    _with30.Value = intPayerTypeID;
+                    var paramPayerTypeID = new AdsParameter();
+                    paramPayerTypeID.Direction = ParameterDirection.Input;
+                    paramPayerTypeID.DbType = DbType.Int32;
+                    paramPayerTypeID.ParameterName = "PayerTypeID";
+                    paramPayerTypeID.Size = 0;
+                    paramPayerTypeID.Value = intPayerTypeID;
 
-                    var _with31 = new AdsParameter();
-                    _with31.Direction = ParameterDirection.Input;
-                    _with31.DbType = DbType.Byte;
-                    _with31.ParameterName = "IsSystem";
-                    _with31.Size = 0;
-                    _with31.Value = blnIsSystem;
+                    var paramIsSystem = new AdsParameter();
+                    paramIsSystem.Direction = ParameterDirection.Input;
+                    paramIsSystem.DbType = DbType.Byte;
+                    paramIsSystem.ParameterName = "IsSystem";
+                    paramIsSystem.Size = 0;
+                    paramIsSystem.Value = blnIsSystem;
 
-                    cmd.Parameters.Add(_with25);
-                    cmd.Parameters.Add(_with26);
-                    cmd.Parameters.Add(_with27);
-                    cmd.Parameters.Add(_with28);
-                    cmd.Parameters.Add(_with29);
-                    cmd.Parameters.Add(_with30);
-                    cmd.Parameters.Add(_with31);
+                    cmd.Parameters.Add(paramID);
+                    cmd.Parameters.Add(paramSubsidiaryID);
+                    cmd.Parameters.Add(paramPayerID);
+                    cmd.Parameters.Add(paramEDIReceiverID);
+                    cmd.Parameters.Add(paramEDIServiceID);
+                    cmd.Parameters.Add(paramPayerTypeID);
+                    cmd.Parameters.Add(paramIsSystem);
                     cn.Open();
                     cmd.ExecuteNonQuery();
                     cn.Close();
@@ -685,31 +685,31 @@ namespace BelriBex.System
                     cmd.CommandText = strSQL;
                     cmd.CommandType = CommandType.StoredProcedure;
 
-                    var _with32 = new AdsParameter();
-                    _with32.Direction = ParameterDirection.Input;
-                    _with32.DbType = DbType.Int32;
-                    _with32.ParameterName = "ID";
-                    _with32.Size = 0;
-                    _with32.Value = intID;
+                    var paramID = new AdsParameter();
+                    paramID.Direction = ParameterDirection.Input;
+                    paramID.DbType = DbType.Int32;
+                    paramID.ParameterName = "ID";
+                    paramID.Size = 0;
+                    paramID.Value = intID;
 
-                    var _with33 = new AdsParameter();
-                    _with33.Direction = ParameterDirection.Input;
-                    _with33.DbType = DbType.Int32;
-                    _with33.ParameterName = "SubsidiaryEDIConfigurationID";
-                    _with33.Size = 0;
-                    _with33.Value = intSubsidiaryEDIConfigurationID;
+                    var paramSubsidiaryEDIConfigurationID = new AdsParameter();
+                    paramSubsidiaryEDIConfigurationID.Direction = ParameterDirection.Input;
+                    paramSubsidiaryEDIConfigurationID.DbType = DbType.Int32;
+                    paramSubsidiaryEDIConfigurationID.ParameterName = "SubsidiaryEDIConfigurationID";
+                    paramSubsidiaryEDIConfigurationID.Size = 0;
+                    paramSubsidiaryEDIConfigurationID.Value = intSubsidiaryEDIConfigurationID;
 
-                    var _with34 = new AdsParameter();
-                    _with34.Direction = ParameterDirection.Input;
-                    _with34.DbType = DbType.Int32;
-                    _with34.ParameterName = "EDIFlagID";
-                    _with34.Size = 0;
-                    _with34.Value = intEDIFlagID;
+                    var paramEDIFlagID = new AdsParameter();
+                    paramEDIFlagID.Direction = ParameterDirection.Input;
+                    paramEDIFlagID.DbType = DbType.Int32;
+                    paramEDIFlagID.ParameterName = "EDIFlagID";
+                    paramEDIFlagID.Size = 0;
+                    paramEDIFlagID.Value = intEDIFlagID;
 
 
-                    cmd.Parameters.Add(_with32);
-                    cmd.Parameters.Add(_with33);
-                    cmd.Parameters.Add(_with34);
+                    cmd.Parameters.Add(paramID);
+                    cmd.Parameters.Add(paramSubsidiaryEDIConfigurationID);
+                    cmd.Parameters.Add(paramEDIFlagID);
 
                     cn.Open();
                     cmd.ExecuteNonQuery();
@@ -742,30 +742,30 @@ namespace BelriBex.System
                     cmd.CommandText = strSQL;
                     cmd.CommandType = CommandType.StoredProcedure;
 
-                    var _with35 = new AdsParameter();
-                    _with35.Direction = ParameterDirection.Input;
-                    _with35.DbType = DbType.Int32;
-                    _with35.ParameterName = "ID";
-                    _with35.Size = 0;
-                    _with35.Value = intID;
+                    var paramID = new AdsParameter();
+                    paramID.Direction = ParameterDirection.Input;
+                    paramID.DbType = DbType.Int32;
+                    paramID.ParameterName = "ID";
+                    paramID.Size = 0;
+                    paramID.Value = intID;
 
-                    var _with36 = new AdsParameter();
-                    _with36.Direction = ParameterDirection.Input;
-                    _with36.DbType = DbType.Int32;
-                    _with36.ParameterName = "SubsidiaryID";
-                    _with36.Size = 0;
-                    _with36.Value = intSubsidiaryID;
+                    var paramSubsidiaryID = new AdsParameter();
+                    paramSubsidiaryID.Direction = ParameterDirection.Input;
+                    paramSubsidiaryID.DbType = DbType.Int32;
+                    paramSubsidiaryID.ParameterName = "SubsidiaryID";
+                    paramSubsidiaryID.Size = 0;
+                    paramSubsidiaryID.Value = intSubsidiaryID;
 
-                    var _with37 = new AdsParameter();
-                    _with37.Direction = ParameterDirection.Input;
-                    _with37.DbType = DbType.Int32;
-                    _with37.ParameterName = "RegionID";
-                    _with37.Size = 0;
-                    _with37.Value = intRegionID;
+                    var paramRegionID = new AdsParameter();
+                    paramRegionID.Direction = ParameterDirection.Input;
+                    paramRegionID.DbType = DbType.Int32;
+                    paramRegionID.ParameterName = "RegionID";
+                    paramRegionID.Size = 0;
+                    paramRegionID.Value = intRegionID;
 
-                    cmd.Parameters.Add(_with35);
-                    cmd.Parameters.Add(_with36);
-                    cmd.Parameters.Add(_with37);
+                    cmd.Parameters.Add(paramID);
+                    cmd.Parameters.Add(paramSubsidiaryID);
+                    cmd.Parameters.Add(paramRegionID);
 
                     cn.Open();
                     cmd.ExecuteNonQuery();
