@@ -1418,21 +1418,18 @@ namespace Dashboard.BusinessLayer.UIProcessing
                     }
                     // Existing mappings are taken from the in-memory table, so rows added by an
                     // earlier pass are found. They are matched by practice name.
-                    DashboardPracticeWindowMappingDataTable existingMappings
-                        = practiceMapping;
-                    if (existingMappings != null && existingMappings.Rows.Count > 0)
+                    if (practiceMapping != null && practiceMapping.Rows.Count > 0)
                     {
                         DashboardPracticeWindowMappingRow practiceMappingRow = null;
-                        if (existingMappings.Rows.Count > 0)
+                        if (practiceMapping.Rows.Count > 0)
                         {
-                            foreach (DashboardPracticeWindowMappingRow row in existingMappings.Rows)
+                            foreach (DashboardPracticeWindowMappingRow row in practiceMapping.Rows)
                             {
                                 if (row.PracticeName == name)
                                 {
-                                    // The row is matched by name, and the row that gets edited or
-                                    // removed is the one in the in-memory practiceMapping table
-                                    // with the same ID.
-                                    practiceMappingRow = GetPracticeMappingRowById(row.ID);
+                                    // The row matched by name is the one that gets edited or
+                                    // removed.
+                                    practiceMappingRow = row;
                                 }
                             }
                         }
