@@ -4400,8 +4400,10 @@ namespace HL7.DataLayer.AdvantageDL
         public bool RunScalar(CLoginInfo conn, string StrSQL, bool sharedOrPractice)
         {
             AdsCommand cmd = null;
-            AdsConnection tmpSharedConnection = this.adsSharedConnection;
-            AdsConnection tmpPracticeConnection = this.adsPracticeConnection;
+            // The Set*ConnectionString calls change the strings of these same connections and
+            // of the helpers, so the strings are saved and put back.
+            string tmpSharedConnection = this.adsSharedConnection.ConnectionString;
+            string tmpPracticeConnection = this.adsPracticeConnection.ConnectionString;
 
             if (sharedOrPractice)
             {
@@ -4430,8 +4432,18 @@ namespace HL7.DataLayer.AdvantageDL
                 cmd.Connection.Close();
                 cmd.Dispose();
 
-                this.adsPracticeConnection = tmpPracticeConnection;
-                this.adsSharedConnection = tmpSharedConnection;
+                if (sharedOrPractice)
+                {
+                    this.adsSharedConnection.ConnectionString = tmpSharedConnection;
+                    CSharedData.GetSharedData().SetConnection(tmpSharedConnection);
+                }
+                else
+                {
+                    this.adsPracticeConnection.ConnectionString = tmpPracticeConnection;
+                    CPatientDemographics.GetPDem().SetConnection(tmpPracticeConnection);
+                    CScheduling.GetSch().SetConnection(tmpPracticeConnection);
+                    CReports.GetReports().SetConnection(tmpPracticeConnection);
+                }
             }
         }
 

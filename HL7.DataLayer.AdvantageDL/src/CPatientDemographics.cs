@@ -71,6 +71,9 @@ namespace HL7.DataLayer.AdvantageDL
 
 			if (bOn)
 			{
+				// A refresh while caching is on loads from the database, not from the old cache.
+				m_CachedPatientData = false;
+				CaseCache.Clear();
 				PatientdsCache = new Patient();
 				DefaultCaseCache = GetDefaultCaseOption();
 				PatientdsCache.EnforceConstraints = false;

@@ -1576,6 +1576,8 @@ namespace HL7.DataLayer.AdvantageDL
                     cmdUpdateAppointment.Dispose();
                     cmdUpdateAppointment = null;
                 }
+                // Whatever the outcome, later queries go to the practice database again.
+                this.adsPracticeConnection = new AdsConnection(adsPracticeConnectionStr);
             }
         } // end of UpdateAppointment()
         #endregion

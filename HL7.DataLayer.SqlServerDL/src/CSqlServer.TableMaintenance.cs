@@ -406,9 +406,10 @@ namespace HL7.DataLayer.SqlServerDL
 		public bool RunScalar(CLoginInfo conn, string strSQL, bool sharedOrPractice)
 		{
 			SqlCommand cmd = null;
-			// The current connections are saved because the Set*ConnectionString calls may swap
-			// them for conn's target; finally restores both whatever the outcome.
-			SqlConnection SqlSharedConnectionTemp = sqlSharedConnection, SqlConnectionTemp = sqlPracticeConnection;
+			// The current connection strings are saved because the Set*ConnectionString calls
+			// change them, and the helpers', for conn's target; finally puts them back whatever
+			// the outcome.
+			string SqlSharedConnectionTemp = sqlSharedConnection.ConnectionString, SqlConnectionTemp = sqlPracticeConnection.ConnectionString;
 
 			if (sharedOrPractice)
 			{
@@ -442,8 +443,18 @@ namespace HL7.DataLayer.SqlServerDL
 			{
 				cmd.Connection.Close();
 				// reset connection back after querying
-				this.sqlPracticeConnection = SqlConnectionTemp;
-				this.sqlSharedConnection = SqlSharedConnectionTemp;
+				if (sharedOrPractice)
+				{
+					this.sqlSharedConnection.ConnectionString = SqlSharedConnectionTemp;
+					CSharedData.GetSharedData().SetConnection(SqlSharedConnectionTemp);
+				}
+				else
+				{
+					this.sqlPracticeConnection.ConnectionString = SqlConnectionTemp;
+					CPatientDemographics.GetPDem().SetConnection(SqlConnectionTemp);
+					CScheduling.GetSch().SetConnection(SqlConnectionTemp);
+					CReports.GetReports().SetConnection(SqlConnectionTemp);
+				}
 			}
 		}
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Specialized;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using BelriBex.Common;
@@ -309,6 +310,40 @@ namespace HL7DataLayer.Tests
 				Assert.Equal("Case^Jo^", row.Primary_Insurance_PolicyHolder_Name);
 				Assert.Equal((int)eInsuredIs.Patient, row.Primary_Insurance_Is);
 			}
+
+			// Turning the cache on while it is on reloads it: a case deleted since is gone, and
+			// the reloaded data is served.
+			hl7.CachePatientData(true);
+			db.RunOnPractice("DELETE FROM MWCAS WHERE [Chart Number] = 'CASEJ000' AND [Case Number] = 12");
+			hl7.CachePatientData(true);
+			db.RunOnPractice("UPDATE MWPAT SET [First Name] = 'Joan' WHERE [Chart Number] = 'CASEJ000'");
+			Patient reloaded = new Patient();
+			((IPatientDemographics)hl7).GetPatient("CASEJ000", -1, reloaded);
+			hl7.CachePatientData(false);
+			Patient.PatientTblRow reloadedRow = (Patient.PatientTblRow)reloaded.PatientTbl.Rows[0];
+			Assert.Equal("Jo", reloadedRow.First_Name);
+			Assert.Equal(11, reloadedRow.CaseID);
+		}
+
+		[Fact]
+		public void StatementOnAnotherDatabaseLeavesTheMessengersDatabasesSet()
+		{
+			CLoginInfo other = new CLoginInfo();
+			other.Server = Path.Combine(db.Folder, "Other.add");
+			File.Create(other.Server).Dispose();
+			other.User = "ADSSYS";
+			other.Pass = "";
+			other.ServerType = "LOCAL";
+			db.RunOnPractice("INSERT INTO MWPAT ([Chart Number], [Last Name], [First Name], Sex, Inactive) VALUES ('OTHEJA000', 'Other', 'Jan', 'Male', 'False')");
+			IHL7Data hl7 = DLMain.GetDB();
+
+			Assert.True(hl7.RunScalar(other, "CREATE TABLE Practice (ID INTEGER)", false));
+			Assert.True(hl7.RunScalar(other, "CREATE TABLE Shared (ID INTEGER)", true));
+
+			Patient patient = new Patient();
+			((IPatientDemographics)hl7).GetPatient("OTHEJA000", -1, patient);
+			Assert.Equal("Other", ((Patient.PatientTblRow)patient.PatientTbl.Rows[0]).Last_Name);
+			Assert.False(hl7.PracticeIDExists("0000000"));
 		}
 
 		int Count(string from)
