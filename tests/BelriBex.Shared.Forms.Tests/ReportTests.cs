@@ -22,12 +22,12 @@ namespace BelriBex.Shared.Forms.Tests
 	public class ReportTests : IDisposable
 	{
 		// A 997 for interchange 1234 whose transaction set 0001 was rejected for an NM1 error in
-		// loop 2010BA and an N3 error.
+		// loop 2010BA and an N3 error, and the other set of the group accepted.
 		const string Ack997 =
 			"ISA*00*          *00*          *ZZ*RELAYHEALTH    *ZZ*PRACTICE       *240105*1342*^*00501*000000905*0*P*:~\n" +
 			"TA1*000001234*240105*1342*A*000~\n" +
 			"GS*FA*RELAYHEALTH*PRACTICE*20240105*1342*905*X*005010X231A1~\n" +
-			"ST*997*0001~\nAK1*HC*1234~\nAK2*837*0001~\nAK3*NM1*25*2010BA*8~\nAK4*3*66*7~\nAK3*N3*27*2010BA*8~\nAK4*1*166*1~\nAK5*R*5~\nAK9*R*1*1*0~\nSE*9*0001~\n" +
+			"ST*997*0001~\nAK1*HC*1234~\nAK2*837*0001~\nAK3*NM1*25*2010BA*8~\nAK4*3*66*7~\nAK3*N3*27*2010BA*8~\nAK4*1*166*1~\nAK5*R*5~\nAK9*P*2*2*1~\nSE*9*0001~\n" +
 			"GE*1*905~\nIEA*1*000000905~\n";
 
 		readonly ReportsDatabase db = new ReportsDatabase();
@@ -219,8 +219,24 @@ namespace BelriBex.Shared.Forms.Tests
 			ReportFileBrowser.ReportAck ack = (ReportFileBrowser.ReportAck)((BindingSource)layout.DataSources[0].Value)[0];
 			Assert.Equal("SMITHJO00", ack.ChartNumber);
 			Assert.Equal("NM1*IL*1*SMITH*JOHN", ack.SegmentData);
+			Assert.Equal("1", ack.NumTransactionSetsRejected);
 			ReportFileBrowser.ReportAckHeader header = (ReportFileBrowser.ReportAckHeader)((BindingSource)layout.DataSources[1].Value)[0];
 			Assert.Equal("Accepted", header.TAI_04);
+
+			// A group without the error's line ends at its footer: the next group's lines are not
+			// read into it.
+			File.WriteAllLines(Path.Combine(db.Folder, "RELH", "EMC", "1234.TCH"), new[]
+			{
+				"GROUP HDR            HDR*1*2*3*4*5*1234",
+				"LOOP2010AA PRACT0000 NM1*85*2*MAIN STREET CLINIC",
+				"GROUP FTR",
+				"GROUP HDR            HDR*1*2*3*4*5*5678",
+				"LOOP2010BA DOEJO0000 NM1*IL*1*DOE*JOHN"
+			});
+			browser = new ReportFileBrowser(manager.GetReport(id, false), manager, false);
+			browser.Show();
+			layout = browser.Controls.OfType<Microsoft.Reporting.WinForms.ReportViewer>().Single().LocalReport;
+			Assert.Equal("N/A", ((ReportFileBrowser.ReportAck)((BindingSource)layout.DataSources[0].Value)[0]).ChartNumber);
 		}
 
 		[Fact]

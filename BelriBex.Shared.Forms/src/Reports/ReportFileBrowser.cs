@@ -474,10 +474,12 @@ namespace BelriBex.Shared.Forms.Reports
                             // Only the first matching line is used. Null ends the loop.
                             strTemp = null;
                         }
-                        else if (strTemp != null && strTemp.StartsWith("GROUP FTR"))
-                        {
-                            strTemp = null;
-                        }
+                    }
+                    // The group's footer ends the search, so a group without a match leaves the
+                    // later groups to be read.
+                    else if (strTemp != null && strTemp.StartsWith("GROUP FTR"))
+                    {
+                        strTemp = null;
                     }
                 }
             }
@@ -781,7 +783,8 @@ namespace BelriBex.Shared.Forms.Reports
                 _acceptStatusMsg = GetStatusMessage(segAK5.GetFieldData(1));
                 _functionalGroupAckStatusMessage = GetStatusMessage(segAK9.GetFieldData(1));
                 _tranSetsTotal = segAK9.GetFieldData(2);
-                _tranSetsRejected = segAK9.GetFieldData(3);
+                // AK9 gives the sets received (3) and accepted (4); the rest were rejected.
+                _tranSetsRejected = (int.Parse(segAK9.GetFieldData(3)) - int.Parse(segAK9.GetFieldData(4))).ToString();
                 _tranSetsAccepted = segAK9.GetFieldData(4);
 
                 Segment segST = _ansi_997.GetSegment("ST");
