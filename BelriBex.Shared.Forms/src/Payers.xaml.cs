@@ -401,7 +401,8 @@ namespace BelriBex.Shared.Forms
                                         {
                                             string filter = "payerId = '" + row.PayerId.Replace("'", "''") + "' AND IsSystem = FALSE";
                                             DataRow[] dataRows = payers.Select(filter);
-                                            if (dataRows != null && dataRows.Count() > 0)
+                                            // The edited row itself is not counted.
+                                            if (dataRows != null && dataRows.Any(r => r != row))
                                             {
                                                 MessageBox.Show("User defined payers must have unique payer ids.", "Warning",
                                                     System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Information, System.Windows.MessageBoxResult.OK);
@@ -417,7 +418,7 @@ namespace BelriBex.Shared.Forms
                                 {
                                     string filter = "payerId = '" + row.PayerId.Replace("'", "''") + "' AND IsSystem = FALSE";
                                     DataRow[] dataRows = payers.Select(filter);
-                                    if (dataRows != null && dataRows.Count() > 0)
+                                    if (dataRows != null && dataRows.Any(r => r != row))
                                     {
                                         MessageBox.Show("User defined payers must have unique payer ids.", "Warning",
                                             System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Information, System.Windows.MessageBoxResult.OK);

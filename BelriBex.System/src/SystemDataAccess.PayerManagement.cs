@@ -137,7 +137,7 @@ namespace BelriBex.System
 					prms = new IDbDataParameter[]
 					{
 						nonQueryCommand.CreateParameter(ParameterDirection.Input,BelriBexDbType.Int,"PayerReceiverID", payerReceiverID, 0),
-						nonQueryCommand.CreateParameter(ParameterDirection.Input,BelriBexDbType.VarChar,"PayerDetailID", payerID, 20),
+						nonQueryCommand.CreateParameter(ParameterDirection.Input,BelriBexDbType.VarChar,"PayerID", payerID, 20),
 						nonQueryCommand.CreateParameter(ParameterDirection.Input,BelriBexDbType.Int,"ReceiverID", receiverID, 0)
 					};
 					nonQueryCommand.AddParameters(prms);

@@ -146,11 +146,11 @@ namespace HL7.Administration.Forms
             eTargetSystem targetSystem = (eTargetSystem)parentForm.ConnectionRow.TargetType;
 			TargetSystemLbl.Content = targetSystem.ToString();
 
-            // Non-Choice targets get four protocols and Choice gets one. The listed targets below
+            // Non-Choice targets get five protocols and Choice gets one. The listed targets below
             // replace this list again.
             if (!isChoiceConnection)
             {
-                ProtocolCb.ItemsSource = new ComboBoxDataItem[] { new ComboBoxDataItem("TCP", "TCP"), new ComboBoxDataItem("SFTP", "SFTP"), new ComboBoxDataItem("HTTPS", "HTTPS"), new ComboBoxDataItem("FILE", "FILE") };
+                ProtocolCb.ItemsSource = new ComboBoxDataItem[] { new ComboBoxDataItem("TCP", "TCP"), new ComboBoxDataItem("SFTP", "SFTP"), new ComboBoxDataItem("HTTPS", "HTTPS"), new ComboBoxDataItem("FILE", "FILE"), new ComboBoxDataItem("FTP", "FTP") };
             }
             else
             {

@@ -264,6 +264,7 @@ namespace BelriBex.Shared.EdiProcessor.Edi270
                 // procedure's result set must keep that column name.
                 transactionID = reader.GetInt32("BatchID");
             }
+            reader.Close();
             return transactionID;
         }
 
@@ -553,6 +554,7 @@ namespace BelriBex.Shared.EdiProcessor.Edi270
                 // procedure's result set must keep that column name.
                 transactionID = reader.GetInt32("BatchID");
             }
+            reader.Close();
             return transactionID;
         }
 

@@ -17,7 +17,7 @@ namespace Dashboard.BusinessLayer.Common.Enums
         public const string INTERVAL = "Interval";
         public const string INTERVAL_SPECIFIC = "IntervalSpecific";
         public const string INTERVAL_TYPE = "IntervalType";
-        public const string RESOURCE = "Resouce";
+        public const string RESOURCE = "Resource";
 
     }
 }
