@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Specialized;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using BelriBex.Common;
@@ -328,12 +327,7 @@ namespace HL7DataLayer.Tests
 		[Fact]
 		public void StatementOnAnotherDatabaseLeavesTheMessengersDatabasesSet()
 		{
-			CLoginInfo other = new CLoginInfo();
-			other.Server = Path.Combine(db.Folder, "Other.add");
-			File.Create(other.Server).Dispose();
-			other.User = "ADSSYS";
-			other.Pass = "";
-			other.ServerType = "LOCAL";
+			CLoginInfo other = db.Login("Other.add", "ADSSYS");
 			db.RunOnPractice("INSERT INTO MWPAT ([Chart Number], [Last Name], [First Name], Sex, Inactive) VALUES ('OTHEJA000', 'Other', 'Jan', 'Male', 'False')");
 			IHL7Data hl7 = DLMain.GetDB();
 

@@ -47,7 +47,7 @@ namespace HL7DataLayer.Tests
 			DB.CreateHL7Tables(Practice);
 		}
 
-		CLoginInfo Login(string file, string user)
+		public CLoginInfo Login(string file, string user)
 		{
 			CLoginInfo login = new CLoginInfo();
 			login.Server = Path.Combine(Folder, file);
