@@ -1731,6 +1731,20 @@ namespace HL7.DataLayer.AdvantageDL
                     if (Trigger.TableType == eTriggerTableType.ScheduledEvents && Trigger.EventType == eHL7EventType.SchedulingScheduleRecordResponse)
                     {
                         // we need to keep this so CSC can put all the messages in order and wait for an UPDATE before processing.
+                        // The row stays, but its new status is written so it is no longer read as Ready.
+                        AdsCommand cmdStatus = new AdsCommand("UPDATE [HL7Trigger] SET [Status] = ? WHERE [ID] = ?", this.adsPracticeConnection);
+                        cmdStatus.Parameters.Add(0, (int)Trigger.Status);
+                        cmdStatus.Parameters.Add(1, Trigger.ID);
+                        try
+                        {
+                            cmdStatus.Connection.Open();
+                            cmdStatus.ExecuteNonQuery();
+                        }
+                        finally
+                        {
+                            cmdStatus.Connection.Close();
+                            cmdStatus.Dispose();
+                        }
                     }
                     else
                     {

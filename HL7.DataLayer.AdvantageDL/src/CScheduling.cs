@@ -897,7 +897,7 @@ namespace HL7.DataLayer.AdvantageDL
                 // begins on Sunday.
                 for (int iDayLoop = 0; iDayLoop < 7; iDayLoop++)
                 {
-                    if (this.IsDayInDaysString(sDays, DtPointer.DayOfWeek) && this.CheckApptTimeInWindow(DtPointer, WindowStart, WindowEnd, ApptTime))
+                    if (DtPointer.Date <= EndDate.Date && this.IsDayInDaysString(sDays, DtPointer.DayOfWeek) && this.CheckApptTimeInWindow(DtPointer, WindowStart, WindowEnd, ApptTime))
                     {
                         InstanceDates.Add(DtPointer.ToShortDateString());
                     }
@@ -952,7 +952,7 @@ namespace HL7.DataLayer.AdvantageDL
                     // If the series start falls after the target day in its first month, the first
                     // instance lands in a later month. A day such as 31 is never matched in
                     // shorter months, so those months produce no instance.
-                    if ((DtPointer.Day == iDayOfTheMonth) && this.CheckApptTimeInWindow(DtPointer, WindowStart, WindowEnd, ApptTime))
+                    if ((DtPointer.Day == iDayOfTheMonth) && DtPointer.Date <= EndDate.Date && this.CheckApptTimeInWindow(DtPointer, WindowStart, WindowEnd, ApptTime))
                     {
                         InstanceDates.Add(DtPointer.ToShortDateString());
                     }
@@ -1008,7 +1008,7 @@ namespace HL7.DataLayer.AdvantageDL
                     if (this.IsDayInDaysString(DayString, DtPointer.DayOfWeek))
                     {
                         WeekLoop++;
-                        if (WeekLoop == WeekNumberInMonth && this.CheckApptTimeInWindow(DtPointer, WindowStart, WindowEnd, ApptTime))
+                        if (WeekLoop == WeekNumberInMonth && DtPointer.Date <= EndDate.Date && this.CheckApptTimeInWindow(DtPointer, WindowStart, WindowEnd, ApptTime))
                         {
                             InstanceDates.Add(DtPointer.ToShortDateString());
                         }

@@ -229,6 +229,47 @@ namespace HL7DataLayer.Tests
 		}
 
 		[Fact]
+		public void RepeatingAppointmentsStopAtTheSeriesEnd()
+		{
+			// Mondays and Fridays, ending on Wednesday 11 March 2026.
+			db.RunOnPractice("INSERT INTO OHRPT (ID, [Start Date], [End Date], Time, Length, [Chart Number], Unit, Skips, Day) VALUES (44, :p0, :p1, '10:00:00', 15, 'DOEJA000', 'Weekly', 1, 'MoFr')", "2026-03-02", "2026-03-11");
+			// The 15th, and the second Friday (13 March), of each month, ending on 10 March.
+			db.RunOnPractice("INSERT INTO OHRPT (ID, [Start Date], [End Date], Time, Length, [Chart Number], Unit, Skips, Day) VALUES (45, :p0, :p1, '10:00:00', 15, 'DOEJA000', 'Monthly', 1, 'T15')", "2026-01-15", "2026-03-10");
+			db.RunOnPractice("INSERT INTO OHRPT (ID, [Start Date], [End Date], Time, Length, [Chart Number], Unit, Skips, Day) VALUES (46, :p0, :p1, '10:00:00', 15, 'DOEJA000', 'Monthly', 1, 'Y2Fr')", "2026-01-01", "2026-03-10");
+
+			DateTime march = new DateTime(2026, 3, 1);
+			StringCollection instances = new StringCollection();
+			DLMain.GetDB().GetRepeatingAppointmentInstances(44, march, march.AddMonths(1).AddSeconds(-1), instances);
+			Assert.Equal(new[] { 2, 6, 9 }.Select(day => new DateTime(2026, 3, day).ToShortDateString()), instances.Cast<string>());
+			instances.Clear();
+			DLMain.GetDB().GetRepeatingAppointmentInstances(45, march, march.AddMonths(1).AddSeconds(-1), instances);
+			DLMain.GetDB().GetRepeatingAppointmentInstances(46, march, march.AddMonths(1).AddSeconds(-1), instances);
+			Assert.Empty(instances);
+		}
+
+		[Fact]
+		public void ARepeatS12TriggerSetProcessedIsKeptAndNoLongerWaits()
+		{
+			IHL7Data hl7 = DLMain.GetDB();
+			CTrigger repeat = new CTrigger();
+			repeat.HL7MsgType = eHL7MessageType.SIU;
+			repeat.EventType = eHL7EventType.SchedulingScheduleRecordResponse;
+			repeat.TableType = eTriggerTableType.ScheduledEvents;
+			repeat.IntID = 601;
+			repeat.Status = eTriggerStatus.WAITING;
+			repeat.CreatedBy = eTargetSystem.Quadero;
+			hl7.CreateTrigger(repeat);
+
+			hl7.SetS12RepeatTriggerToProcessed(601);
+			ArrayList waiting = new ArrayList();
+			hl7.GetTriggers(eTriggerStatus.WAITING, waiting, false);
+			Assert.DoesNotContain(waiting.ToArray(), t => ((CTrigger)t).IntID == 601);
+			CTrigger kept = null;
+			hl7.GetS12Trigger(601, ref kept);
+			Assert.Equal(eTriggerStatus.Processed, kept.Status);
+		}
+
+		[Fact]
 		public void CleanupKeepsOnlyTheNewestTransferredTriggerOfAnAppointment()
 		{
 			IHL7Data hl7 = DLMain.GetDB();
